@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Mailmerge4Act.Plugin.Classes
+{
+    public sealed class AESHelper
+    {
+        private static readonly byte[] key = new byte[32];
+        private static readonly byte[] secret = new byte[32];
+        ICryptoTransform _encryptorTransform;
+        ICryptoTransform _decryptorTransform;
+        UTF8Encoding _encoder;
+
+        public AESHelper()
+        {
+            RijndaelManaged rijndaelCipher = new RijndaelManaged();
+            _encryptorTransform = rijndaelCipher.CreateEncryptor(key, secret);
+            _decryptorTransform = rijndaelCipher.CreateDecryptor(key, secret);
+            _encoder = new UTF8Encoding();
+        }
+
+        public string Encrypt(string unencrypted)
+        {
+            if (string.IsNullOrEmpty(unencrypted))
+                return "";
+            return Convert.ToBase64String(EncryptBytes(_encoder.GetBytes(unencrypted)));
+        }
+
+        public string Decrypt(string encrypted)
+        {
+            if (string.IsNullOrEmpty(encrypted))
+                return "";
+            return _encoder.GetString(DecryptBytes(Convert.FromBase64String(encrypted)));
+        }
+
+        internal byte[] EncryptBytes(byte[] buffer)
+        {
+            return TransformBytes(buffer, _encryptorTransform);
+        }
+
+        internal byte[] DecryptBytes(byte[] buffer)
+        {
+            return TransformBytes(buffer, _decryptorTransform);
+        }
+
+        internal byte[] TransformBytes(byte[] buffer, ICryptoTransform transform)
+        {
+            MemoryStream stream = new MemoryStream();
+            using (CryptoStream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Write))
+            {
+                stream2.Write(buffer, 0, buffer.Length);
+            }
+            return stream.ToArray();
+        }
+    }
+}
