@@ -9,6 +9,8 @@ namespace MailManager4Act.Lic
     {
         Lite,
         MailMerge,
-        MailManager
+        MailManager,
+        Standard = MailMerge,
+        Professional = MailManager
     }
 }

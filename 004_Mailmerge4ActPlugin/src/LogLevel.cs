@@ -9,6 +9,9 @@ namespace Mailmerge4Act.Plugin
         INFO,
         WARNING,
         ERROR,
-        FATAL
+        FATAL,
+        Debug = DEBUG,
+        Warning = WARNING,
+        Error = ERROR
     }
 }

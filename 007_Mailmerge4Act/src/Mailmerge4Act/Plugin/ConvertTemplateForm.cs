@@ -10,7 +10,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using MailManager4Act.Logger;
 using MailManager4Act.Lang;
 
 namespace Mailmerge4Act.Plugin

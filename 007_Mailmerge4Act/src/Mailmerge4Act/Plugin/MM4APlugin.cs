@@ -4,7 +4,6 @@ using DevExpress.XtraBars.Alerter;
 using MailManager4Act.Config;
 using MailManager4Act.Lang;
 using MailManager4Act.Lic;
-using MailManager4Act.Logger;
 using Mailmerge4Act.Conversion;
 using Mailmerge4Act.Merge;
 using Mailmerge4Act.Plugin.Classes.ScheduleSend;

@@ -8,7 +8,7 @@ namespace Mailmerge4Act.Plugin.Classes
     public sealed class AESHelper
     {
         private static readonly byte[] key = new byte[32];
-        private static readonly byte[] secret = new byte[32];
+        private static readonly byte[] secret = new byte[16];
         ICryptoTransform _encryptorTransform;
         ICryptoTransform _decryptorTransform;
         UTF8Encoding _encoder;
