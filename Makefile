@@ -15,3 +15,7 @@ test:
 	awk '/Total:/ { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($$i == "Total:") t = $$(i+1); if ($$i == "Errors:") e = $$(i+1); if ($$i == "Failed:") f = $$(i+1); if ($$i == "Skipped:") s = $$(i+1) } } \
 	     END { printf "%d passed, %d failed\n", t - f - e - s, f + e }' tests/last-run.log; \
 	exit $$status
+
+start:
+	dotnet build example/Example.csproj
+	mono example/bin/Debug/net48/Example.exe example/contacts.json

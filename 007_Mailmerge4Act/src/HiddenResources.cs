@@ -106,3 +106,42 @@ namespace TextSecurity
         static void InitializeInstance(object instance) { }
     }
 }
+
+namespace OptinManager.ActPlugin
+{
+    public partial class AboutForm
+    {
+        static void PrepareForm(object form) { }
+    }
+
+    public partial class frmUpdate
+    {
+        static void PrepareForm(object form) { }
+    }
+
+    public partial class frmEmail
+    {
+        static void ConfigureForm(object form) { }
+    }
+}
+
+namespace Mailmerge4Act.Plugin.Forms
+{
+    public partial class EditSignatureForm
+    {
+        static void PrepareForm(object form) { }
+    }
+
+    public partial class LookupEmailsListForm
+    {
+        static void PrepareForm(object form) { }
+    }
+}
+
+namespace Mailmerge4Act.Plugin
+{
+    public partial class CustomRichEditCommandFactoryService
+    {
+        static void ehj(object instance) { }
+    }
+}

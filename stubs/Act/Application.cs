@@ -182,6 +182,12 @@ namespace Act.UI
         public void RevokeCommand(string name) => commands.Remove(name);
         public bool IsCommandRegistered(string name) => commands.ContainsKey(name);
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            ShowState(false);
+        }
+
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             Logoff();

@@ -313,6 +313,7 @@ namespace Act.Framework.Contacts
     {
         private static readonly Regex EmailPattern = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
 
+        [JsonIgnore]
         public string FullName
         {
             get
@@ -322,9 +323,11 @@ namespace Act.Framework.Contacts
             }
         }
 
+        [JsonIgnore]
         public string Company => Text("Company");
 
         // The first well-formed address among the contact's e-mail fields, in field order.
+        [JsonIgnore]
         public string ValidEmailAddress => Framework.Contacts.GetContactFieldDescriptors()
             .Where(f => f.ACTFieldType == FieldDataType.Email)
             .Select(f => Text(f.Name).Trim())

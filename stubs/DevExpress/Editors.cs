@@ -382,7 +382,7 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowHtmlString { get; set; }
+        public DefaultBoolean AllowHtmlString { get; set; }
         public string ToolTip { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
     }

@@ -80,6 +80,28 @@ namespace DevExpress.XtraBars.Ribbon
     {
         internal event EventHandler Changed;
 
+        public RibbonPage this[string name]
+        {
+            get
+            {
+                foreach (var page in this)
+                {
+                    if (page.Name == name)
+                    {
+                        return page;
+                    }
+                }
+                foreach (var page in this)
+                {
+                    if (page.Text == name)
+                    {
+                        return page;
+                    }
+                }
+                return null;
+            }
+        }
+
         public void AddRange(RibbonPage[] pages)
         {
             foreach (var page in pages)
@@ -171,6 +193,7 @@ namespace DevExpress.XtraBars.Ribbon
         public DefaultBoolean ShowMoreCommandsButton { get; set; }
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
+        public bool ShowCategoryInCaption { get; set; } = true;
         public bool ShowQatLocationSelector { get; set; } = true;
         public bool ShowToolbarCustomizeItem { get; set; } = true;
         public bool AllowMinimizeRibbon { get; set; } = true;

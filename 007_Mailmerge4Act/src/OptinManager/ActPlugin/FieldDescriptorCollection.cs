@@ -35,7 +35,7 @@ namespace OptinManager.ActPlugin
 		{
 			if (!FieldDescriptors.ContainsKey(fieldDescriptorName.ToLower()))
 			{
-				MutableEntityFieldDescriptor fieldDescriptor = _actHelper.GetFD(fieldDescriptorName);
+				MutableEntityFieldDescriptor fieldDescriptor = _actHelper.GetFD(fieldDescriptorName, RecordType.Person);
 				FieldDescriptors.Add(fieldDescriptorName.ToLower(), fieldDescriptor);
 			}
 		}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Act.Framework;
+using Act.Framework.Contacts;
+using Act.Framework.MutableEntities;
+using MailManager4Act.Lic;
+
+namespace Mailmerge4Act.Merge
+{
+    /// <summary>
+    /// Builds the data table a template is merged with: one column per contact and opportunity
+    /// field, named by its display name, and one row per contact.
+    /// </summary>
+    public class MailMergeHelper
+    {
+        private readonly ActFramework framework;
+        private readonly MLicenseManager licenseManager;
+
+        public MailMergeHelper(ActFramework actFramework, MLicenseManager manager)
+        {
+            framework = actFramework;
+            licenseManager = manager;
+        }
+
+        public DataTable CreateMergeTableNoData()
+        {
+            DataTable table = new DataTable();
+            foreach (MutableEntityFieldDescriptor fd in Fields())
+            {
+                if (!table.Columns.Contains(fd.DisplayName))
+                    table.Columns.Add(fd.DisplayName, typeof(string));
+            }
+            return table;
+        }
+
+        public DataTable CreateMergeTable(IEnumerable<Contact> contacts)
+        {
+            DataTable table = CreateMergeTableNoData();
+            ContactFieldDescriptor[] fields = framework.Contacts.GetContactFieldDescriptors();
+            foreach (Contact contact in contacts)
+            {
+                DataRow row = table.NewRow();
+                foreach (ContactFieldDescriptor fd in fields)
+                    row[fd.DisplayName] = Convert.ToString(fd.GetValue(contact));
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        private IEnumerable<MutableEntityFieldDescriptor> Fields()
+        {
+            foreach (MutableEntityFieldDescriptor fd in framework.Contacts.GetContactFieldDescriptors())
+                yield return fd;
+            foreach (MutableEntityFieldDescriptor fd in framework.Opportunities.GetOpportunityFieldDescriptors())
+                yield return fd;
+        }
+    }
+}
