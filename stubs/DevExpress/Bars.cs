@@ -1,6 +1,5 @@
 // Stand-in for DevExpress XtraBars: bar items, item links and the click event that the ribbon raises.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -34,14 +33,12 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link)
+        public ItemClickEventArgs(BarItem item)
         {
             Item = item;
-            Link = link;
         }
 
         public BarItem Item { get; }
-        public BarItemLink Link { get; }
     }
 
     public class BarItem : Component
@@ -56,12 +53,10 @@ namespace DevExpress.XtraBars
         public int Id { get; set; }
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string Hint { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
         public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
         public Image LargeGlyph { get => ImageOptions.LargeImage; set => ImageOptions.LargeImage = value; }
         public Ribbon.RibbonItemStyles RibbonStyle { get; set; }
-        public string Description { get; set; }
 
         public event ItemClickEventHandler ItemClick;
 
@@ -76,16 +71,16 @@ namespace DevExpress.XtraBars
         // Runs the item as a click on it would: its own ItemClick, then the ribbon's.
         public void PerformClick()
         {
-            PerformClick(null, null);
+            PerformClick(null);
         }
 
-        internal void PerformClick(BarItemLink link, Ribbon.RibbonControl ribbon)
+        internal void PerformClick(Ribbon.RibbonControl ribbon)
         {
             if (!Enabled)
             {
                 return;
             }
-            var e = new ItemClickEventArgs(this, link);
+            var e = new ItemClickEventArgs(this);
             OnClick(e);
             ribbon?.RaiseItemClick(e);
         }
@@ -98,10 +93,7 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
-        public BarButtonStyle ButtonStyle { get; set; }
     }
-
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
 
     public class BarCheckItem : BarItem
     {
@@ -116,7 +108,7 @@ namespace DevExpress.XtraBars
                 {
                     isChecked = value;
                     OnChanged();
-                    CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null));
+                    CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
                 }
             }
         }
@@ -133,7 +125,6 @@ namespace DevExpress.XtraBars
         private object editValue;
 
         public RepositoryItem Edit { get; set; }
-        public int EditWidth { get; set; }
 
         public object EditValue
         {
@@ -163,11 +154,6 @@ namespace DevExpress.XtraBars
 
         public BarItemLinkCollection ItemLinks { get; }
         public LinksInfo LinksPersistInfo { get; }
-
-        public void AddItem(BarItem item)
-        {
-            ItemLinks.Add(item);
-        }
     }
 
     public class BarSubItem : BarLinkContainerItem
@@ -192,7 +178,6 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; }
         public string KeyTip { get; set; }
         public bool BeginGroup { get; set; }
-        public string Caption { get => Item.Caption; set => Item.Caption = value; }
     }
 
     public class BarItemLinkCollection : Collection<BarItemLink>

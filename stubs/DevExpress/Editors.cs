@@ -9,18 +9,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
-namespace DevExpress.LookAndFeel
-{
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
-
-    public class UserLookAndFeel
-    {
-        public string SkinName { get; set; }
-        public bool UseDefaultLookAndFeel { get; set; } = true;
-        public LookAndFeelStyle Style { get; set; }
-    }
-}
-
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
@@ -35,7 +23,6 @@ namespace DevExpress.XtraEditors
         }
 
         public Icon Icon { get => form.Icon; set => form.Icon = value; }
-        public Image Image { get; set; }
     }
 
     public class XtraForm : Form
@@ -45,7 +32,6 @@ namespace DevExpress.XtraEditors
             IconOptions = new FormIconOptions(this);
         }
 
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
         public FormIconOptions IconOptions { get; }
     }
 
@@ -75,12 +61,10 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
-        protected virtual void ApplyProperties()
+        private void ApplyProperties()
         {
             ReadOnly = properties.ReadOnly;
-            MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
             PasswordChar = properties.PasswordChar;
-            UseSystemPasswordChar = properties.UseSystemPasswordChar;
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -102,13 +86,6 @@ namespace DevExpress.XtraEditors
         }
 
         public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
-
-        protected override void ApplyProperties()
-        {
-            base.ApplyProperties();
-            ScrollBars = Properties.ScrollBars;
-            WordWrap = Properties.WordWrap;
-        }
     }
 
     // A combo box whose list is Properties.Items. EditValue may be set before the list holds the
@@ -187,9 +164,6 @@ namespace DevExpress.XtraEditors
                 {
                     Items.Add(item);
                 }
-                Sorted = Properties.Sorted;
-                MaxDropDownItems = Math.Max(1, Properties.DropDownRows);
-                Enabled = Enabled;
                 if (value != null)
                 {
                     EditValue = value;
@@ -316,7 +290,6 @@ namespace DevExpress.XtraEditors
             Minimum = limited ? Properties.MinValue : -999999999999m;
             Maximum = limited ? Math.Max(Properties.MinValue, Properties.MaxValue) : 999999999999m;
             DecimalPlaces = Properties.IsFloatValue ? 2 : 0;
-            Increment = Properties.Increment;
             ReadOnly = Properties.ReadOnly;
         }
 
@@ -331,7 +304,6 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
     }
 
     public class LabelControl : Label
@@ -381,7 +353,6 @@ namespace DevExpress.XtraEditors
             AutoSize = true;
         }
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public DefaultBoolean AllowHtmlString { get; set; }
         public string ToolTip { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
@@ -389,10 +360,6 @@ namespace DevExpress.XtraEditors
 
     public class GroupControl : GroupBox, ISupportInitialize
     {
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public bool ShowCaption { get; set; } = true;
-
         public void BeginInit()
         {
         }
@@ -424,11 +391,7 @@ namespace DevExpress.XtraEditors
             set
             {
                 int clamped = Math.Min(Maximum, Math.Max(Minimum, value));
-                if (clamped != Value)
-                {
-                    Value = clamped;
-                    PositionChanged?.Invoke(this, EventArgs.Empty);
-                }
+                Value = clamped;
             }
         }
 
@@ -437,8 +400,6 @@ namespace DevExpress.XtraEditors
             get => Position;
             set => Position = value == null || value == DBNull.Value ? Minimum : Convert.ToInt32(value);
         }
-
-        public event EventHandler PositionChanged;
     }
 
     public class ListBoxControl : ListBox, ISupportInitialize
@@ -513,10 +474,11 @@ namespace DevExpress.XtraEditors
                 setting = true;
                 try
                 {
-                    empty = value == null || value == DBNull.Value;
+                    // As in the real editor, DateTime.MinValue is the empty date.
+                    empty = value == null || value == DBNull.Value || Convert.ToDateTime(value) == DateTime.MinValue;
                     if (!empty)
                     {
-                        Value = Convert.ToDateTime(value);
+                        Value = Fit(Convert.ToDateTime(value));
                     }
                     ShowValue();
                 }
@@ -534,6 +496,12 @@ namespace DevExpress.XtraEditors
         {
             Format = DateTimePickerFormat.Custom;
             CustomFormat = empty ? " " : (Properties.Mask.EditMask is string mask && mask.Length > 0 ? mask : CultureShortDate());
+        }
+
+        // A picker holds dates from 1753 to 9998 only; a time outside them keeps its time of day.
+        internal static DateTime Fit(DateTime value)
+        {
+            return value < MinimumDateTime || value > MaximumDateTime ? DateTime.Today + value.TimeOfDay : value;
         }
 
         private static string CultureShortDate()
@@ -576,13 +544,13 @@ namespace DevExpress.XtraEditors
         public DateTime Time
         {
             get => Value;
-            set => Value = value;
+            set => Value = DateEdit.Fit(value);
         }
 
         public object EditValue
         {
             get => Value;
-            set => Value = value == null || value == DBNull.Value ? DateTime.Today : Convert.ToDateTime(value);
+            set => Value = DateEdit.Fit(value == null || value == DBNull.Value ? DateTime.Today : Convert.ToDateTime(value));
         }
 
         public event EventHandler EditValueChanged;

@@ -15,28 +15,29 @@ namespace DevExpress.XtraTab
     public class PageAppearance
     {
         public AppearanceObject PageClient { get; } = new AppearanceObject();
-        public AppearanceObject Header { get; } = new AppearanceObject();
     }
 
     public class XtraTabPage : TabPage
     {
-        public new PageAppearance Appearance { get; } = new PageAppearance();
+        public PageAppearance Appearance { get; } = new PageAppearance();
     }
 
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public XtraTabPage SelectedTabPage
         {
             get => SelectedTab as XtraTabPage;
             set => SelectedTab = value;
-        }
-
-        public int SelectedTabPageIndex
-        {
-            get => SelectedIndex;
-            set => SelectedIndex = value;
         }
     }
 }
@@ -59,11 +60,7 @@ namespace DevExpress.XtraWaitForm
 
         public string Caption { get => caption.Text; set => caption.Text = value; }
         public string Description { get => description.Text; set => description.Text = value; }
-        public bool ShowCaption { get => caption.Visible; set => caption.Visible = value; }
-        public bool ShowDescription { get => description.Visible; set => description.Visible = value; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDescription { get; } = new AppearanceObject();
         public ContentAlignment ContentAlignment { get; set; }
         public Utils.Animation.WaitingAnimatorType WaitAnimationType { get; set; }
 
@@ -124,8 +121,6 @@ namespace DevExpress.XtraBars.Alerter
             text.Click += (s, e) => OnClick(e);
             timer.Tick += (s, e) => Close();
         }
-
-        public AlertInfo Info => info;
 
         public int AutoFormDelay
         {

@@ -12,38 +12,14 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
-        public bool UseForeColor { get; set; }
         public bool UseFont { get; set; }
-        public bool UseTextOptions { get; set; }
     }
-
-    public class TextOptions
-    {
-        public HorzAlignment HAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
-    }
-
-    public enum WordWrap { Default, NoWrap, Wrap }
 
     public class AppearanceObject
     {
         public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
         public Font Font { get; set; }
         public AppearanceOptions Options { get; } = new AppearanceOptions();
-        public TextOptions TextOptions { get; } = new TextOptions();
-    }
-
-    public enum FormatType { None, Numeric, DateTime, Custom }
-
-    public class FormatInfo
-    {
-        public string FormatString { get; set; } = string.Empty;
-        public FormatType FormatType { get; set; }
-    }
-
-    public class SuperToolTip
-    {
     }
 }
 
@@ -57,13 +33,9 @@ namespace DevExpress.Utils.Menu
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
-
     public class MaskProperties
     {
         public string EditMask { get; set; } = string.Empty;
-        public MaskType MaskType { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }
 
@@ -81,19 +53,12 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton()
-        {
-        }
-
         public EditorButton(ButtonPredefines kind)
         {
             Kind = kind;
         }
 
-        public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
+        public ButtonPredefines Kind { get; }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -156,11 +121,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public string Name { get; set; }
         public bool AutoHeight { get; set; } = true;
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public DefaultBoolean AllowFocused { get; set; }
-        public string NullText { get; set; } = string.Empty;
         public bool ReadOnly { get => readOnly; set { readOnly = value; OnChanged(); } }
 
         public event EventHandler EditValueChanged;
@@ -198,22 +158,14 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTextEdit : RepositoryItem
     {
-        private int maxLength;
         private char passwordChar;
-        private bool useSystemPasswordChar;
 
         public Mask.MaskProperties Mask { get; } = new Mask.MaskProperties();
-        public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public FormatInfo EditFormat { get; } = new FormatInfo();
-        public int MaxLength { get => maxLength; set { maxLength = value; OnChanged(); } }
         public char PasswordChar { get => passwordChar; set { passwordChar = value; OnChanged(); } }
-        public bool UseSystemPasswordChar { get => useSystemPasswordChar; set { useSystemPasswordChar = value; OnChanged(); } }
     }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
-        public System.Windows.Forms.ScrollBars ScrollBars { get; set; } = System.Windows.Forms.ScrollBars.Vertical;
-        public bool WordWrap { get; set; } = true;
     }
 
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
@@ -233,8 +185,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public bool ImmediatePopup { get; set; }
-        public bool Sorted { get; set; }
-        public int DropDownRows { get; set; } = 7;
     }
 
     // Lists the installed font families, as the font-name editor of a ribbon does.
@@ -257,7 +207,6 @@ namespace DevExpress.XtraEditors.Repository
         public CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public HorzAlignment GlyphAlignment { get; set; }
-        public bool AllowGrayed { get; set; }
     }
 
     public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
@@ -265,12 +214,10 @@ namespace DevExpress.XtraEditors.Repository
         private decimal minValue;
         private decimal maxValue;
         private bool isFloatValue = true;
-        private decimal increment = 1;
 
         public decimal MinValue { get => minValue; set { minValue = value; OnChanged(); } }
         public decimal MaxValue { get => maxValue; set { maxValue = value; OnChanged(); } }
         public bool IsFloatValue { get => isFloatValue; set { isFloatValue = value; OnChanged(); } }
-        public decimal Increment { get => increment; set { increment = value; OnChanged(); } }
     }
 
     public class RepositoryItemProgressBar : RepositoryItem
@@ -282,8 +229,6 @@ namespace DevExpress.XtraEditors.Repository
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
         public int Maximum { get => maximum; set { maximum = value; OnChanged(); } }
         public int Step { get => step; set { step = value; OnChanged(); } }
-        public bool ShowTitle { get; set; }
-        public bool PercentView { get; set; } = true;
     }
 
     public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
@@ -301,9 +246,5 @@ namespace DevExpress.XtraEditors.Repository
 
         public PictureSizeMode SizeMode { get => sizeMode; set { sizeMode = value; OnChanged(); } }
         public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
-    }
-
-    public class RepositoryItemMemoExEdit : RepositoryItemMemoEdit
-    {
     }
 }

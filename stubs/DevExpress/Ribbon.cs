@@ -49,7 +49,6 @@ namespace DevExpress.XtraBars.Ribbon
         public string Text { get; set; } = string.Empty;
         public string Name { get; set; }
         public bool Visible { get; set; } = true;
-        public string KeyTip { get; set; }
         public bool AllowTextClipping { get; set; } = true;
         public DefaultBoolean CaptionButtonVisible { get; set; }
         public ImageOptions ImageOptions { get; } = new ImageOptions();
@@ -123,19 +122,8 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    public class GalleryItem
-    {
-        public string Caption { get; set; }
-        public string Description { get; set; }
-        public object Value { get; set; }
-        public object Tag { get; set; }
-        public Image Image { get; set; }
-    }
-
     public class GalleryItemGroup
     {
-        public string Caption { get; set; }
-        public List<GalleryItem> Items { get; } = new List<GalleryItem>();
     }
 
     public class GalleryItemGroupCollection : Collection<GalleryItemGroup>
@@ -190,15 +178,12 @@ namespace DevExpress.XtraBars.Ribbon
         public DefaultBoolean ShowApplicationButton { get; set; }
         public DefaultBoolean ShowDisplayOptionsMenuButton { get; set; }
         public DefaultBoolean ShowExpandCollapseButton { get; set; }
-        public DefaultBoolean ShowMoreCommandsButton { get; set; }
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public bool ShowCategoryInCaption { get; set; } = true;
         public bool ShowQatLocationSelector { get; set; } = true;
         public bool ShowToolbarCustomizeItem { get; set; } = true;
         public bool AllowMinimizeRibbon { get; set; } = true;
-        public bool AllowKeyTips { get; set; } = true;
-        public bool DrawGroupCaptions { get; set; } = true;
 
         public RibbonPage SelectedPage
         {
@@ -255,11 +240,13 @@ namespace DevExpress.XtraBars.Ribbon
                 return;
             }
             strip.SuspendLayout();
-            foreach (ToolStripItem old in strip.Items)
-            {
-                old.Dispose();
-            }
+            var old = new ToolStripItem[strip.Items.Count];
+            strip.Items.CopyTo(old, 0);
             strip.Items.Clear();
+            foreach (var item in old)
+            {
+                item.Dispose();
+            }
             var selected = SelectedPage;
             bool headers = ShowPageHeadersMode == ShowPageHeadersMode.Show || (ShowPageHeadersMode != ShowPageHeadersMode.Hide && Pages.Count > 1);
             if (headers)
@@ -272,7 +259,8 @@ namespace DevExpress.XtraBars.Ribbon
                     }
                     var p = page;
                     var header = new ToolStripButton(p.Text) { Checked = p == selected, Font = new Font(strip.Font, FontStyle.Bold) };
-                    header.Click += (s, e) => SelectedPage = p;
+                    // Deferred: the rebuild disposes the header whose click is running.
+                    header.Click += (s, e) => BeginInvoke((Action)(() => SelectedPage = p));
                     strip.Items.Add(header);
                 }
             }
@@ -323,8 +311,7 @@ namespace DevExpress.XtraBars.Ribbon
                 else
                 {
                     shown = inMenu ? new ToolStripMenuItem() : new ToolStripButton();
-                    var l = link;
-                    shown.Click += (s, e) => item.PerformClick(l, this);
+                    shown.Click += (s, e) => item.PerformClick(this);
                 }
                 shown.Tag = item;
                 Apply(shown, item);
@@ -335,7 +322,7 @@ namespace DevExpress.XtraBars.Ribbon
         private static void Apply(ToolStripItem shown, BarItem item)
         {
             shown.Text = item.Caption;
-            shown.ToolTipText = string.IsNullOrEmpty(item.Hint) ? item.Caption : item.Hint;
+            shown.ToolTipText = item.Caption;
             shown.Image = item.ImageOptions.Image;
             shown.Enabled = item.Enabled;
             shown.Visible = item.Visibility != BarItemVisibility.Never;

@@ -43,8 +43,8 @@ namespace DevExpress.XtraWizard
 
     public delegate void WizardPageChangingEventHandler(object sender, WizardPageChangingEventArgs e);
 
-    // A page. Its Visible says whether the wizard shows it at all; the wizard itself shows and
-    // hides the selected page on screen.
+    // A page. Its Visible says whether the wizard shows it at all: the wizard keeps only the
+    // selected page among its child controls, so a page's own Visible is never used for display.
     public class BaseWizardPage : Panel
     {
         private bool included = true;
@@ -52,9 +52,8 @@ namespace DevExpress.XtraWizard
         private bool allowNext = true;
         private bool allowCancel = true;
         private bool allowFinish = true;
-        private bool placing;
 
-        internal WizardControl Owner => Parent as WizardControl;
+        internal WizardControl Owner { get; set; }
 
         public bool AllowBack { get => allowBack; set { allowBack = value; Owner?.UpdateButtons(); } }
         public bool AllowNext { get => allowNext; set { allowNext = value; Owner?.UpdateButtons(); } }
@@ -64,41 +63,16 @@ namespace DevExpress.XtraWizard
         public new bool Visible
         {
             get => included;
-            set => SetVisibleCore(value);
+            set => base.Visible = value;
         }
 
         internal virtual string Description => string.Empty;
 
-        // Called by the wizard to show or hide the page on screen.
-        internal void Place(bool shown)
-        {
-            placing = true;
-            try
-            {
-                base.SetVisibleCore(shown);
-            }
-            finally
-            {
-                placing = false;
-            }
-        }
-
         protected override void SetVisibleCore(bool value)
         {
-            if (placing)
-            {
-                base.SetVisibleCore(value);
-                return;
-            }
             included = value;
-            if (Owner == null)
-            {
-                base.SetVisibleCore(value);
-            }
-            else
-            {
-                Owner.PageVisibilityChanged(this);
-            }
+            base.SetVisibleCore(value);
+            Owner?.PageVisibilityChanged(this);
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -119,10 +93,6 @@ namespace DevExpress.XtraWizard
 
     public class WelcomeWizardPage : BaseWizardPage
     {
-        public string IntroductionText { get; set; } = string.Empty;
-        public string ProceedText { get; set; } = string.Empty;
-
-        internal override string Description => IntroductionText;
     }
 
     public class CompletionWizardPage : BaseWizardPage
@@ -153,10 +123,7 @@ namespace DevExpress.XtraWizard
         protected override void InsertItem(int index, BaseWizardPage item)
         {
             base.InsertItem(index, item);
-            if (item.Parent != owner)
-            {
-                owner.Controls.Add(item);
-            }
+            item.Owner = owner;
             owner.UpdateButtons();
         }
     }
@@ -328,7 +295,14 @@ namespace DevExpress.XtraWizard
             var current = SelectedPage;
             foreach (var page in Pages)
             {
-                page.Place(page == current);
+                if (page != current && page.Parent == this)
+                {
+                    Controls.Remove(page);
+                }
+            }
+            if (current != null && current.Parent != this)
+            {
+                Controls.Add(current);
             }
             UpdateHeader();
             UpdateButtons();
@@ -363,13 +337,16 @@ namespace DevExpress.XtraWizard
             cancel.Enabled = page == null || page.AllowCancel;
         }
 
-        protected override void OnControlAdded(ControlEventArgs e)
+        protected override void Dispose(bool disposing)
         {
-            base.OnControlAdded(e);
-            if (e.Control is BaseWizardPage page)
+            if (disposing)
             {
-                page.Place(page == SelectedPage);
+                foreach (var page in Pages)
+                {
+                    page.Dispose();
+                }
             }
+            base.Dispose(disposing);
         }
 
         protected override void OnLayout(LayoutEventArgs levent)

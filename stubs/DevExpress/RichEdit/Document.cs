@@ -32,8 +32,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal int Offset { get; }
 
         public int ToInt() => Offset;
-
-        public override string ToString() => Offset.ToString();
     }
 
     public class DocumentRange
@@ -108,10 +106,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentRange Range => new DocumentRange(0, text.Length);
 
         public DocumentPosition CaretPosition => new DocumentPosition(Math.Max(0, Math.Min(Caret?.Invoke() ?? text.Length, text.Length)));
-
-        public DocumentPosition CreatePosition(int start) => new DocumentPosition(Math.Max(0, Math.Min(start, text.Length)));
-
-        public DocumentRange CreateRange(int start, int length) => new DocumentRange(start, length);
 
         public string GetText(DocumentRange range) => text.Substring(range.Start.Offset, range.Length);
 

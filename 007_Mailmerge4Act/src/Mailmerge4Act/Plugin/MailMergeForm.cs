@@ -40,7 +40,7 @@ namespace Mailmerge4Act.Plugin
 
 			// Wraps the control's existing command factory so the default commands stay available
 			// while the path is passed on to the custom commands.
-			CustomRichEditCommandFactoryService customCommandFactory = new(this.richEditControl, this.richEditControl.GetService<IRichEditCommandFactoryService>(), uri: uri);
+			CustomRichEditCommandFactoryService customCommandFactory = new(this.richEditControl, this.richEditControl.GetService<IRichEditCommandFactoryService>(), evaluationMessage: uri);
 			this.richEditControl.ReplaceService<IRichEditCommandFactoryService>(customCommandFactory);
 		}
 

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using Act.UI;
+using DevExpress.XtraEditors;
+using DevExpress.XtraRichEdit;
+using MailManager4Act.Config;
+using MailManager4Act.Lic;
+using Mailmerge4Act.Plugin;
+using Mailmerge4Act.Plugin.Classes;
+using Xunit;
+
+namespace Mailmerge4Act.Tests
+{
+    public class SettingsFormTests
+    {
+        [Fact]
+        public void SettingsSavedWithOkLoadBackAndCancelKeepsThem()
+        {
+            ActApplication app = Behind.Host();
+            var manager = new ConfigurationManager(app.ActFramework.CurrentDatabase, app.ActFramework.CurrentUser.UserLogOn);
+            File.Delete((string)Behind.Get(manager, "_contactFile"));
+            string closing;
+
+            using (var form = Open())
+            {
+                // Nothing stored yet: a new item with its default preset.
+                Assert.Equal(1, Control<ComboBoxEdit>(form, "cte").Properties.Items.Count);
+                Control<TextEdit>(form, "csx").Text = "smtp.example.test";
+                Control<TextEdit>(form, "css").Text = "secret";
+                Control<System.Windows.Forms.TextBox>(form, "cwc").Text = "acc-42";
+                Control<ComboBoxEdit>(form, "cww").EditValue = "Opt-in Status";
+                Control<ListBoxControl>(form, "cxd").Items.Add(new Favourite { Name = "Welcome", Template = "welcome.tpl" });
+                var editor = Control<RichEditControl>(form, "cua");
+                editor.HtmlText = "<p>Kind regards</p>";
+                closing = editor.HtmlText;
+                Handle(form, "cxt");
+            }
+
+            ConfigurationItem saved = manager.LoadConfig();
+            Assert.Equal("smtp.example.test", saved.EmailSettings.SMTPSettings.ServerAddress);
+            Assert.NotEqual("secret", saved.EmailSettings.SMTPSettings.Password);
+            Assert.Equal("secret", new AESHelper().Decrypt(saved.EmailSettings.SMTPSettings.Password));
+            Assert.Equal("acc-42", saved.AccountID);
+            Assert.Equal("Opt-in Status", saved.FieldName);
+            Assert.Equal("welcome.tpl", Assert.Single(saved.Favourites).Template);
+            Assert.Equal(closing, saved.ClosingTextStationery);
+
+            using (var form = Open())
+            {
+                Assert.Equal("smtp.example.test", Control<TextEdit>(form, "csx").Text);
+                Assert.Equal("secret", Control<TextEdit>(form, "css").Text);
+                Assert.Equal("Opt-in Status", Control<ComboBoxEdit>(form, "cww").EditValue);
+                Control<System.Windows.Forms.TextBox>(form, "cwc").Text = "changed";
+                Handle(form, "cxw");
+            }
+            Assert.Equal("acc-42", manager.LoadConfig().AccountID);
+            app.Dispose();
+        }
+
+        private static SettingsForm Open()
+        {
+            var form = new SettingsForm(Behind.Licence(LicTier.MailManager));
+            Handle(form, "cxl");
+            return form;
+        }
+
+        private static T Control<T>(SettingsForm form, string name)
+        {
+            return (T)Behind.Get(form, name);
+        }
+
+        private static void Handle(SettingsForm form, string handler)
+        {
+            typeof(SettingsForm).GetMethod(handler, Behind.Private).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+    }
+}
