@@ -10,7 +10,7 @@ build:
 
 test:
 	dotnet build tests/Mailmerge4Act.Tests.csproj
-	xvfb-run -a mono $(XUNIT) $(TESTS) -parallel none -noappdomain > tests/last-run.log 2>&1; status=$$?; \
+	@xvfb-run -a mono $(XUNIT) $(TESTS) -parallel none -noappdomain > tests/last-run.log 2>&1; status=$$?; \
 	cat tests/last-run.log; \
 	awk '/Total:/ { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($$i == "Total:") t = $$(i+1); if ($$i == "Errors:") e = $$(i+1); if ($$i == "Failed:") f = $$(i+1); if ($$i == "Skipped:") s = $$(i+1) } } \
 	     END { printf "%d passed, %d failed\n", t - f - e - s, f + e }' tests/last-run.log; \

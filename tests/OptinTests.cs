@@ -87,12 +87,15 @@ namespace Mailmerge4Act.Tests
                 app.ApplicationState.CurrentContact = Contact(app, Ben);
                 Clipboard.SetText("before");
 
-                Behind.Run(plugin, "OMCommandGenLinkClick");
+                // The confirmation's text is a hidden resource key: LanguageSelector finds no text for it
+                // and string.Format refuses the null, after the link is on the clipboard.
+                var stop = Assert.Throws<TargetInvocationException>(() => Behind.Run(plugin, "OMCommandGenLinkClick"));
+                Assert.IsType<ArgumentNullException>(stop.InnerException);
 
                 // The link's address parts are hidden strings (empty), so what is left is the contact's ID
                 // followed by the account ID.
                 Assert.Equal(Ben + "acc-3", Clipboard.GetText());
-                Assert.Single(boxes.Texts);
+                Assert.Empty(boxes.Texts);
             }
         }
 
@@ -196,6 +199,7 @@ namespace Mailmerge4Act.Tests
         sealed class OptinService : IDisposable
         {
             readonly Process process;
+            readonly string data = Path.GetTempFileName();
 
             public OptinService(params (string Account, string Id, bool Accepted)[] rows)
             {
@@ -204,7 +208,6 @@ namespace Mailmerge4Act.Tests
                 {
                     folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
                 }
-                string data = Path.GetTempFileName();
                 File.WriteAllText(data, Newtonsoft.Json.JsonConvert.SerializeObject(new
                 {
                     accounts = rows.GroupBy(r => r.Account).ToDictionary(g => g.Key, g => new
@@ -212,23 +215,24 @@ namespace Mailmerge4Act.Tests
                         subscribers = g.Select(r => new { id = r.Id, accepted = r.Accepted, dateSubmitted = "2024-03-01T09:30:00" })
                     })
                 }));
-                process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(folder, "stubs", "optin-service", "optin_service.py") + "\" --port 0 --data \"" + data + "\"")
+                process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(folder, "stubs", "optin-service", "optin_service.py") + "\" --port 0 --until-stdin-closes --data \"" + data + "\"")
                 {
                     UseShellExecute = false,
+                    RedirectStandardInput = true,
                     RedirectStandardOutput = true,
                 });
                 string url = process.StandardOutput.ReadLine().Substring("listening on ".Length);
-                process.OutputDataReceived += (s, e) => { };
-                process.BeginOutputReadLine();
+                new Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
                 WebServiceConstants.BaseURL = url;
                 typeof(ConfigChecker).GetField("webserviceUrl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, url);
             }
 
             public void Dispose()
             {
-                process.Kill();
+                process.StandardInput.Close();
                 process.WaitForExit();
                 process.Dispose();
+                File.Delete(data);
             }
         }
     }

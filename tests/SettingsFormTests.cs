@@ -1,5 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using Act.UI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
@@ -54,6 +60,53 @@ namespace Mailmerge4Act.Tests
                 Handle(form, "cxw");
             }
             Assert.Equal("acc-42", manager.LoadConfig().AccountID);
+            File.Delete((string)Behind.Get(manager, "_contactFile"));
+            app.Dispose();
+        }
+
+        [Fact]
+        public void SmtpTestSaysTheServerAnsweredAndSignInSaysNobodySignedIn()
+        {
+            ActApplication app = Behind.Host();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task server = Task.Run(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                    var reader = new StreamReader(client.GetStream());
+                    writer.WriteLine("220 test server");
+                    for (string line = reader.ReadLine(); line != null && !line.StartsWith("QUIT"); line = reader.ReadLine())
+                    {
+                        writer.WriteLine("250 ok");
+                    }
+                }
+            });
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            using (var form = Open())
+            {
+                // Mono's message boxes are managed forms: keep their texts and close them.
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        texts.Add((string)Behind.Get(box, "msgbox_text"));
+                        box.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                Control<TextEdit>(form, "csx").Text = "127.0.0.1";
+                Control<SpinEdit>(form, "csr").EditValue = ((IPEndPoint)listener.LocalEndpoint).Port;
+                Control<TextEdit>(form, "csv").Text = "";
+                Handle(form, "cxz");
+                Handle(form, "cys");
+            }
+            server.Wait(5000);
+            listener.Stop();
+            Assert.Equal("127.0.0.1 answered.", texts[0]);
+            Assert.Contains("nobody was signed in", texts[1]);
             app.Dispose();
         }
 

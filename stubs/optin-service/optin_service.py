@@ -9,13 +9,15 @@ WebApiHelper call over HTTP. It serves, on 127.0.0.1, from a JSON data file (rea
 The paths are WebServiceConstants.URL_OptinCheck and Param_UID. The account check (ConfigChecker,
 the link command) and WebApiHelper's login page use hidden paths, which are empty, so they ask for
 the base address: it answers 200, which says the service is there but cannot tell the account apart.
-Anything else is 404. Usage: optin_service.py [--port 8085] [--data optin-data.json]; with --port 0
-it takes a free port. The first line on stdout is "listening on http://127.0.0.1:<port>/".
+Anything else is 404. Usage: optin_service.py [--port 8085] [--data optin-data.json] [--until-stdin-closes]; with
+--port 0 it takes a free port. The first line on stdout is "listening on http://127.0.0.1:<port>/".
+With --until-stdin-closes it stops when its standard input closes (so a test's service ends with it).
 """
 import argparse
 import json
 import os
 import sys
+import threading
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, unquote, urlsplit
 
@@ -66,11 +68,14 @@ def main():
     parser = argparse.ArgumentParser(description="Opt-in web service stand-in")
     parser.add_argument("--port", type=int, default=8085)
     parser.add_argument("--data", default=os.path.join(here, "optin-data.json"))
+    parser.add_argument("--until-stdin-closes", action="store_true")
     args = parser.parse_args()
     Handler.data_file = os.path.abspath(args.data)
     load(Handler.data_file)
     server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
     print("listening on http://127.0.0.1:%d/" % server.server_address[1], flush=True)
+    if args.until_stdin_closes:
+        threading.Thread(target=lambda: (sys.stdin.read(), server.shutdown()), daemon=True).start()
     try:
         server.serve_forever()
     except KeyboardInterrupt:

@@ -10,7 +10,7 @@ namespace Mailmerge4Act.Plugin.Translations
 {
     public static class English
     {
-        public const string xtraMessageBoxSaveTemplate = "The template has changed. Do you want to save it?";
+        public const string xtraMessageBoxSaveTemplate = "The template has unsaved changes. Close it anyway?";
         public const string MarkForm = "Mail Merge";
     }
 }
