@@ -15,6 +15,7 @@ using MailManager4Act.Config;
 using Mailmerge4Act.Plugin;
 using Mailmerge4Act.Plugin.Classes;
 using Mailmerge4Act.Plugin.Classes.ScheduleSend;
+using Mailmerge4Act.Plugin.Forms;
 using MergeContext;
 using ScheduleData;
 using MimeKit;
@@ -245,15 +246,27 @@ namespace Mailmerge4Act.Tests
                 HashSet<Guid> ids = new ScheduleFileStore(app.ActFramework.CurrentDatabase, app.ActFramework.CurrentUser.UserLogOn).LoadIds(item.ID.ToString());
                 Assert.Equal(new HashSet<Guid> { new Guid(Anna), new Guid(Ben) }, ids);
 
-                var blast = new MergeForm(Behind.Licence(), MergeType.Email) { ContactIdsForEmailBlast = ids, SendEmailBlast = true };
-                blast.bvp(item);
-                blast.Show();
-                for (int i = 0; i < 250 && !blast.IsDisposed; i++)
+                // The editor moves the blast to this minute; the plug-in's schedule timer then sends it unattended.
+                while (DateTime.Now.Second > 50)
+                    Thread.Sleep(500);
+                DateTime now = DateTime.Now;
+                using (var editor = new ScheduleSendEditorForm(Behind.Licence()))
+                {
+                    editor.Show();
+                    editor.startDate.Value = now.Date;
+                    editor.startTime.Value = now;
+                    editor.buttonSave.PerformClick();
+                }
+                Assert.Equal(now.ToString("g"), ScheduleConfigRegistry.GetInstance().GetCurrentItem().StartTime.ToString("g"));
+                MM4APlugin plugin = Behind.Plugin(app);
+                _ = app.Handle;
+                typeof(MM4APlugin).GetMethod("ScheduleTimer_Tick", Behind.Private).Invoke(plugin, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 250 && smtp.Got.Count < 2; i++)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
-                Assert.True(blast.IsDisposed);
+                Assert.Null(ScheduleConfigRegistry.GetInstance().GetCurrentItem());
                 Assert.Equal(new[] { "Hi Anna", "Hi Ben" }, smtp.Got.Select(g => g.Message.Subject).ToArray());
             }
         }

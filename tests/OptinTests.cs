@@ -58,7 +58,7 @@ namespace Mailmerge4Act.Tests
             using (var boxes = new MessageBoxes())
             {
                 var app = Host();
-                var manager = Configure(app, "acc-2", c => { c.AutoSyncSettings.DownloadContactPermissions = true; c.AutoSyncSettings.SyncFrequency = 1; });
+                var manager = Configure(app, "acc-2", c => { c.AutoSyncSettings.DownloadContactPermissions = c.AutoSyncSettings.DownloadWebforms = true; c.AutoSyncSettings.SyncFrequency = 1; });
                 var plugin = Behind.Plugin(app);
                 var tick = typeof(MM4APlugin).GetMethod("BackgroundSyncTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
 
@@ -70,8 +70,11 @@ namespace Mailmerge4Act.Tests
                 tick.Invoke(plugin, new object[] { null, EventArgs.Empty });
                 Pump(() => boxes.Texts.Count > 0 && !Application.OpenForms.OfType<frmUpdate>().Any());
 
+                // The webform download stops at its login: the login page's nonce pattern is a hidden
+                // string, so no nonce is found and the account is reported invalid.
+                Assert.Equal(new[] { MailManager4Act.Lang.Strings.OptinManPlugin_IsAccountIDValid_The_Account_ID_doesn_t_appear_to_be_valid__Please_make_sure_a_valid_Account_ID_is_entered_before_continuing_by_clicking_MailManager4Act_Settings,
+                    "1 subscribers updated. 0 subscribers Opted In. 1 subscribers Opted Out." }, boxes.Texts);
                 Assert.Equal("No", Value(app, Ben));
-                Assert.Equal("1 subscribers updated. 0 subscribers Opted In. 1 subscribers Opted Out.", boxes.Texts.Single());
             }
         }
 
@@ -96,6 +99,30 @@ namespace Mailmerge4Act.Tests
                 // followed by the account ID.
                 Assert.Equal(Ben + "acc-3", Clipboard.GetText());
                 Assert.Empty(boxes.Texts);
+            }
+        }
+
+        [Fact]
+        public void OptinEmailOpensAndStopsAtItsHiddenConfirmation()
+        {
+            using (var boxes = new MessageBoxes())
+            {
+                var app = Host();
+                var manager = Configure(app, "acc-5", c => { c.Subject = "Please confirm"; c.EmailSettings.EmailAddress = "me@example.test"; c.EmailSettings.SMTPSettings.ServerAddress = "127.0.0.1"; c.EmailSettings.SMTPSettings.Port = 25; });
+                app.Logon();
+                using (var form = new frmEmail(manager, Behind.Licence()))
+                using (var chooser = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    form.Show();
+                    chooser.Tick += (s, e) => Application.OpenForms.OfType<ListSelector>().ToList().ForEach(l => l.DialogResult = DialogResult.OK);
+                    chooser.Start();
+
+                    // After the contacts are chosen, the question "send to N contacts?" is a hidden resource
+                    // key: LanguageSelector has no text for it and string.Format refuses the null.
+                    var stop = Assert.Throws<TargetInvocationException>(() => typeof(frmEmail).GetMethod("buttonSend_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }));
+                    Assert.IsType<ArgumentNullException>(stop.InnerException);
+                    Assert.Equal(0, CountHistories(app, "EmailSent"));
+                }
             }
         }
 

@@ -751,9 +751,9 @@ namespace Mailmerge4Act.Plugin
                     && config.StartTime.Minute == DateTime.Now.Minute)
                 {
                     Logger.GetInstance.Log(GetResourceString(15634));
-                    // Queues the blast onto this thread's dispatcher so the timer tick returns
+                    // Queues the blast onto the CRM window's thread so the timer tick returns
                     // before the merge form is built.
-                    Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() => RunEmailBlast(loader)));
+                    ActApp.BeginInvoke(new Action(() => RunEmailBlast(loader)));
                 }
             }
             catch (Exception ex)
