@@ -58,7 +58,7 @@ namespace Mailmerge4Act.Tests
             using (var boxes = new MessageBoxes())
             {
                 var app = Host();
-                var manager = Configure(app, "acc-2", c => { c.AutoSyncSettings.DownloadContactPermissions = c.AutoSyncSettings.DownloadWebforms = true; c.AutoSyncSettings.SyncFrequency = 1; });
+                Configure(app, "acc-2", c => { c.AutoSyncSettings.DownloadContactPermissions = c.AutoSyncSettings.DownloadWebforms = true; c.AutoSyncSettings.SyncFrequency = 1; });
                 var plugin = Behind.Plugin(app);
                 var tick = typeof(MM4APlugin).GetMethod("BackgroundSyncTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
 
