@@ -110,6 +110,35 @@ namespace Mailmerge4Act.Tests
             app.Dispose();
         }
 
+        [Fact]
+        public void AFavouriteBecomesACommandAndHandsItsTemplateToTheEmailMerge()
+        {
+            ActApplication app = Behind.Host();
+            var favourite = new Favourite { Name = "Welcome", Template = Path.Combine(Path.GetTempPath(), "welcome.doc") };
+            var item = new ConfigurationItem();
+            item.Favourites.Add(favourite);
+            new ConfigurationManager(app.ActFramework.CurrentDatabase, app.ActFramework.CurrentUser.UserLogOn).SaveConfig(item);
+            MM4APlugin plugin = Behind.Plugin(app);
+
+            // The view load after logon adds a command per favourite, named by the favourite (its prefix is hidden).
+            typeof(MM4APlugin).GetMethod("OnCurrentViewLoaded", Behind.Private).Invoke(plugin, new object[] { app, EventArgs.Empty });
+            Assert.True(app.IsCommandRegistered("Welcome"));
+
+            // The command strips that hidden, empty prefix from its name, which string.Replace refuses.
+            var command = (Act.UI.Core.CommandHandler)((System.Collections.IDictionary)Behind.Get(app, "commands"))["Welcome"];
+            Assert.Throws<ArgumentException>(() => command("Welcome"));
+
+            // Past the name, the favourite's template goes to the email merge.
+            string opened = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.OfType<MergeForm>().ToList().ForEach(f => { opened = f.TemplateFile; f.Close(); });
+                timer.Start();
+                typeof(MM4APlugin).GetMethod("OnMergeClick", Behind.Private).Invoke(plugin, new object[] { MergeType.Email, favourite });
+            }
+            Assert.Equal(favourite.Template, opened);
+        }
+
         private static SettingsForm Open()
         {
             var form = new SettingsForm(Behind.Licence(LicTier.MailManager));
