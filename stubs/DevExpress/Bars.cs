@@ -14,6 +14,15 @@ namespace DevExpress.Utils
 
     public enum ToolTipIconType { None, Information, Warning, Error, Question }
 
+    public static class Guard
+    {
+        public static void ArgumentNotNull(object value, string name)
+        {
+            if (value == null)
+                throw new System.ArgumentNullException(name);
+        }
+    }
+
     public class ImageOptions
     {
         public Image Image { get; set; }

@@ -85,12 +85,6 @@ namespace Mailmerge4Act.Plugin
             {
                 config.Seed();
             }
-            // Opt-in and background sync are MailManager features (the Professional tier).
-            if (licenseManager.LicenseTier < LicTier.Professional)
-            {
-                crr.TabPages.Remove(cuq);
-                crr.TabPages.Remove(cup);
-            }
             // The password boxes are read-only in the layout; here they take the (masked) password.
             foreach (TextEdit box in new[] { css, crz, cvv })
             {
