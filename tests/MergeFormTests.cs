@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -20,6 +22,14 @@ using MergeContext;
 using ScheduleData;
 using MimeKit;
 using Newtonsoft.Json.Linq;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
 using Xunit;
 
 namespace Mailmerge4Act.Tests
@@ -286,7 +296,7 @@ namespace Mailmerge4Act.Tests
                 MergeForm form = Open(MergeType.Email, null, f => F<DevExpress.XtraRichEdit.RichEditControl>(f, "bsk").Text = "News for { MERGEFIELD \"First Name\" }", f => f.FromStationery = true);
                 Finish(form);
                 form.Close();
-                form = Open(MergeType.Email, Template("<html><body><p>Dear { MERGEFIELD \"Last Name\" }</p></body></html>", "letter.htm"), f => { }, f => f.IsHTMLMerge = true);
+                form = Open(MergeType.Email, Template("<html><head><style>p { color: navy; }</style></head><body><p>Dear <b>{ MERGEFIELD \"Last Name\" }</b>, see <a href=\"https://example.com/news\">the news</a></p></body></html>", "letter.htm"), f => { }, f => f.IsHTMLMerge = true);
                 Finish(form);
                 form.Close();
 
@@ -296,8 +306,59 @@ namespace Mailmerge4Act.Tests
                 Assert.Contains("News for Anna", stationery);
                 Assert.Contains("Kind regards", stationery);
                 Assert.Contains("Acme Ltd", stationery);
-                Assert.Contains("Dear Berg", smtp.Got[1].Message.HtmlBody);
+                string html = smtp.Got[1].Message.HtmlBody;
+                Assert.Contains("Dear <b>Berg</b>", html);
+                Assert.Contains("<a href=\"https://example.com/news\">the news</a>", html);
+                Assert.Contains("p { color: navy; }", html);
             }
+        }
+
+        [Fact]
+        public void EmailReachesAServerThatExpectsTlsOnConnect()
+        {
+            ActApplication app = Host();
+            app.ApplicationState.CurrentContact = app.ActFramework.Contacts.GetContactsByID(null, new[] { new Guid(Ben) })[0];
+            using (X509Certificate2 certificate = ThrowAwayCertificate())
+            using (var smtp = new Smtp(certificate))
+            {
+                Configure(app, smtp.Port, item => item.EmailSettings.SMTPSettings.UseSSL = true);
+                RemoteCertificateValidationCallback trusted = ServicePointManager.ServerCertificateValidationCallback;
+                ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) => c.GetCertHashString() == certificate.GetCertHashString();
+                try
+                {
+                    MergeForm form = Open(MergeType.Email, Template("Dear { MERGEFIELD \"First Name\" }"), f => F<TextEdit>(f, "bqg").Text = "Hello");
+                    Finish(form);
+                    form.Close();
+                }
+                finally
+                {
+                    ServicePointManager.ServerCertificateValidationCallback = trusted;
+                }
+
+                Assert.Equal("Hello", smtp.Got.Single().Message.Subject);
+                Assert.Contains("Dear Ben", smtp.Got.Single().Message.HtmlBody);
+            }
+        }
+
+        // A self-signed certificate for 127.0.0.1 with its key, valid today.
+        private static X509Certificate2 ThrowAwayCertificate()
+        {
+            var keys = new RsaKeyPairGenerator();
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+            var generator = new X509V3CertificateGenerator();
+            var name = new X509Name("CN=127.0.0.1");
+            generator.SetSerialNumber(BigInteger.One);
+            generator.SetIssuerDN(name);
+            generator.SetSubjectDN(name);
+            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(DateTime.UtcNow.AddDays(1));
+            generator.SetPublicKey(pair.Public);
+            var store = new Pkcs12StoreBuilder().Build();
+            store.SetKeyEntry("test", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private))) });
+            var pfx = new MemoryStream();
+            store.Save(pfx, "test".ToCharArray(), new SecureRandom());
+            return new X509Certificate2(pfx.ToArray(), "test", X509KeyStorageFlags.Exportable);
         }
 
         private static void Configure(ActApplication app, int port, Action<ConfigurationItem> more = null)
@@ -321,9 +382,12 @@ namespace Mailmerge4Act.Tests
         private sealed class Smtp : IDisposable
         {
             private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            private readonly X509Certificate2 certificate;
 
-            public Smtp()
+            // With a certificate the server expects TLS from the first byte.
+            public Smtp(X509Certificate2 certificate = null)
             {
+                this.certificate = certificate;
                 listener.Start();
                 new Thread(Serve) { IsBackground = true }.Start();
             }
@@ -340,7 +404,14 @@ namespace Mailmerge4Act.Tests
                     {
                         using (TcpClient client = listener.AcceptTcpClient())
                         {
-                            Talk(client.GetStream());
+                            Stream stream = client.GetStream();
+                            if (certificate != null)
+                            {
+                                var ssl = new SslStream(stream);
+                                ssl.AuthenticateAsServer(certificate);
+                                stream = ssl;
+                            }
+                            Talk(stream);
                         }
                     }
                 }

@@ -109,6 +109,7 @@ namespace Act.UI
             UIContactManager = new UIContactManager(this);
             Explorer.CommandBarCollection.Changed = RebuildMenu;
             ApplicationState.Changed = listChanged => OnUi(() => ShowState(listChanged));
+            ActFramework.Updated = () => OnUi(() => ShowState(true));
             Text = ActFramework.CurrentDatabase;
             Size = new Size(900, 560);
             foreach (var field in ActFramework.Contacts.GetContactFieldDescriptors())

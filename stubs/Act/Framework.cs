@@ -53,6 +53,9 @@ namespace Act.Framework
         private readonly string dataFile;
         private bool batchMode, dirty;
 
+        // Raised after a record's Update().
+        internal Action Updated;
+
         public ActFramework(string dataFile)
         {
             this.dataFile = Path.GetFullPath(dataFile);
@@ -122,6 +125,7 @@ namespace Act.Framework
                 }
                 Save();
             }
+            Updated?.Invoke();
         }
 
         internal void Save()

@@ -1,4 +1,4 @@
-// Stands in for Chilkat.Email: a message built for MailMan (turned into a System.Net.Mail.MailMessage)
+// Stands in for Chilkat.Email: a message built for MailMan (turned into a MimeKit message)
 // or one fetched by Imap (read from a MimeKit message).
 using System;
 using System.Collections.Generic;
@@ -37,7 +37,6 @@ namespace Chilkat
 
         public string Subject { get; set; }
         public string Body { get; set; }
-        public string Charset { get; set; } = "utf-8";
         public string FromName { get; set; }
         public string FromAddress { get; set; }
         public string ReplyTo { get; set; }
@@ -106,37 +105,36 @@ namespace Chilkat
             }
         }
 
-        internal MailMessage ToMailMessage()
+        internal MimeMessage ToMimeMessage()
         {
             if (string.IsNullOrEmpty(FromAddress))
             {
                 throw new InvalidOperationException("The email has no From address.");
             }
-            // Mono's Encoding.GetEncoding("utf-8") writes a byte-order mark into the body; UTF8Encoding(false) doesn't.
-            Encoding enc = Encoding.GetEncoding(string.IsNullOrEmpty(Charset) ? "utf-8" : Charset);
-            enc = enc is UTF8Encoding ? new UTF8Encoding(false) : enc;
-            MailMessage m = new MailMessage
-            {
-                From = new MailAddress(FromAddress, FromName ?? "", enc),
-                Subject = Subject ?? "",
-                SubjectEncoding = enc,
-                Body = Body ?? "",
-                BodyEncoding = enc,
-                IsBodyHtml = _isHtml,
-            };
-            _to.ForEach(m.To.Add);
-            _cc.ForEach(m.CC.Add);
-            _bcc.ForEach(m.Bcc.Add);
+            MimeMessage m = new MimeMessage { Subject = Subject ?? "" };
+            m.From.Add(new MailboxAddress(FromName ?? "", FromAddress));
+            m.To.AddRange(_to.Select(Mailbox));
+            m.Cc.AddRange(_cc.Select(Mailbox));
+            m.Bcc.AddRange(_bcc.Select(Mailbox));
             if (!string.IsNullOrEmpty(ReplyTo))
             {
-                m.ReplyToList.Add(ReplyTo);
+                m.ReplyTo.Add(MailboxAddress.Parse(ReplyTo));
             }
-            foreach (string path in _attachments)
+            BodyBuilder body = new BodyBuilder();
+            if (_isHtml)
             {
-                m.Attachments.Add(new Attachment(path, MimeTypes.GetMimeType(path)));
+                body.HtmlBody = Body ?? "";
             }
+            else
+            {
+                body.TextBody = Body ?? "";
+            }
+            _attachments.ForEach(path => body.Attachments.Add(path));
+            m.Body = body.ToMessageBody();
             return m;
         }
+
+        private static MailboxAddress Mailbox(MailAddress a) => new MailboxAddress(a.DisplayName, a.Address);
 
         private static bool Add(List<MailAddress> list, string name, string address)
         {

@@ -1,13 +1,14 @@
-// Stands in for Chilkat.MailMan's SMTP side: sends through System.Net.Mail.SmtpClient and checks the
-// server by speaking SMTP over a TcpClient (greeting, EHLO, STARTTLS, AUTH LOGIN/PLAIN).
+// Stands in for Chilkat.MailMan's SMTP side: sends through MailKit's SmtpClient (TLS on connect for
+// SmtpSsl, else STARTTLS when asked) and checks the server by speaking SMTP over a TcpClient (greeting,
+// EHLO, STARTTLS, AUTH LOGIN/PLAIN).
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Mail;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
+using MailKit.Security;
 
 namespace Chilkat
 {
@@ -49,17 +50,15 @@ namespace Chilkat
         {
             try
             {
-                using (MailMessage message = email.ToMailMessage())
-                using (SmtpClient client = new SmtpClient(SmtpHost, Port))
+                using (var client = new MailKit.Net.Smtp.SmtpClient { Timeout = ConnectTimeout * 1000 })
                 {
-                    client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                    client.EnableSsl = SmtpSsl || StartTLS;
-                    client.Timeout = ConnectTimeout * 1000;
+                    client.Connect(SmtpHost, Port, SmtpSsl ? SecureSocketOptions.SslOnConnect : StartTLS ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
                     if (!string.IsNullOrEmpty(SmtpUsername))
                     {
-                        client.Credentials = new NetworkCredential(SmtpUsername, SmtpPassword);
+                        client.Authenticate(SmtpUsername, SmtpPassword ?? "");
                     }
-                    client.Send(message);
+                    client.Send(email.ToMimeMessage());
+                    client.Disconnect(true);
                 }
                 LastErrorText = "";
                 return true;

@@ -1,7 +1,8 @@
 // Stand-in for DevExpress XtraRichEdit's document API (DevExpress.XtraRichEdit.API.Native): one small
 // document model shared by RichEditControl and RichEditDocumentServer. It is plain text in which a field
 // is kept inline as "{ CODE }"; that text (UTF-8, CRLF lines) is the stand-in's file format for every
-// DocumentFormat but Html. A brace always opens or closes a field.
+// DocumentFormat but Html. A brace always opens or closes a field. A document loaded or set as HTML also
+// keeps that HTML, fields and all (braces in styles, scripts and comments aside), until its text is changed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -85,6 +86,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     {
         private const string WinAnsi80 = "\u20ac\u0081\u201a\u0192\u201e\u2026\u2020\u2021\u02c6\u2030\u0160\u2039\u0152\u008d\u017d\u008f\u0090\u2018\u2019\u201c\u201d\u2022\u2013\u2014\u02dc\u2122\u0161\u203a\u0153\u009d\u017e\u0178";
         private string text = string.Empty;
+        private string html;
 
         internal Document()
         {
@@ -126,6 +128,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal void Replace(int start, int length, string value, bool select)
         {
             text = text.Substring(0, start) + value + text.Substring(start + length);
+            html = null;
             Modified = true;
             Changed?.Invoke(select ? start : start + value.Length, select ? value.Length : 0);
         }
@@ -133,6 +136,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal void SetContent(string value, bool modified)
         {
             text = Normalize(value);
+            html = null;
             Modified = modified;
             Changed?.Invoke(0, 0);
         }
@@ -141,12 +145,15 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal void SetTypedContent(string value)
         {
             text = Normalize(value);
+            html = null;
             Modified = true;
         }
 
         internal static string Normalize(string value) => (value ?? string.Empty).Replace("\r\n", "\n").Replace('\r', '\n');
 
-        internal List<Field> FindFields()
+        internal List<Field> FindFields() => FindFields(text);
+
+        private static List<Field> FindFields(string text)
         {
             var fields = new List<Field>();
             var open = new Stack<int>();
@@ -168,7 +175,14 @@ namespace DevExpress.XtraRichEdit.API.Native
         {
             string content = new StreamReader(stream, Encoding.UTF8, true).ReadToEnd();
             bool html = format == DocumentFormat.Html || format == DocumentFormat.Undefined && content.TrimStart().StartsWith("<");
-            SetContent(html ? FromHtml(content) : content, false);
+            if (html)
+            {
+                SetHtml(content, false);
+            }
+            else
+            {
+                SetContent(content, false);
+            }
         }
 
         internal void Save(Stream stream, DocumentFormat format)
@@ -187,8 +201,14 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         internal string Html
         {
-            get => "<html><body>" + string.Concat(text.Split('\n').Select(l => "<p>" + WebUtility.HtmlEncode(l) + "</p>")) + "</body></html>";
-            set => SetContent(FromHtml(value ?? string.Empty), true);
+            get => html ?? "<html><body>" + string.Concat(text.Split('\n').Select(l => "<p>" + WebUtility.HtmlEncode(l) + "</p>")) + "</body></html>";
+            set => SetHtml(value ?? string.Empty, true);
+        }
+
+        private void SetHtml(string value, bool modified)
+        {
+            SetContent(FromHtml(value), modified);
+            html = value;
         }
 
         private static string FromHtml(string html)
@@ -205,8 +225,9 @@ namespace DevExpress.XtraRichEdit.API.Native
             return string.Join("\n", lines);
         }
 
-        // The document once per record of the data source, each MERGEFIELD replaced by the record's value.
-        internal string Merge(MailMergeOptions options, object defaultSource)
+        // The target gets the document once per record of the data source, each MERGEFIELD replaced by the
+        // record's value (HTML-encoded in an HTML document).
+        internal void MergeInto(Document target, MailMergeOptions options, object defaultSource)
         {
             object source = options?.DataSource ?? defaultSource;
             if (source is IListSource listSource)
@@ -214,7 +235,9 @@ namespace DevExpress.XtraRichEdit.API.Native
                 source = listSource.GetList();
             }
             IEnumerable records = source == null ? new object[0] : source as IEnumerable ?? new[] { source };
-            var all = FindFields();
+            string content = html ?? text;
+            // Styles, scripts and comments are blanked out where fields are looked for, so their braces are none.
+            var all = FindFields(html == null ? text : Regex.Replace(html, @"<!--.*?-->|<(style|script)\b.*?</\1\s*>", m => new string(' ', m.Length), RegexOptions.Singleline | RegexOptions.IgnoreCase));
             var fields = all.Where(f => !all.Any(o => o.Range.Start.Offset < f.Range.Start.Offset && o.Range.End.Offset >= f.Range.End.Offset)).ToList();
             var parts = new List<string>();
             foreach (object record in records)
@@ -223,13 +246,23 @@ namespace DevExpress.XtraRichEdit.API.Native
                 int at = 0;
                 foreach (var field in fields)
                 {
-                    sb.Append(text, at, field.Range.Start.Offset - at);
-                    sb.Append(FieldResult(GetText(field.CodeRange), record) ?? GetText(field.Range));
+                    sb.Append(content, at, field.Range.Start.Offset - at);
+                    string code = content.Substring(field.CodeRange.Start.Offset, field.CodeRange.Length);
+                    string value = FieldResult(html == null ? code : WebUtility.HtmlDecode(code), record);
+                    sb.Append(value == null ? content.Substring(field.Range.Start.Offset, field.Range.Length) : html == null ? value : WebUtility.HtmlEncode(value));
                     at = field.Range.End.Offset;
                 }
-                parts.Add(sb.Append(text.Substring(at)).ToString());
+                parts.Add(sb.Append(content.Substring(at)).ToString());
             }
-            return string.Join(options?.MergeMode == MergeMode.NewSection || options == null ? "\f" : "\n", parts);
+            string merged = string.Join(options?.MergeMode == MergeMode.NewSection || options == null ? "\f" : "\n", parts);
+            if (html == null)
+            {
+                target.SetContent(merged, true);
+            }
+            else
+            {
+                target.SetHtml(merged, true);
+            }
         }
 
         private static string FieldResult(string code, object record)

@@ -95,7 +95,7 @@ namespace DevExpress.XtraRichEdit
         public static MailMergeOptions CreateMailMergeOptions(this IRichEditDocumentServer server) => new MailMergeOptions();
 
         // Options may be null: then each record starts a new page and Options.MailMerge.DataSource is used.
-        public static void MailMerge(this IRichEditDocumentServer server, MailMergeOptions options, IRichEditDocumentServer target) => target.Document.SetContent(server.Document.Merge(options, server.Options.MailMerge.DataSource), true);
+        public static void MailMerge(this IRichEditDocumentServer server, MailMergeOptions options, IRichEditDocumentServer target) => server.Document.MergeInto(target.Document, options, server.Options.MailMerge.DataSource);
 
         public static void MailMerge(this IRichEditDocumentServer server, IRichEditDocumentServer target) => server.MailMerge(null, target);
 
@@ -181,6 +181,13 @@ namespace DevExpress.XtraRichEdit
         }
 
         internal TextBox Box => box;
+
+        // Mono gives the box its first, one-line height back when the box's window is made; fill again.
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
 
         // Replaces the selected text with change(selected text), selected after or with the caret after it.
         internal void ChangeSelection(Func<string, string> change, bool select = true)
