@@ -2,9 +2,10 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraWizard;
+using DevExpress.XtraRichEdit;
 using Mailmerge4Act.Conversion;
+using Mailmerge4Act.Merge;
 using Mailmerge4Act.Plugin;
-using Mailmerge4Act.Resources;
 using Xunit;
 
 namespace Mailmerge4Act.Tests
@@ -22,9 +23,9 @@ namespace Mailmerge4Act.Tests
         }
 
         [Fact]
-        public void MigrateFileTurnsKnownFieldsIntoMergeFieldsAndDropsUnknownOnes()
+        public void MigrateFileTurnsKnownFieldsIntoFieldsThatMergeAndDropsUnknownOnes()
         {
-            Behind.Host();
+            var app = Behind.Host();
             string folder = Folder();
             string source = Path.Combine(folder, "Letter.docx");
             File.WriteAllText(source, Template);
@@ -35,11 +36,15 @@ namespace Mailmerge4Act.Tests
                 Assert.True(manager.MigrateFile(source, folder));
             }
 
-            string result = File.ReadAllText(Path.Combine(folder, "Letter.bak"));
-            Assert.Contains("{ MERGEFIELD " + LStrings.LinkedTAdrTxt + "FIRST NAME }", result);
-            Assert.Contains("{ MERGEFIELD " + LStrings.LinkedTAdrTxt + "COMPANY }", result);
-            Assert.DoesNotContain("Shoe Size", result);
-            Assert.DoesNotContain("«", result);
+            // The converted template merges as MergeForm merges it.
+            using (var converted = new RichEditDocumentServer())
+            using (var merged = new RichEditDocumentServer())
+            {
+                converted.LoadDocument(Path.Combine(folder, "Letter.bak"));
+                converted.Options.MailMerge.DataSource = new MailMergeHelper(app.ActFramework, licence).CreateMergeTable(app.ActFramework.Contacts.GetContactsByID(null, new[] { new Guid("00000000-0000-0000-0000-000000000001") }));
+                converted.MailMerge(merged);
+                Assert.Equal("Dear Chris,\nMiller Consulting \n", merged.Text);
+            }
             Assert.Equal(Template, File.ReadAllText(source));
 
             // Without a licence nothing is loaded or written.

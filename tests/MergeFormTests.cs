@@ -114,6 +114,18 @@ namespace Mailmerge4Act.Tests
         }
 
         [Fact]
+        public void WordMergeForAnOpportunityCarriesItsValues()
+        {
+            Behind.Host();
+            string output = Path.Combine(dir, "opportunity.doc");
+            MergeForm form = Open(MergeType.Word, Template("Stage: { MERGEFIELD Stage } for { MERGEFIELD \"First Name\" }"), f => F<TextEdit>(f, "brj").Text = output, f => f.OpportunityName = "Acme renewal");
+            Finish(form);
+
+            Assert.Equal("Stage: Proposal for Anna", File.ReadAllText(output));
+            form.Close();
+        }
+
+        [Fact]
         public void PdfOfAGroupHoldsOnlyItsMembers()
         {
             Host();

@@ -24,7 +24,8 @@ namespace MailManager4Act.Actions.MailMerge.Mails
     {
         public const string sStatementPrefixThis = "THIS.";
         public const string sStatementPrefixLinked = "LINKED.";
-        public const string sMergeFieldFormat = "MERGEFIELD {0}";
+        // Quoted, so that a field name with a space stays whole.
+        public const string sMergeFieldFormat = "MERGEFIELD \"{0}\"";
     }
 }
 
@@ -42,7 +43,8 @@ namespace Mailmerge4Act.Resources
     {
         public const string AboutProductLicenceError = "The product licence is not activated.";
         public const string ExportAttachmentsToPDFManualMigrationLog = "Converting template ";
-        public const string ThisTAdrTxt = "This_";
-        public const string LinkedTAdrTxt = "Linked_";
+        // A converted field names the merge column itself: the merge's columns carry no prefix.
+        public const string ThisTAdrTxt = "";
+        public const string LinkedTAdrTxt = "";
     }
 }

@@ -4,6 +4,7 @@ using System.Data;
 using Act.Framework;
 using Act.Framework.Contacts;
 using Act.Framework.MutableEntities;
+using Act.Framework.Opportunities;
 using MailManager4Act.Lic;
 
 namespace Mailmerge4Act.Merge
@@ -34,15 +35,21 @@ namespace Mailmerge4Act.Merge
             return table;
         }
 
-        public DataTable CreateMergeTable(IEnumerable<Contact> contacts)
+        /// <summary>
+        /// One row per contact; with an opportunity, every row also carries that opportunity's values.
+        /// </summary>
+        public DataTable CreateMergeTable(IEnumerable<Contact> contacts, Opportunity opportunity = null)
         {
             DataTable table = CreateMergeTableNoData();
             ContactFieldDescriptor[] fields = framework.Contacts.GetContactFieldDescriptors();
+            OpportunityFieldDescriptor[] opportunityFields = opportunity == null ? new OpportunityFieldDescriptor[0] : framework.Opportunities.GetOpportunityFieldDescriptors();
             foreach (Contact contact in contacts)
             {
                 DataRow row = table.NewRow();
                 foreach (ContactFieldDescriptor fd in fields)
                     row[fd.DisplayName] = Convert.ToString(fd.GetValue(contact));
+                foreach (OpportunityFieldDescriptor fd in opportunityFields)
+                    row[fd.DisplayName] = Convert.ToString(fd.GetValue(opportunity));
                 table.Rows.Add(row);
             }
             return table;

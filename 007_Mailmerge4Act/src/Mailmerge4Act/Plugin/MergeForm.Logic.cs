@@ -369,6 +369,9 @@ namespace Mailmerge4Act.Plugin
 
         private MailMergeHelper Helper() => new MailMergeHelper(Framework, licenseManager);
 
+        // The merge rows of the given contacts, with the chosen opportunity's values when merging for one.
+        private DataTable Rows(IEnumerable<Contact> chosen) => Helper().CreateMergeTable(chosen, bvm.Checked ? Framework.Opportunities.GetOpportunities(null).FirstOrDefault(o => o.Name == Convert.ToString(bvl.EditValue)) : null);
+
         private RichEditDocumentServer Template()
         {
             var server = new RichEditDocumentServer();
@@ -399,7 +402,7 @@ namespace Mailmerge4Act.Plugin
         private void MergeDocument()
         {
             using (RichEditDocumentServer template = Template())
-            using (RichEditDocumentServer merged = Merge(template, Helper().CreateMergeTable(contacts)))
+            using (RichEditDocumentServer merged = Merge(template, Rows(contacts)))
             {
                 if (mergeType == MergeType.PDF)
                 {
@@ -414,7 +417,7 @@ namespace Mailmerge4Act.Plugin
                 {
                     foreach (Contact contact in contacts)
                     {
-                        RecordHistory(contact, Path.GetFileName(TemplateFile), () => Merge(template, Helper().CreateMergeTable(new[] { contact })).Text);
+                        RecordHistory(contact, Path.GetFileName(TemplateFile), () => Merge(template, Rows(new[] { contact })).Text);
                         Progress(++sent);
                     }
                 }
@@ -481,7 +484,7 @@ namespace Mailmerge4Act.Plugin
                             inBatch = 0;
                         }
                         inBatch++;
-                        DataTable row = Helper().CreateMergeTable(new[] { contact });
+                        DataTable row = Rows(new[] { contact });
                         string regarding = Merge(subject, row).Text;
                         RichEditDocumentServer body = Merge(template, row);
                         Chilkat.Email email = Compose(config, contact, addresses, regarding, FromStationery ? Frame(config, contact, body.HtmlText) : body.HtmlText);
@@ -684,7 +687,7 @@ namespace Mailmerge4Act.Plugin
             {
                 return;
             }
-            DataTable row = Helper().CreateMergeTable(new[] { first });
+            DataTable row = Rows(new[] { first });
             using (RichEditDocumentServer template = Template())
             using (var subject = new RichEditDocumentServer { Text = bqg.Text })
             {
