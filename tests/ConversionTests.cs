@@ -34,6 +34,10 @@ namespace Mailmerge4Act.Tests
             using (var manager = new WordManager(licence))
             {
                 Assert.True(manager.MigrateFile(source, folder));
+                // The output goes into the folder it is given.
+                string elsewhere = Folder();
+                Assert.True(manager.MigrateFile(source, elsewhere));
+                Assert.True(File.Exists(Path.Combine(elsewhere, "Letter.bak")));
             }
 
             // The converted template merges as MergeForm merges it.
@@ -56,13 +60,13 @@ namespace Mailmerge4Act.Tests
         }
 
         [Fact]
-        public void FolderConversionConvertsDocxFilesOnly()
+        public void FolderConversionConvertsRtfFilesOnly()
         {
             Behind.Host();
             string folder = Folder();
-            File.WriteAllText(Path.Combine(folder, "Letter.docx"), Template);
-            File.WriteAllText(Path.Combine(folder, "Invoice.DOCX"), Template);
-            File.WriteAllText(Path.Combine(folder, "Notes.txt"), Template);
+            File.WriteAllText(Path.Combine(folder, "Letter.rtf"), Template);
+            File.WriteAllText(Path.Combine(folder, "Invoice.RTF"), Template);
+            File.WriteAllText(Path.Combine(folder, "Notes.docx"), Template);
 
             using (var form = new ConvertTemplateForm(Behind.Licence()))
             {

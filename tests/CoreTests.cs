@@ -27,6 +27,14 @@ namespace Mailmerge4Act.Tests
             Assert.Equal("Permission", loaded.FieldName);
             Assert.Single(loaded.PresetSettings);
 
+            // Contact ids have a file of their own: none loads as an empty set, and the config stays apart.
+            Assert.Empty(manager.LoadContactIds("blast"));
+            var contactIds = new HashSet<Guid> { Guid.NewGuid() };
+            manager.SaveContactIds("blast", contactIds);
+            Assert.True(manager.SaveConfig(loaded));
+            Assert.Equal(contactIds, manager.LoadContactIds("blast"));
+            Assert.Equal("acc-1", manager.LoadConfig().AccountID);
+
             // A file written under schema 1, before the stationery width existed, is brought up to date.
             string file = (string)Behind.Get(manager, "_contactFile");
             File.WriteAllText(file, File.ReadAllText(file)
@@ -54,6 +62,8 @@ namespace Mailmerge4Act.Tests
             Assert.Equal("Blast", current.Subject);
             Assert.Equal(item.StartTime, current.StartTime);
             Assert.Equal(ids, new ScheduleFileStore(db, "tester").LoadIds(current.ID.ToString()));
+            new ScheduleFileStore(db, "tester").SaveIds("none", new HashSet<Guid>());
+            Assert.Empty(new ScheduleFileStore(db, "tester").LoadIds("none"));
 
             registry.SaveCurrentItem();
             Assert.Null(registry.GetCurrentItem());

@@ -22,6 +22,19 @@ namespace Mailmerge4Act.Tests
 
             Assert.Equal(new[] { "Anna Berg", "Ben Ortiz" }, app.ApplicationState.CurrentContactList.Select(c => c.FullName).ToArray());
             Assert.Equal("ContactListView", app.CurrentViewName);
+
+            // Cancel clicked while the lookup runs closes the dialog with no new lookup.
+            using (var form = new LookupEmailsListForm())
+            {
+                ((Control)Behind.Get(form, "txtEmails")).Text = "chris@miller.example";
+                form.Shown += (s, e) =>
+                {
+                    form.BeginInvoke(new MethodInvoker(((Button)Behind.Get(form, "btnCancel")).PerformClick));
+                    ((Button)Behind.Get(form, "btnLookup")).PerformClick();
+                };
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+            }
+            Assert.Equal(new[] { "Anna Berg", "Ben Ortiz" }, app.ApplicationState.CurrentContactList.Select(c => c.FullName).ToArray());
         }
 
         [Fact]

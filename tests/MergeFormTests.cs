@@ -268,10 +268,8 @@ namespace Mailmerge4Act.Tests
                 HashSet<Guid> ids = new ScheduleFileStore(app.ActFramework.CurrentDatabase, app.ActFramework.CurrentUser.UserLogOn).LoadIds(item.ID.ToString());
                 Assert.Equal(new HashSet<Guid> { new Guid(Anna), new Guid(Ben) }, ids);
 
-                // The editor moves the blast to this minute; the plug-in's schedule timer then sends it unattended.
-                while (DateTime.Now.Second > 50)
-                    Thread.Sleep(500);
-                DateTime now = DateTime.Now;
+                // The editor moves the blast to a minute ago, as when a tick comes late; the plug-in's schedule timer then sends it unattended.
+                DateTime now = DateTime.Now.AddMinutes(-1);
                 using (var editor = new ScheduleSendEditorForm(Behind.Licence()))
                 {
                     editor.Show();

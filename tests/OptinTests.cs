@@ -48,6 +48,14 @@ namespace Mailmerge4Act.Tests
                 Assert.Equal(new[] { "Yes", "yes", "Yes", "No" }, new[] { Chris, Anna, Ben, Dora }.Select(id => Value(app, id)));
                 Assert.Equal(4, CountHistories(app, "ContactValidation"));
                 Assert.Equal(DateTime.Now.Date, manager.LoadConfig().LastImport);
+
+                // Closed while it runs, the form waits for the run to end, then closes.
+                Behind.Run(plugin, "OMPermissionUpdateClick");
+                form = (frmUpdate)Behind.Get(plugin, "updateForm");
+                form.Close();
+                Assert.False(form.IsDisposed);
+                Pump(() => form.IsDisposed);
+                Assert.True(form.IsDisposed);
             }
         }
 

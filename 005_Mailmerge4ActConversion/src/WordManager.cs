@@ -89,7 +89,9 @@ namespace Mailmerge4Act.Conversion
                             // whitespace so only the field name is looked up.
                             string fieldText = document.GetText(field.CodeRange).Replace($"{Mailmerge4Act.Configuration.MailNetConfigManager.GetInstance.MailVarDelimiterStart}", "").Trim().Replace($"{Mailmerge4Act.Configuration.MailNetConfigManager.GetInstance.MailVarDelimiterEnd}", "");
 
-                            if (fieldText.ToUpper().StartsWith(fUtility.sStatementPrefixThis))
+                            bool thisContact = fieldText.ToUpper().StartsWith(fUtility.sStatementPrefixThis);
+
+                            if (thisContact)
                             {
                                 fieldText = fieldText.ToUpper().Replace(fUtility.sStatementPrefixThis, "");
                             }
@@ -111,6 +113,7 @@ namespace Mailmerge4Act.Conversion
                             {
 
                                 logger.Log($"{ex.Message}", LogLevel.WARNING);
+                                lstWarnings.Add(ex.Message);
 
                                 result = false;
                                 continue;
@@ -125,7 +128,7 @@ namespace Mailmerge4Act.Conversion
 
                             if (cf != null)
                             {
-                                if (fieldText.ToUpper().Contains(fUtility.sStatementPrefixThis))
+                                if (thisContact)
                                 {
                                     fieldText = string.Format(fUtility.sMergeFieldFormat, LStrings.ThisTAdrTxt + cf.DisplayName.ToUpper());
                                 }
@@ -141,15 +144,16 @@ namespace Mailmerge4Act.Conversion
 
                         }
 
-                        // The output goes beside the source under the backup extension, with the
-                        // same base name. For example, "a.dot" becomes "a" plus that extension.
-                        destFileWithPath = Path.ChangeExtension(srcFileWithPath, SettingStrings.BackupFileExtension);
+                        // The output goes into the destination folder under the backup extension, with
+                        // the same base name. For example, "a.dot" becomes "a" plus that extension.
+                        destFileWithPath = Path.Combine(destFilePath, Path.GetFileName(Path.ChangeExtension(srcFileWithPath, SettingStrings.BackupFileExtension)));
 
                         server.SaveDocument(destFileWithPath, DocumentFormat.Doc);
 
                     }
 
-                    result = true;
+                    // A field whose lookup failed was left unconverted, so the file needs checking.
+                    result = lstWarnings.Count == 0;
 
                 }
                 catch (Exception ex)

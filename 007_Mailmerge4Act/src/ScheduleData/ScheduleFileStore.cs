@@ -111,9 +111,10 @@ namespace ScheduleData
         /// <param name="processedItemIds"></param>
         public void SaveIds(string state, HashSet<Guid> processedItemIds)
         {
-            // Deletes the existing file first; with an empty set no file is left, and LoadIds on
-            // that state then throws.
+            // Deletes the existing file first, then creates it empty, so LoadIds on that state
+            // gives an empty set rather than throwing.
             PrepareFile(state);
+            File.AppendAllText(_workingFile, string.Empty);
 
             foreach(var id in processedItemIds)
             {

@@ -77,7 +77,7 @@ namespace DevExpress.XtraRichEdit
         {
             using (var file = File.Create(fileName))
             {
-                server.Document.Save(file, format);
+                server.Document.Save(file, format == DocumentFormat.Undefined ? Document.FormatOf(fileName) : format);
             }
             server.Options.DocumentSaveOptions.CurrentFileName = fileName;
             server.Modified = false;

@@ -108,6 +108,7 @@ namespace MailManager4Act.API
             catch (Exception ex)
             {
                 Logger.GetInstance.Log(ex.ToString(), LogLevel.Error);
+                IsLoggedIn = false;
             }
 
             return IsLoggedIn;
@@ -177,6 +178,10 @@ namespace MailManager4Act.API
                 }
 
                 formConfig = JsonConvert.DeserializeObject<Act4CASL.Shared.FormSettings.FormConfig>(new RijndaelStringCipher().Decrypt(result.Data));
+            }
+            else
+            {
+                throw new Exception(LookupString(742));
             }
 
             return formConfig;

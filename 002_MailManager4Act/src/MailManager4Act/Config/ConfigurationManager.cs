@@ -16,6 +16,7 @@ namespace MailManager4Act.Config
         private readonly string _contactName;
         private readonly string _datei;
         private string _contactFile = "";
+        private string _contactIdsFile = "";
 
         public ConfigurationManager(string contactName, string datei)
         {
@@ -39,18 +40,19 @@ namespace MailManager4Act.Config
         public void ClearContactIds(string datei)
         {
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(_contactName) + "\\";
-            _contactFile = Path.Combine(folder, datei + @"\contactIds.txt");
+            _contactIdsFile = Path.Combine(folder, datei + @"\contactIds.txt");
 
-            if (File.Exists(_contactFile))
-                File.Delete(_contactFile);
+            if (File.Exists(_contactIdsFile))
+                File.Delete(_contactIdsFile);
         }
 
         public void SaveContactIds(string datei, HashSet<Guid> ids)
         {
             ClearContactIds(datei);
+            Directory.CreateDirectory(Path.GetDirectoryName(_contactIdsFile));
             foreach (var id in ids)
             {
-                File.AppendAllText(_contactFile, id + Environment.NewLine);
+                File.AppendAllText(_contactIdsFile, id + Environment.NewLine);
             }
         }
 
@@ -58,10 +60,12 @@ namespace MailManager4Act.Config
         {
             // Pfad für dein Programm
             string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(_contactName) + "\\";
-            _contactFile = Path.Combine(folder, cn + @"\contactIds.txt");
+            _contactIdsFile = Path.Combine(folder, cn + @"\contactIds.txt");
 
             var ids = new HashSet<Guid>();
-            foreach (var line in File.ReadAllLines(_contactFile))
+            if (!File.Exists(_contactIdsFile))
+                return ids;
+            foreach (var line in File.ReadAllLines(_contactIdsFile))
             {
                 if (!string.IsNullOrEmpty(line))
                     ids.Add(Guid.Parse(line));

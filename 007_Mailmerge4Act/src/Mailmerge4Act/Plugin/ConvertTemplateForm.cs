@@ -183,10 +183,10 @@ namespace Mailmerge4Act.Plugin
 
 						string lowerCaseFile = file.ToLower();
 
-						// The folder mode converts only files ending in .docx, compared in lower
+						// The folder mode converts only files ending in .rtf, compared in lower
 						// case; every other file still advances the progress bar, so Maximum
 						// equals the total file count.
-						if (!lowerCaseFile.EndsWith(".docx"))
+						if (!lowerCaseFile.EndsWith(".rtf"))
 							continue;
 
 						lblFileName.Text = file;
@@ -197,8 +197,9 @@ namespace Mailmerge4Act.Plugin
 					}
 					catch (Exception ex)
 					{
-                        // An exception here is logged and the loop moves on, but success is not
-                        // cleared, so only a false result from MigrateFile adds the verify note.
+                        // An exception here is logged and the loop moves on; success is cleared,
+                        // so the verify note is added as for a false result from MigrateFile.
+                        success = false;
                         Logger.GetInstance.Log("Could not convert " + file, LogLevel.Error);
                         Logger.GetInstance.Log(ex.Message, LogLevel.Error);
 					}

@@ -13,8 +13,8 @@ namespace Mailmerge4Act.Plugin
         protected override void ExecuteCore()
         {
             // Save As always asks for a path, even when the document already has one, and writes
-            // Word .doc whatever extension the filter offers.
-            var saveFile = new SaveFileDialog();
+            // the format that the chosen name's extension names.
+            using var saveFile = new SaveFileDialog();
             {
                 saveFile.Filter = Lng.ConfigGrpTemplateFilter;
                 saveFile.FileName = "output";
@@ -33,7 +33,7 @@ namespace Mailmerge4Act.Plugin
 
             if (saveFile.ShowDialog() == DialogResult.OK)
             {
-                ((RichEditControl)Control).SaveDocument(saveFile.FileName, DocumentFormat.Doc);
+                ((RichEditControl)Control).SaveDocument(saveFile.FileName, DocumentFormat.Undefined);
             }
         }
         #endregion
@@ -50,14 +50,14 @@ namespace Mailmerge4Act.Plugin
             // falls through to the dialog below.
             if (File.Exists(currentPath))
             {
-                ((RichEditControl)Control).SaveDocument(currentPath, DocumentFormat.Doc);
+                ((RichEditControl)Control).SaveDocument(currentPath, DocumentFormat.Undefined);
                 // Clearing Modified marks the document as saved so no unsaved-changes prompt
                 // follows.
                 ci.Modified = false;
                 return;
             }
 
-            var saveFile = new SaveFileDialog();
+            using var saveFile = new SaveFileDialog();
             {
                 saveFile.Filter = Lng.ConfigGrpTemplateFilter;
                 saveFile.FileName = "output";
@@ -72,7 +72,7 @@ namespace Mailmerge4Act.Plugin
 
             if (saveFile.ShowDialog() == DialogResult.OK)
             {
-                ((RichEditControl)Control).SaveDocument(saveFile.FileName, DocumentFormat.Doc);
+                ((RichEditControl)Control).SaveDocument(saveFile.FileName, DocumentFormat.Undefined);
                 // Modified is only cleared when the user confirms; cancelling leaves the document
                 // marked as changed.
                 ci.Modified = false;
@@ -87,12 +87,12 @@ namespace Mailmerge4Act.Plugin
         // Override the default open documet command with a DevExpress RichEdit specific customised OpenFileDialog.
         protected override void ExecuteCore()
         {
-            var openFile = new OpenFileDialog();
+            using var openFile = new OpenFileDialog();
             {
                 openFile.Filter = Lng.ConfigGrpTemplateFilter;
-                // CheckFileExists is false, so a typed name that does not exist reaches
-                // LoadDocumentTemplate unchecked.
-                openFile.CheckFileExists = false;
+                // CheckFileExists keeps the dialog open on a typed name that does not exist, so
+                // only a present file reaches LoadDocumentTemplate.
+                openFile.CheckFileExists = true;
                 openFile.CheckPathExists = true;
                 openFile.DereferenceLinks = true;
                 openFile.ValidateNames = true;
@@ -102,7 +102,7 @@ namespace Mailmerge4Act.Plugin
 
             if (openFile.ShowDialog() == DialogResult.OK)
             {
-                ((RichEditControl)Control).LoadDocumentTemplate(openFile.FileName, DocumentFormat.Doc);
+                ((RichEditControl)Control).LoadDocumentTemplate(openFile.FileName, DocumentFormat.Undefined);
                 {
                     RichEditControl ci = ((RichEditControl)Control);
                     // Loading as a template does not set the current file name, so the path is

@@ -10,7 +10,7 @@ namespace Mailmerge4Act.Plugin
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "";
-            openFileDialog.CheckFileExists = false;
+            openFileDialog.CheckFileExists = true;
             openFileDialog.CheckPathExists = true;
             openFileDialog.DereferenceLinks = true;
             openFileDialog.ValidateNames = true;

@@ -232,8 +232,8 @@ namespace Mailmerge4Act.Plugin
                 {
                     if (MessageBox.Show(string.Format(Strings.MM4APlugin_OnActLogon_It_appears_the_scheduled_email_blast_for__0__was_missed__Do_you_wish_to_reschedule_it_in_order_to_send_it_now_, config.StartTime), Strings.CAPTION_MailManager4Act, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        // The five-minute delay leaves time for ScheduleTimer_Tick, which compares
-                        // to the minute, to see the new start time after logon is complete.
+                        // The five-minute delay leaves time for logon to complete before
+                        // ScheduleTimer_Tick sees the new start time reached.
                         config.StartTime = DateTime.Now + TimeSpan.FromMinutes(5d);
                         loader.SetConfigItem(config);
                     }
@@ -745,10 +745,8 @@ namespace Mailmerge4Act.Plugin
                     return;
                 }
 
-                // Fire when the scheduled minute is reached
-                if (config.StartTime.Date == DateTime.Now.Date
-                    && config.StartTime.Hour == DateTime.Now.Hour
-                    && config.StartTime.Minute == DateTime.Now.Minute)
+                // Fire when the scheduled time is reached, also on a tick that comes after it
+                if (config.StartTime <= DateTime.Now)
                 {
                     Logger.GetInstance.Log(GetResourceString(15634));
                     // Queues the blast onto the CRM window's thread so the timer tick returns
@@ -905,7 +903,7 @@ namespace Mailmerge4Act.Plugin
             {
                 MailMergeHelper theHelper = new MailMergeHelper(ActApplication.Instance.ActFramework, LicenseManager);
                 DataTable dataFields = theHelper.CreateMergeTableNoData();
-                MailMergeForm mailmergeform = new MailMergeForm(Mailmerge4Act.Merge.ActHelper.GetTemplatesFolder());
+                using MailMergeForm mailmergeform = new MailMergeForm(Mailmerge4Act.Merge.ActHelper.GetTemplatesFolder());
                 mailmergeform.DataSource = dataFields;
                 mailmergeform.TablesAndFields = GetTablesAndFields();
                 mailmergeform.Open = true;
@@ -968,6 +966,10 @@ namespace Mailmerge4Act.Plugin
                 scheduleTimer?.Stop();
                 scheduleTimer?.Dispose();
                 scheduleTimer = null;
+                // The sync timer is made again at the next logon.
+                syncTimer?.Stop();
+                syncTimer?.Dispose();
+                syncTimer = null;
 
                 LicenseManager?.Dispose();
                 // Only the product root command is revoked here; the sub-commands are replaced by

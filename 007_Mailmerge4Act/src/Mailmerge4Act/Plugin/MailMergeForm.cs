@@ -69,11 +69,13 @@ namespace Mailmerge4Act.Plugin
 
 			if(this.richEditControl.Modified)
 			{
-				// Any answer other than Yes cancels the close, so a modified document is never
-				// dropped without confirmation; Yes closes without saving here.
-				if(MessageBox.Show(text: Translations.English.xtraMessageBoxSaveTemplate, caption: Translations.English.MarkForm, buttons: MessageBoxButtons.YesNo, icon: MessageBoxIcon.Question) != DialogResult.Yes)
+				// Yes saves through the custom save command; a save that is cancelled leaves the
+				// document modified and cancels the close, so it is never dropped. No closes
+				// without saving.
+				if(MessageBox.Show(text: Translations.English.xtraMessageBoxSaveTemplate, caption: Translations.English.MarkForm, buttons: MessageBoxButtons.YesNo, icon: MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					e.Cancel = true;
+					new CustomSaveDocumentCommand(this.richEditControl, this.documentPath).Execute();
+					e.Cancel = this.richEditControl.Modified;
 				}
 			}
 
@@ -141,7 +143,7 @@ namespace Mailmerge4Act.Plugin
 				htmlFile = Path.Combine(Path.GetTempPath(), "Rich Text Format");
 
 				File.WriteAllText(htmlFile, inputForm.HtmlTextBox.Text);
-				this.richEditControl.LoadDocument(htmlFile);
+				this.richEditControl.LoadDocument(htmlFile, DocumentFormat.Html);
 			}
 		}
 

@@ -76,9 +76,9 @@ namespace Mailmerge4Act.Plugin
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "Word Documents(*.DOC)|*.doc";
-            // CheckFileExists is off, so a typed name for a missing file reaches
-            // LoadDocumentTemplate unchecked.
-            dialog.CheckFileExists = false;
+            // CheckFileExists keeps the dialog open on a typed name for a missing file, so only a
+            // present file reaches LoadDocumentTemplate.
+            dialog.CheckFileExists = true;
             dialog.CheckPathExists = true;
             dialog.DereferenceLinks = true;
             dialog.ValidateNames = true;

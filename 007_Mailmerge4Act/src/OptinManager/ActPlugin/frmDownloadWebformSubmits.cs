@@ -67,8 +67,8 @@ namespace OptinManager.ActPlugin
                 return;
             }
 
-            // The account-level form settings are fetched once here and decide, for every
-            // submission, whether new contacts may be created.
+            // The account-level form settings are fetched once here; each submission's own form
+            // settings decide whether new contacts may be created.
             _formConfig = _webApiHelper.GetFormConfig();
 
             BackgroundWorker bgLoadWSs = new BackgroundWorker();
@@ -166,7 +166,7 @@ namespace OptinManager.ActPlugin
                         // was found. If new contacts are disallowed and the lookup returned null,
                         // the Count on the next log line throws and the catch below logs the
                         // submission.
-                        if (_formConfig.AllowNewContacts && (existingContacts == null || existingContacts.Count == 0))
+                        if (formConfig.AllowNewContacts && (existingContacts == null || existingContacts.Count == 0))
                         {
                             _logger.Log("No Contacts Found, Create new");
                             Act.Framework.Contacts.Contact newContact = null;

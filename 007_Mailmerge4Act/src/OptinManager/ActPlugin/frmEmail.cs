@@ -250,6 +250,10 @@ namespace OptinManager.ActPlugin
             // The template is read once per run, so edits made during sending affect only the next
             // run.
             _templateHTML = LoadTemplate();
+            // The texts are read here as well, on the UI thread; the workers use these copies.
+            _item.Subject = textBoxSubject.Text;
+            _item.HyperlinkText = textBoxHyperLinkText.Text;
+            _item.ClosingText = textBoxClosing.Text;
 
             // One BackgroundWorker per configured connection; each opens its own SMTP session and
             // pulls from the shared queue until it is empty.
@@ -272,6 +276,12 @@ namespace OptinManager.ActPlugin
         private void CleanUpBackgroundWorker(object sender, RunWorkerCompletedEventArgs e)
         {
             ((Logger)Logger.GetInstance).Log(GetResourceString(2192));
+            // Once every worker has ended, also one that could not connect or was cancelled, the
+            // run is over, so the progress timer ends it even with contacts left in the queue.
+            if (_backgroundWorkerList.TrueForAll(w => !w.IsBusy))
+            {
+                _processed = _total;
+            }
         }
 
         private void SendMessage(object obj, DoWorkEventArgs args)
@@ -353,11 +363,18 @@ namespace OptinManager.ActPlugin
                     }
 
                     // Each worker reloads the contact by ID from the queued snapshot, so a record
-                    // deleted since Send was pressed yields an empty result here; the outer catch
-                    // logs it and ends this worker.
-                    Contact contact = (Contact)_actFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { contactGuid })[0];
-                    SendEmail(contact, ref smtp, _item.EmailSettings.EmailAddress, _item);
-                    contact.Dispose();
+                    // deleted since Send was pressed yields an empty result here; it is logged and
+                    // the worker goes on with the next contact.
+                    try
+                    {
+                        Contact contact = (Contact)_actFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { contactGuid })[0];
+                        SendEmail(contact, ref smtp, _item.EmailSettings.EmailAddress, _item);
+                        contact.Dispose();
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Log(ex.Message, LogLevel.Error);
+                    }
                 }
             }
             catch (Exception ex)
@@ -442,9 +459,9 @@ namespace OptinManager.ActPlugin
                 }
 
                 string emailAddress = (string)_actHelper.GetFDValue(_emailFD, contact);
-                string body = this.SubstituteValues(contact, item.AccountID, textBoxHyperLinkText.Text);
-                body = body + GetResourceString(2798) + textBoxClosing.Text;
-                string subject = textBoxSubject.Text;
+                string body = this.SubstituteValues(contact, item.AccountID, item.HyperlinkText);
+                body = body + GetResourceString(2798) + item.ClosingText;
+                string subject = item.Subject;
                 // The address is checked after the body is built, so a contact without an email
                 // address still costs one template merge before being skipped.
                 if (String.IsNullOrEmpty(emailAddress))

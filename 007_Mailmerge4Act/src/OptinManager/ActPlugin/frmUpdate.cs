@@ -327,14 +327,15 @@ namespace OptinManager.ActPlugin
         }
 
         /// <summary>
-        /// Closing only requests cancellation. The worker notices it at its next loop iteration,
-        /// and RunWorkerCompleted then calls Close again.
+        /// Closing during a sync is deferred and only requests cancellation. The worker notices it
+        /// at its next loop iteration, and RunWorkerCompleted then calls Close again.
         /// </summary>
         private void frmUpdate_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_bwSync.IsBusy)
             {
                 _bwSync.CancelAsync();
+                e.Cancel = true;
             }
         }
         #endregion

@@ -70,6 +70,8 @@ namespace Mailmerge4Act.Plugin.Forms
             Act.Framework.Contacts.ContactFieldDescriptor[] descriptors;
             this.progress.Visible = true;
             this.lblResults.Visible = true;
+            // DoEvents below keeps the form responsive, so Lookup is disabled while it runs.
+            this.btnLookup.Enabled = false;
             // Splitting with StringSplitOptions.None keeps empty lines. OnLoad ends the text with
             // a newline, so the last entry is always empty; GetContact returns null for it and it
             // is skipped.
@@ -97,12 +99,17 @@ namespace Mailmerge4Act.Plugin.Forms
             for (currentEmailIndex = 0; currentEmailIndex < emailCount; currentEmailIndex++)
             {
                 this.progress.EditValue = currentEmailIndex + 1;
-                // Keeping the form responsive with DoEvents means the buttons can still be clicked
+                // Keeping the form responsive with DoEvents means Cancel can still be clicked
                 // while the lookup loop runs.
                 this.lblResults.Text = (currentEmailIndex + 1).ToString() + GetLocalizedString(19770) + emailCount.ToString();
                 // Lets the progress bar and counter repaint before the next blocking lookup;
                 // without it the form freezes until the loop ends.
                 Application.DoEvents();
+                // Cancel closed the dialog: no lookup is shown.
+                if (this.DialogResult == DialogResult.Cancel)
+                {
+                    return;
+                }
                 dataList = this.GetContact(allEmailSlist[currentEmailIndex]);
                 if (dataList != null)
                 {
@@ -134,6 +141,8 @@ namespace Mailmerge4Act.Plugin.Forms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            // Set before closing, so a lookup still running sees it at once.
+            this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
 

@@ -10,7 +10,7 @@ namespace Mailmerge4Act.Plugin.Translations
 {
     public static class English
     {
-        public const string xtraMessageBoxSaveTemplate = "The template has unsaved changes. Close it anyway?";
+        public const string xtraMessageBoxSaveTemplate = "The template has unsaved changes. Save them before closing?";
         public const string MarkForm = "Mail Merge";
     }
 }
