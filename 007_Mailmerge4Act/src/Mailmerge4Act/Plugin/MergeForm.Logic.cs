@@ -15,6 +15,7 @@ using Act.Framework.Contacts;
 using Act.Framework.Database;
 using Act.Framework.Entities;
 using Act.Framework.Histories;
+using Act.Framework.Opportunities;
 using Act.UI;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -130,6 +131,8 @@ namespace Mailmerge4Act.Plugin
         private readonly MergeType mergeType;
         private readonly ActApplication app;
         private List<Contact> contacts = new List<Contact>();
+        // Chosen with the contacts when merging for an opportunity: its values fill every row.
+        private Opportunity opportunity;
         private int sent, skipped, failed;
         private bool running, stopping;
 
@@ -287,7 +290,9 @@ namespace Mailmerge4Act.Plugin
             return list?.ToList() ?? new List<Contact>();
         }
 
-        private static IEnumerable<Contact> Members(IEnumerable<ContactOwner> owners, ComboBoxEdit combo) => owners.FirstOrDefault(o => o.Name == Convert.ToString(combo.EditValue))?.GetContacts(null);
+        private static IEnumerable<Contact> Members(IEnumerable<ContactOwner> owners, ComboBoxEdit combo) => Chosen(owners, combo)?.GetContacts(null);
+
+        private static T Chosen<T>(IEnumerable<T> owners, ComboBoxEdit combo) where T : ContactOwner => owners.FirstOrDefault(o => o.Name == Convert.ToString(combo.EditValue));
 
         private void bvs(object sender, WizardPageChangingEventArgs e)
         {
@@ -296,6 +301,7 @@ namespace Mailmerge4Act.Plugin
                 return;
             }
             contacts = SelectedContacts();
+            opportunity = bvm.Checked ? Chosen(Framework.Opportunities.GetOpportunities(null), bvl) : null;
             if (contacts.Count == 0)
             {
                 if (!SendEmailBlast)
@@ -370,7 +376,7 @@ namespace Mailmerge4Act.Plugin
         private MailMergeHelper Helper() => new MailMergeHelper(Framework, licenseManager);
 
         // The merge rows of the given contacts, with the chosen opportunity's values when merging for one.
-        private DataTable Rows(IEnumerable<Contact> chosen) => Helper().CreateMergeTable(chosen, bvm.Checked ? Framework.Opportunities.GetOpportunities(null).FirstOrDefault(o => o.Name == Convert.ToString(bvl.EditValue)) : null);
+        private DataTable Rows(IEnumerable<Contact> chosen) => Helper().CreateMergeTable(chosen, opportunity);
 
         private RichEditDocumentServer Template()
         {
