@@ -36,7 +36,7 @@ namespace Mailmerge4Act.Tests
             Assert.Equal("acc-1", manager.LoadConfig().AccountID);
 
             // A file written under schema 1, before the stationery width existed, is brought up to date.
-            string file = (string)Behind.Get(manager, "_contactFile");
+            string file = (string)Behind.Get(manager, "_configFile");
             File.WriteAllText(file, File.ReadAllText(file)
                 .Replace("\"SchemaVersion\":" + ConfigurationItem.CurrentSchemaVersion, "\"SchemaVersion\":1")
                 .Replace("\"StationeryEmailWidth\":6.75", "\"StationeryEmailWidth\":0.0"));

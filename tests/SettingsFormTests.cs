@@ -24,7 +24,7 @@ namespace Mailmerge4Act.Tests
         {
             ActApplication app = Behind.Host();
             var manager = new ConfigurationManager(app.ActFramework.CurrentDatabase, app.ActFramework.CurrentUser.UserLogOn);
-            File.Delete((string)Behind.Get(manager, "_contactFile"));
+            File.Delete((string)Behind.Get(manager, "_configFile"));
             string closing;
 
             using (var form = Open())
@@ -60,7 +60,7 @@ namespace Mailmerge4Act.Tests
                 Handle(form, "cxw");
             }
             Assert.Equal("acc-42", manager.LoadConfig().AccountID);
-            File.Delete((string)Behind.Get(manager, "_contactFile"));
+            File.Delete((string)Behind.Get(manager, "_configFile"));
             app.Dispose();
         }
 

@@ -11,13 +11,13 @@ namespace MailManager4Act.Config
     {
         private static string webserviceUrl = Act4CASL.Shared.Config.WebServiceConstants.BaseURL;
 
-        public static bool CheckMailMergePrereqs(string configPath, string configPath2)
+        public static bool CheckMailMergePrereqs(string databaseName, string userLogOn)
         {
             IWebProxy proxy = default(IWebProxy);
 
             try
             {
-                ConfigurationItem configItem = (ConfigurationItem)(new ConfigurationManager(configPath, configPath2)).LoadConfig();
+                ConfigurationItem configItem = new ConfigurationManager(databaseName, userLogOn).LoadConfig();
 
                 try
                 {
@@ -97,11 +97,10 @@ namespace MailManager4Act.Config
             return proActivated;
         }
 
-        public static bool CheckImapMailType(string configPath, string configPath2)
+        public static bool CheckImapMailType(string databaseName, string userLogOn)
         {
-            ConfigurationManager configManager = new ConfigurationManager(configPath, configPath2);
-            ConfigurationItem configItem = null;
-            configItem = configManager.LoadConfig();
+            ConfigurationManager configManager = new ConfigurationManager(databaseName, userLogOn);
+            ConfigurationItem configItem = configManager.LoadConfig();
             // A missing configuration is replaced by defaults, which report no IMAP login.
             if (configItem == null)
                 configItem = new ConfigurationItem();

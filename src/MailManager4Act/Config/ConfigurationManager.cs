@@ -13,19 +13,19 @@ namespace MailManager4Act.Config
 {
     public class ConfigurationManager
     {
-        private readonly string _contactName;
-        private readonly string _datei;
-        private string _contactFile = "";
+        private readonly string _databaseName;
+        private readonly string _userLogOn;
+        private string _configFile = "";
         private string _contactIdsFile = "";
 
-        public ConfigurationManager(string contactName, string datei)
+        public ConfigurationManager(string databaseName, string userLogOn)
         {
-            _contactName = contactName;
-            _datei = datei;
+            _databaseName = databaseName;
+            _userLogOn = userLogOn;
 
             // Pfad für dein Programm
-            string folder = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(contactName) + "\\";
-            _contactFile = Path.Combine(folder, ReplaceInvalidChars(datei) + "contactIds.txt");
+            string folder = Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(databaseName) + "\\";
+            _configFile = Path.Combine(folder, ReplaceInvalidChars(userLogOn) + "contactIds.txt");
 
             if (!Directory.Exists(folder))
                 Directory.CreateDirectory(folder);
@@ -34,21 +34,21 @@ namespace MailManager4Act.Config
         // Speichernamen säubern
         private static string ReplaceInvalidChars(string value)
         {
-            return Path.GetInvalidFileNameChars().Aggregate(value, (current, c1) => current.Replace(c1.ToString(), string.Empty));
+            return Path.GetInvalidFileNameChars().Aggregate(value, (current, invalidChar) => current.Replace(invalidChar.ToString(), string.Empty));
         }
 
-        public void ClearContactIds(string datei)
+        public void ClearContactIds(string folderName)
         {
-            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(_contactName) + "\\";
-            _contactIdsFile = Path.Combine(folder, datei + @"\contactIds.txt");
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(_databaseName) + "\\";
+            _contactIdsFile = Path.Combine(folder, folderName + @"\contactIds.txt");
 
             if (File.Exists(_contactIdsFile))
                 File.Delete(_contactIdsFile);
         }
 
-        public void SaveContactIds(string datei, HashSet<Guid> ids)
+        public void SaveContactIds(string folderName, HashSet<Guid> ids)
         {
-            ClearContactIds(datei);
+            ClearContactIds(folderName);
             Directory.CreateDirectory(Path.GetDirectoryName(_contactIdsFile));
             foreach (var id in ids)
             {
@@ -56,11 +56,11 @@ namespace MailManager4Act.Config
             }
         }
 
-        public HashSet<Guid> LoadContactIds(string cn)
+        public HashSet<Guid> LoadContactIds(string folderName)
         {
             // Pfad für dein Programm
-            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(_contactName) + "\\";
-            _contactIdsFile = Path.Combine(folder, cn + @"\contactIds.txt");
+            string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + "\\MailManager4Act\\" + ReplaceInvalidChars(_databaseName) + "\\";
+            _contactIdsFile = Path.Combine(folder, folderName + @"\contactIds.txt");
 
             var ids = new HashSet<Guid>();
             if (!File.Exists(_contactIdsFile))
@@ -76,34 +76,34 @@ namespace MailManager4Act.Config
         public ConfigurationItem LoadConfig()
         {
             StreamReader sr = null;
-            ConfigurationItem o;
+            ConfigurationItem config;
             try
             {
-                if (File.Exists(_contactFile))
+                if (File.Exists(_configFile))
                 {
-                    string returnItem = "";
-                    using (sr = new StreamReader(_contactFile, Encoding.UTF8))
+                    string json = "";
+                    using (sr = new StreamReader(_configFile, Encoding.UTF8))
                     {
-                        string t;
-                        while ((t = sr.ReadLine()) != null)
+                        string line;
+                        while ((line = sr.ReadLine()) != null)
                         {
-                            returnItem += t;
+                            json += line;
                         }
                     }
 
-                    o = JsonConvert.DeserializeObject<ConfigurationItem>(returnItem);
+                    config = JsonConvert.DeserializeObject<ConfigurationItem>(json);
                 }
                 else
                 {
-                    o = null;
+                    config = null;
                 }
             }
             catch (Exception e)
             {
                 Logger.GetInstance.Log("ConfigurationManager => LoadConfig " + e.Message, LogLevel.Error);
-                o = null;
+                config = null;
             }
-            return o;
+            return config;
         }
 
         public bool SaveConfig(ConfigurationItem config)
@@ -111,14 +111,14 @@ namespace MailManager4Act.Config
             try
             {
                 config.SchemaVersion = ConfigurationItem.CurrentSchemaVersion;
-                string contact = JsonConvert.SerializeObject(config);
+                string json = JsonConvert.SerializeObject(config);
 
-                if (File.Exists(_contactFile))
-                    File.Delete(_contactFile);
+                if (File.Exists(_configFile))
+                    File.Delete(_configFile);
 
-                using (TextWriter tw = File.CreateText(_contactFile))
+                using (TextWriter tw = File.CreateText(_configFile))
                 {
-                    tw.Write(contact);
+                    tw.Write(json);
                 }
                 return true;
             }
