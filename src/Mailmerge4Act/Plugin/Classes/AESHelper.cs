@@ -8,7 +8,7 @@ namespace Mailmerge4Act.Plugin.Classes
     public sealed class AESHelper
     {
         private static readonly byte[] key = new byte[32];
-        private static readonly byte[] secret = new byte[16];
+        private static readonly byte[] iv = new byte[16];
         ICryptoTransform _encryptorTransform;
         ICryptoTransform _decryptorTransform;
         UTF8Encoding _encoder;
@@ -16,8 +16,8 @@ namespace Mailmerge4Act.Plugin.Classes
         public AESHelper()
         {
             RijndaelManaged rijndaelCipher = new RijndaelManaged();
-            _encryptorTransform = rijndaelCipher.CreateEncryptor(key, secret);
-            _decryptorTransform = rijndaelCipher.CreateDecryptor(key, secret);
+            _encryptorTransform = rijndaelCipher.CreateEncryptor(key, iv);
+            _decryptorTransform = rijndaelCipher.CreateDecryptor(key, iv);
             _encoder = new UTF8Encoding();
         }
 
@@ -47,12 +47,12 @@ namespace Mailmerge4Act.Plugin.Classes
 
         internal byte[] TransformBytes(byte[] buffer, ICryptoTransform transform)
         {
-            MemoryStream stream = new MemoryStream();
-            using (CryptoStream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Write))
+            MemoryStream memoryStream = new MemoryStream();
+            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write))
             {
-                stream2.Write(buffer, 0, buffer.Length);
+                cryptoStream.Write(buffer, 0, buffer.Length);
             }
-            return stream.ToArray();
+            return memoryStream.ToArray();
         }
     }
 }
