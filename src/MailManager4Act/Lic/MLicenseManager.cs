@@ -315,9 +315,9 @@ namespace MailManager4Act.Lic
         {
             // The validation records and one fixed string are removed from the exception text, so
             // the user sees only the summary, trimmed of the whitespace left behind.
-            string r = e.ValidationRecords.ToString();
+            string validationRecords = e.ValidationRecords.ToString();
             System.Windows.Forms.MessageBox.Show(
-                e.ToString().Replace(r, string.Empty).Replace(GetResourceString(742), string.Empty).Trim(),
+                e.ToString().Replace(validationRecords, string.Empty).Replace(GetResourceString(742), string.Empty).Trim(),
                 "",
                 System.Windows.Forms.MessageBoxButtons.OK,
                 System.Windows.Forms.MessageBoxIcon.Hand);
