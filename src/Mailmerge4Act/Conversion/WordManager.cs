@@ -101,13 +101,13 @@ namespace Mailmerge4Act.Conversion
                                 fieldText = fieldText.ToUpper().Replace(fUtility.sStatementPrefixLinked, "");
                             }
 
-                            ContactFieldDescriptor cf = null;
+                            ContactFieldDescriptor fieldDescriptor = null;
 
                             try
                             {
                                 // If the lookup throws, the field is logged and skipped and stays
                                 // in the document as it was.
-                                cf = ActHelper.GetActFwk().Contacts.GetContactFieldDescriptor(fieldText, true);
+                                fieldDescriptor = ActHelper.GetActFwk().Contacts.GetContactFieldDescriptor(fieldText, true);
                             }
                             catch (Exception ex)
                             {
@@ -126,15 +126,15 @@ namespace Mailmerge4Act.Conversion
                             // not recreated, so it disappears from the output.
                             document.Delete(range);
 
-                            if (cf != null)
+                            if (fieldDescriptor != null)
                             {
                                 if (thisContact)
                                 {
-                                    fieldText = string.Format(fUtility.sMergeFieldFormat, LStrings.ThisTAdrTxt + cf.DisplayName.ToUpper());
+                                    fieldText = string.Format(fUtility.sMergeFieldFormat, LStrings.ThisTAdrTxt + fieldDescriptor.DisplayName.ToUpper());
                                 }
                                 else
                                 {
-                                    fieldText = string.Format(fUtility.sMergeFieldFormat, LStrings.LinkedTAdrTxt + cf.DisplayName.ToUpper());
+                                    fieldText = string.Format(fUtility.sMergeFieldFormat, LStrings.LinkedTAdrTxt + fieldDescriptor.DisplayName.ToUpper());
                                 }
 
                                 // The new field goes where the old one started, so it takes the
