@@ -87,7 +87,7 @@ namespace Mailmerge4Act.Conversion
 
                             // Strip the configured start and end delimiters and the surrounding
                             // whitespace so only the field name is looked up.
-                            string fieldText = document.GetText(field.CodeRange).Replace($"{Mailmerge4Act.Configuration.MailNetConfigManager.GetInstance.MailVarDelimiterStart}", "").Trim().Replace($"{Mailmerge4Act.Configuration.MailNetConfigManager.GetInstance.MailVarDelimiterEnd}", "");
+                            string fieldText = document.GetText(field.CodeRange).Replace(Mailmerge4Act.Configuration.MailNetConfigManager.GetInstance.MailVarDelimiterStart, "").Trim().Replace(Mailmerge4Act.Configuration.MailNetConfigManager.GetInstance.MailVarDelimiterEnd, "");
 
                             bool thisContact = fieldText.ToUpper().StartsWith(fUtility.sStatementPrefixThis);
 
