@@ -27,10 +27,10 @@ namespace Mailmerge4Act.Merge
         public DataTable CreateMergeTableNoData()
         {
             DataTable table = new DataTable();
-            foreach (MutableEntityFieldDescriptor fd in Fields())
+            foreach (MutableEntityFieldDescriptor fieldDescriptor in Fields())
             {
-                if (!table.Columns.Contains(fd.DisplayName))
-                    table.Columns.Add(fd.DisplayName, typeof(string));
+                if (!table.Columns.Contains(fieldDescriptor.DisplayName))
+                    table.Columns.Add(fieldDescriptor.DisplayName, typeof(string));
             }
             return table;
         }
@@ -46,10 +46,10 @@ namespace Mailmerge4Act.Merge
             foreach (Contact contact in contacts)
             {
                 DataRow row = table.NewRow();
-                foreach (ContactFieldDescriptor fd in fields)
-                    row[fd.DisplayName] = Convert.ToString(fd.GetValue(contact));
-                foreach (OpportunityFieldDescriptor fd in opportunityFields)
-                    row[fd.DisplayName] = Convert.ToString(fd.GetValue(opportunity));
+                foreach (ContactFieldDescriptor fieldDescriptor in fields)
+                    row[fieldDescriptor.DisplayName] = Convert.ToString(fieldDescriptor.GetValue(contact));
+                foreach (OpportunityFieldDescriptor fieldDescriptor in opportunityFields)
+                    row[fieldDescriptor.DisplayName] = Convert.ToString(fieldDescriptor.GetValue(opportunity));
                 table.Rows.Add(row);
             }
             return table;
@@ -57,10 +57,10 @@ namespace Mailmerge4Act.Merge
 
         private IEnumerable<MutableEntityFieldDescriptor> Fields()
         {
-            foreach (MutableEntityFieldDescriptor fd in framework.Contacts.GetContactFieldDescriptors())
-                yield return fd;
-            foreach (MutableEntityFieldDescriptor fd in framework.Opportunities.GetOpportunityFieldDescriptors())
-                yield return fd;
+            foreach (MutableEntityFieldDescriptor fieldDescriptor in framework.Contacts.GetContactFieldDescriptors())
+                yield return fieldDescriptor;
+            foreach (MutableEntityFieldDescriptor fieldDescriptor in framework.Opportunities.GetOpportunityFieldDescriptors())
+                yield return fieldDescriptor;
         }
     }
 }
