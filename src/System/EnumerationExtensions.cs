@@ -25,7 +25,7 @@ namespace System
             // The boxed int result casts back only to int or an int-backed enum T; otherwise
             // ArgumentException is thrown.
             try { return (T)(object)((int)(object)value & ~(int)(object)flag); }
-            catch (Exception e) { throw new ArgumentException($"{"Remove error"} {typeof(T).Name}", e); }
+            catch (Exception e) { throw new ArgumentException($"Remove error {typeof(T).Name}", e); }
 
         }
 
