@@ -30,13 +30,13 @@ namespace Mailmerge4Act.Tests
             using (var form = Open())
             {
                 // Nothing stored yet: a new item with its default preset.
-                Assert.Equal(1, Control<ComboBoxEdit>(form, "cte").Properties.Items.Count);
-                Control<TextEdit>(form, "csx").Text = "smtp.example.test";
-                Control<TextEdit>(form, "css").Text = "secret";
-                Control<System.Windows.Forms.TextBox>(form, "cwc").Text = "acc-42";
-                Control<ComboBoxEdit>(form, "cww").EditValue = "Opt-in Status";
-                Control<ListBoxControl>(form, "cxd").Items.Add(new Favourite { Name = "Welcome", Template = "welcome.tpl" });
-                var editor = Control<RichEditControl>(form, "cua");
+                Assert.Equal(1, Control<ComboBoxEdit>(form, "comboSmtpPreset").Properties.Items.Count);
+                Control<TextEdit>(form, "textSmtpServer").Text = "smtp.example.test";
+                Control<TextEdit>(form, "textSmtpPassword").Text = "secret";
+                Control<System.Windows.Forms.TextBox>(form, "textAccountId").Text = "acc-42";
+                Control<ComboBoxEdit>(form, "comboPermissionField").EditValue = "Opt-in Status";
+                Control<ListBoxControl>(form, "listFavourites").Items.Add(new Favourite { Name = "Welcome", Template = "welcome.tpl" });
+                var editor = Control<RichEditControl>(form, "richEditClosingText");
                 editor.HtmlText = "<p>Kind regards</p>";
                 closing = editor.HtmlText;
                 Handle(form, "cxt");
@@ -53,10 +53,10 @@ namespace Mailmerge4Act.Tests
 
             using (var form = Open())
             {
-                Assert.Equal("smtp.example.test", Control<TextEdit>(form, "csx").Text);
-                Assert.Equal("secret", Control<TextEdit>(form, "css").Text);
-                Assert.Equal("Opt-in Status", Control<ComboBoxEdit>(form, "cww").EditValue);
-                Control<System.Windows.Forms.TextBox>(form, "cwc").Text = "changed";
+                Assert.Equal("smtp.example.test", Control<TextEdit>(form, "textSmtpServer").Text);
+                Assert.Equal("secret", Control<TextEdit>(form, "textSmtpPassword").Text);
+                Assert.Equal("Opt-in Status", Control<ComboBoxEdit>(form, "comboPermissionField").EditValue);
+                Control<System.Windows.Forms.TextBox>(form, "textAccountId").Text = "changed";
                 Handle(form, "cxw");
             }
             Assert.Equal("acc-42", manager.LoadConfig().AccountID);
@@ -97,9 +97,9 @@ namespace Mailmerge4Act.Tests
                     }
                 };
                 timer.Start();
-                Control<TextEdit>(form, "csx").Text = "127.0.0.1";
-                Control<SpinEdit>(form, "csr").EditValue = ((IPEndPoint)listener.LocalEndpoint).Port;
-                Control<TextEdit>(form, "csv").Text = "";
+                Control<TextEdit>(form, "textSmtpServer").Text = "127.0.0.1";
+                Control<SpinEdit>(form, "spinSmtpPort").EditValue = ((IPEndPoint)listener.LocalEndpoint).Port;
+                Control<TextEdit>(form, "textSmtpUser").Text = "";
                 Handle(form, "cxz");
                 Handle(form, "cys");
             }

@@ -18,41 +18,41 @@ using Mailmerge4Act.Plugin.Forms;
 namespace Mailmerge4Act.Plugin
 {
     // The rest of SettingsForm: its fields, constructor and handlers. The dialog edits the user's
-    // ConfigurationItem: Load shows it, OK (crp) and the button beside the title (cwk) write it back.
+    // ConfigurationItem: Load shows it, OK (buttonOk) and the button beside the title (buttonSave) write it back.
     public partial class SettingsForm
     {
-        private System.ComponentModel.IContainer crm;
-        private DevExpress.XtraBars.FormAssistant crn;
-        private DevExpress.XtraBars.Ribbon.RibbonPage cro;
-        private SimpleButton crp, crq, cwx, cuo, ctc, ctb, ctd, ctg, cvf, cvh, cvk, cvm, cuy, cuz, cxb, cxc, ctx, cwr, cwk, cxj;
-        private System.Windows.Forms.TabControl crr;
-        private System.Windows.Forms.TabPage crt, ctl, crs, cxa, ctv, cuq, cup;
-        private ComboBoxEdit cwy, cte, cva, cum, cww;
-        private LabelControl cwz, csn, ctj, cst, csu, csw, csy, csz, csl, csm, csa, csc, cry, ctf, cse, csg, cvb, ctn, cto, ctp, ctq, ctu, cxf, cxe, cun, cul, cud, cue, ctz, cug, ctw, cwt, cwu, cwv, cvt, cvu, cwl;
-        private DevExpress.XtraTab.XtraTabControl cvc, cru;
-        private DevExpress.XtraTab.XtraTabPage cvd, crw, crv, cve, cvj;
-        private HyperlinkLabelControl cth, ctk, cui, cuj;
-        private CheckEdit cso, csp, csq, csi, csj, cta, csk, cuh, cuf, cuu, cuv;
-        private SpinEdit cti, csr, csh, cuc;
-        private TextEdit css, csv, csx, crz, csb, crx, csd, csf, ctr, cts, ctt, cty, cws, cvv, cvw;
-        private System.Windows.Forms.Button cvg, cvl;
-        private DevExpress.XtraWaitForm.ProgressPanel cvi, cvn;
-        private System.Windows.Forms.Label cvo, cux, cus, cut, cvx, cvy, cwd, cwf, cwh, cwi;
-        private System.Windows.Forms.RadioButton cvp, cvq, cvr, cwm, cwn, cwo;
-        private MemoEdit ctm;
-        private CheckedListBoxControl cwp;
-        private ListBoxControl cxd;
-        private PictureEdit cuk;
-        private System.Windows.Forms.Panel cub;
-        private DevExpress.XtraRichEdit.RichEditControl cua;
-        private System.Windows.Forms.GroupBox cur;
-        private System.Windows.Forms.NumericUpDown cuw;
-        private GroupControl cwq, cvs, cwe;
-        private System.Windows.Forms.LinkLabel cvz, cwa, cwb;
-        private System.Windows.Forms.TextBox cwc, cwg, cwj;
-        private DevExpress.XtraRichEdit.UI.RichEditBarController cxg;
-        private DevExpress.XtraBars.Ribbon.RibbonControl cxh;
-        private DevExpress.XtraBars.BarStaticItem cxi;
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraBars.FormAssistant formAssistant;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage;
+        private SimpleButton buttonOk, buttonCancel, buttonTestAccount, buttonCopyLoginToImap, buttonTestSmtp, buttonTestImap, buttonAddSmtpPreset, buttonDeleteSmtpPreset, buttonTestMicrosoft, buttonMicrosoftSignIn, buttonTestGoogle, buttonGoogleSignIn, buttonDeleteFooterPreset, buttonAddFooterPreset, buttonRemoveFavourite, buttonAddFavourite, buttonDefaultGreeting, buttonCreatePermissionField, buttonSave, buttonEditClosingText;
+        private System.Windows.Forms.TabControl tabControlSettings;
+        private System.Windows.Forms.TabPage tabEmailAccount, tabFooter, tabEmailFields, tabFavourites, tabStationery, tabAutoSync, tabOptIn;
+        private ComboBoxEdit cwy, comboSmtpPreset, comboFooterPreset, comboLogoAlign, comboPermissionField;
+        private LabelControl cwz, labelSmtpPort, labelSmtpConnections, cst, labelSmtpPassword, labelSmtpUser, labelSmtpServer, csz, csl, labelImapPort, labelImapPassword, labelImapUser, labelImapServer, labelSmtpPreset, labelDisplayName, labelEmailAddress, labelFooterPreset, labelFooterAddress, labelFooterPhone, labelFooterCompany, labelFooterName, labelFooterDescription, labelFavouritesDescription, labelFavouritesHeading, labelLogoAlign, labelLogo, labelStationeryWidthUnit, labelStationeryWidth, labelClosingText, labelAutoCenter, labelGreeting, labelPermissionDescription, labelPermissionValue, labelPermissionField, labelOptInPassword, labelOptInUser, labelTitle;
+        private DevExpress.XtraTab.XtraTabControl tabControlEmailType, tabControlServer;
+        private DevExpress.XtraTab.XtraTabPage tabSmtp, tabSmtpServer, tabImapServer, tabMicrosoft, tabGoogle;
+        private HyperlinkLabelControl infoSmtpConnections, infoRecordSentMessages, linkClearLogo, linkBrowseLogo;
+        private CheckEdit checkSmtpSsl, checkSmtpTls, csq, checkImapSsl, checkImapTls, checkRecordSentMessages, csk, checkHideFooter, checkAutoCenter, checkDownloadContactPermissions, checkDownloadWebforms;
+        private SpinEdit spinSmtpConnections, spinSmtpPort, spinImapPort, spinStationeryWidth;
+        private TextEdit textSmtpPassword, textSmtpUser, textSmtpServer, textImapPassword, textImapUser, textImapServer, textDisplayName, textEmailAddress, textFooterPhone, textFooterCompany, textFooterName, textGreeting, textPermissionValue, textOptInPassword, textOptInUser;
+        private System.Windows.Forms.Button buttonCancelMicrosoftSignIn, buttonCancelGoogleSignIn;
+        private DevExpress.XtraWaitForm.ProgressPanel progressMicrosoftSignIn, progressGoogleSignIn;
+        private System.Windows.Forms.Label labelEmailType, labelAutoSyncDescription, labelSyncFrequencyUnit, labelSyncFrequency, cvx, cvy, labelAccountId, labelOptInValuesDescription, labelOptInValue, labelOptOutValue;
+        private System.Windows.Forms.RadioButton radioGoogle, radioMicrosoft, radioSmtp, radioChosenEmailFields, radioAllEmailFields, radioDefaultEmailField;
+        private MemoEdit memoFooterAddress;
+        private CheckedListBoxControl checkedListEmailFields;
+        private ListBoxControl listFavourites;
+        private PictureEdit pictureLogo;
+        private System.Windows.Forms.Panel panelStationeryWidth;
+        private DevExpress.XtraRichEdit.RichEditControl richEditClosingText;
+        private System.Windows.Forms.GroupBox groupSyncFrequency;
+        private System.Windows.Forms.NumericUpDown numericSyncFrequency;
+        private GroupControl groupPermissionField, groupOptInAccount, groupOptInValues;
+        private System.Windows.Forms.LinkLabel linkWebsiteAddress, linkTestOptInLogin, linkWebsite;
+        private System.Windows.Forms.TextBox textAccountId, textOptOutValue, textOptInValue;
+        private DevExpress.XtraRichEdit.UI.RichEditBarController richEditBarController;
+        private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl;
+        private DevExpress.XtraBars.BarStaticItem barStaticItem;
 
         private readonly MLicenseManager licenseManager;
         private ConfigurationManager configManager;
@@ -68,9 +68,9 @@ namespace Mailmerge4Act.Plugin
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && crm != null)
+            if (disposing && components != null)
             {
-                crm.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -86,7 +86,7 @@ namespace Mailmerge4Act.Plugin
                 config.Seed();
             }
             // The password boxes are read-only in the layout; here they take the (masked) password.
-            foreach (TextEdit box in new[] { css, crz, cvv })
+            foreach (TextEdit box in new[] { textSmtpPassword, textImapPassword, textOptInPassword })
             {
                 box.Properties.ReadOnly = false;
                 box.Properties.PasswordChar = '*';
@@ -94,52 +94,52 @@ namespace Mailmerge4Act.Plugin
 
             loading = true;
             EmailSettings mail = config.EmailSettings;
-            csd.Text = mail.DisplayName;
-            csf.Text = mail.EmailAddress;
-            (mail.EmailType == EmailType.Google ? cvp : mail.EmailType == EmailType.Microsoft ? cvq : cvr).Checked = true;
-            ShowServer(mail.SMTPSettings, csx, csv, css, csr, cso, csp);
-            cti.EditValue = mail.SMTPSettings.NumberOfConnections;
-            ShowServer(mail.IMAPSettings, crx, csb, crz, csh, csi, csj);
-            cta.Checked = mail.RecordSentMessages;
+            textDisplayName.Text = mail.DisplayName;
+            textEmailAddress.Text = mail.EmailAddress;
+            (mail.EmailType == EmailType.Google ? radioGoogle : mail.EmailType == EmailType.Microsoft ? radioMicrosoft : radioSmtp).Checked = true;
+            ShowServer(mail.SMTPSettings, textSmtpServer, textSmtpUser, textSmtpPassword, spinSmtpPort, checkSmtpSsl, checkSmtpTls);
+            spinSmtpConnections.EditValue = mail.SMTPSettings.NumberOfConnections;
+            ShowServer(mail.IMAPSettings, textImapServer, textImapUser, textImapPassword, spinImapPort, checkImapSsl, checkImapTls);
+            checkRecordSentMessages.Checked = mail.RecordSentMessages;
             FillPresets(-1);
 
             FooterSettings footer = config.FooterSettings;
-            cuh.Checked = footer.HideFooter;
+            checkHideFooter.Checked = footer.HideFooter;
             ShowFooter(footer);
             FillFooterPresets(-1);
 
             var contactFields = ActHelper.GetContactFieldDescriptors();
-            cwn.Checked = config.UseAllEmailFields;
-            cwm.Checked = config.UseSpecifiEmailFields;
-            cwo.Checked = !cwn.Checked && !cwm.Checked;
+            radioAllEmailFields.Checked = config.UseAllEmailFields;
+            radioChosenEmailFields.Checked = config.UseSpecifiEmailFields;
+            radioDefaultEmailField.Checked = !radioAllEmailFields.Checked && !radioChosenEmailFields.Checked;
             foreach (var field in contactFields.Where(f => f.ACTFieldType == FieldDataType.Email))
             {
-                cwp.Items.Add(field.DisplayName, config.EmailFieldsList.Contains(field.DisplayName));
+                checkedListEmailFields.Items.Add(field.DisplayName, config.EmailFieldsList.Contains(field.DisplayName));
             }
-            cwp.Enabled = cwm.Checked;
+            checkedListEmailFields.Enabled = radioChosenEmailFields.Checked;
 
-            cxd.Items.AddRange(config.Favourites.ToArray());
+            listFavourites.Items.AddRange(config.Favourites.ToArray());
 
-            cuf.Checked = config.AutoCenterStationeryEmail;
-            cub.Enabled = cuf.Checked;
-            cuc.EditValue = config.StationeryEmailWidth;
+            checkAutoCenter.Checked = config.AutoCenterStationeryEmail;
+            panelStationeryWidth.Enabled = checkAutoCenter.Checked;
+            spinStationeryWidth.EditValue = config.StationeryEmailWidth;
             ShowLogo(config.StationeryLogo);
-            cum.SelectedIndex = (int)config.StationeryLogoAlign;
-            cty.Text = config.GreetingText;
-            cua.HtmlText = config.ClosingTextStationery ?? string.Empty;
+            comboLogoAlign.SelectedIndex = (int)config.StationeryLogoAlign;
+            textGreeting.Text = config.GreetingText;
+            richEditClosingText.HtmlText = config.ClosingTextStationery ?? string.Empty;
 
-            cuv.Checked = config.AutoSyncSettings.DownloadWebforms;
-            cuu.Checked = config.AutoSyncSettings.DownloadContactPermissions;
-            cuw.Value = Math.Min(cuw.Maximum, Math.Max(cuw.Minimum, config.AutoSyncSettings.SyncFrequency));
+            checkDownloadWebforms.Checked = config.AutoSyncSettings.DownloadWebforms;
+            checkDownloadContactPermissions.Checked = config.AutoSyncSettings.DownloadContactPermissions;
+            numericSyncFrequency.Value = Math.Min(numericSyncFrequency.Maximum, Math.Max(numericSyncFrequency.Minimum, config.AutoSyncSettings.SyncFrequency));
 
-            cvw.Text = config.OptinUsername;
-            cvv.Text = new AESHelper().Decrypt(config.OptinPassword);
-            cwc.Text = config.AccountID;
-            cwj.Text = config.OptinValue;
-            cwg.Text = config.OptOutValue;
-            cww.Properties.Items.AddRange(contactFields.Select(f => (object)f.DisplayName).ToArray());
-            cww.EditValue = config.FieldName;
-            cws.Text = config.FieldValue;
+            textOptInUser.Text = config.OptinUsername;
+            textOptInPassword.Text = new AESHelper().Decrypt(config.OptinPassword);
+            textAccountId.Text = config.AccountID;
+            textOptInValue.Text = config.OptinValue;
+            textOptOutValue.Text = config.OptOutValue;
+            comboPermissionField.Properties.Items.AddRange(contactFields.Select(f => (object)f.DisplayName).ToArray());
+            comboPermissionField.EditValue = config.FieldName;
+            textPermissionValue.Text = config.FieldValue;
             loading = false;
         }
 
@@ -168,11 +168,11 @@ namespace Mailmerge4Act.Plugin
         private bool Save()
         {
             string error = null;
-            if (csf.Text.Trim().Length > 0 && !IsAddress(csf.Text.Trim()))
+            if (textEmailAddress.Text.Trim().Length > 0 && !IsAddress(textEmailAddress.Text.Trim()))
             {
                 error = "The email address is not valid.";
             }
-            else if (cwm.Checked && cwp.CheckedItems.Count == 0)
+            else if (radioChosenEmailFields.Checked && checkedListEmailFields.CheckedItems.Count == 0)
             {
                 error = "Choose at least one email field.";
             }
@@ -183,44 +183,44 @@ namespace Mailmerge4Act.Plugin
             }
 
             EmailSettings mail = config.EmailSettings;
-            mail.DisplayName = csd.Text;
-            mail.EmailAddress = csf.Text.Trim();
-            mail.EmailType = cvp.Checked ? EmailType.Google : cvq.Checked ? EmailType.Microsoft : EmailType.SMTP;
-            mail.SMTPSettings = ReadServer(csx, csv, css, csr, cso, csp);
-            mail.SMTPSettings.NumberOfConnections = cti.Value;
-            mail.IMAPSettings = ReadServer(crx, csb, crz, csh, csi, csj);
-            mail.RecordSentMessages = cta.Checked;
+            mail.DisplayName = textDisplayName.Text;
+            mail.EmailAddress = textEmailAddress.Text.Trim();
+            mail.EmailType = radioGoogle.Checked ? EmailType.Google : radioMicrosoft.Checked ? EmailType.Microsoft : EmailType.SMTP;
+            mail.SMTPSettings = ReadServer(textSmtpServer, textSmtpUser, textSmtpPassword, spinSmtpPort, checkSmtpSsl, checkSmtpTls);
+            mail.SMTPSettings.NumberOfConnections = spinSmtpConnections.Value;
+            mail.IMAPSettings = ReadServer(textImapServer, textImapUser, textImapPassword, spinImapPort, checkImapSsl, checkImapTls);
+            mail.RecordSentMessages = checkRecordSentMessages.Checked;
 
             FooterSettings footer = config.FooterSettings;
-            footer.HideFooter = cuh.Checked;
-            footer.Name = ctt.Text;
-            footer.Company = cts.Text;
-            footer.Phone = ctr.Text;
-            footer.Address = ctm.Text;
+            footer.HideFooter = checkHideFooter.Checked;
+            footer.Name = textFooterName.Text;
+            footer.Company = textFooterCompany.Text;
+            footer.Phone = textFooterPhone.Text;
+            footer.Address = memoFooterAddress.Text;
 
-            config.UseAllEmailFields = cwn.Checked;
-            config.UseSpecifiEmailFields = cwm.Checked;
-            config.EmailFieldsList = cwp.CheckedItems.Cast<object>().Select(o => o.ToString()).ToList();
-            config.Favourites = cxd.Items.Cast<Favourite>().ToList();
+            config.UseAllEmailFields = radioAllEmailFields.Checked;
+            config.UseSpecifiEmailFields = radioChosenEmailFields.Checked;
+            config.EmailFieldsList = checkedListEmailFields.CheckedItems.Cast<object>().Select(o => o.ToString()).ToList();
+            config.Favourites = listFavourites.Items.Cast<Favourite>().ToList();
 
-            config.AutoCenterStationeryEmail = cuf.Checked;
-            config.StationeryEmailWidth = cuc.Value;
+            config.AutoCenterStationeryEmail = checkAutoCenter.Checked;
+            config.StationeryEmailWidth = spinStationeryWidth.Value;
             config.StationeryLogo = logoPath;
-            config.StationeryLogoAlign = (DocumentAlign)Math.Max(0, cum.SelectedIndex);
-            config.GreetingText = cty.Text;
-            config.ClosingTextStationery = cua.HtmlText;
+            config.StationeryLogoAlign = (DocumentAlign)Math.Max(0, comboLogoAlign.SelectedIndex);
+            config.GreetingText = textGreeting.Text;
+            config.ClosingTextStationery = richEditClosingText.HtmlText;
 
-            config.AutoSyncSettings.DownloadWebforms = cuv.Checked;
-            config.AutoSyncSettings.DownloadContactPermissions = cuu.Checked;
-            config.AutoSyncSettings.SyncFrequency = cuw.Value;
+            config.AutoSyncSettings.DownloadWebforms = checkDownloadWebforms.Checked;
+            config.AutoSyncSettings.DownloadContactPermissions = checkDownloadContactPermissions.Checked;
+            config.AutoSyncSettings.SyncFrequency = numericSyncFrequency.Value;
 
-            config.OptinUsername = cvw.Text.Trim();
-            config.OptinPassword = new AESHelper().Encrypt(cvv.Text);
-            config.AccountID = cwc.Text.Trim();
-            config.OptinValue = cwj.Text;
-            config.OptOutValue = cwg.Text;
-            config.FieldName = cww.EditValue as string;
-            config.FieldValue = cws.Text;
+            config.OptinUsername = textOptInUser.Text.Trim();
+            config.OptinPassword = new AESHelper().Encrypt(textOptInPassword.Text);
+            config.AccountID = textAccountId.Text.Trim();
+            config.OptinValue = textOptInValue.Text;
+            config.OptOutValue = textOptOutValue.Text;
+            config.FieldName = comboPermissionField.EditValue as string;
+            config.FieldValue = textPermissionValue.Text;
             return configManager.SaveConfig(config);
         }
 
@@ -259,12 +259,12 @@ namespace Mailmerge4Act.Plugin
             };
         }
 
-        // The account kind (radios cvr/cvq/cvp) chooses the page of cvc: SMTP, Microsoft, Google.
+        // The account kind (radios radioSmtp/radioMicrosoft/radioGoogle) chooses the page of tabControlEmailType: SMTP, Microsoft, Google.
         private void cze(object sender, EventArgs e)
         {
             if (((RadioButton)sender).Checked)
             {
-                cvc.SelectedTabPage = sender == cvp ? cvj : sender == cvq ? cve : cvd;
+                tabControlEmailType.SelectedTabPage = sender == radioGoogle ? tabGoogle : sender == radioMicrosoft ? tabMicrosoft : tabSmtp;
             }
         }
 
@@ -273,35 +273,35 @@ namespace Mailmerge4Act.Plugin
         {
             bool was = loading;
             loading = true;
-            cte.Properties.Items.Clear();
-            cte.Properties.Items.AddRange(config.PresetSettings.Select(p => (object)p.SMTPSettings.ServerAddress).ToArray());
-            cte.SelectedIndex = select;
+            comboSmtpPreset.Properties.Items.Clear();
+            comboSmtpPreset.Properties.Items.AddRange(config.PresetSettings.Select(p => (object)p.SMTPSettings.ServerAddress).ToArray());
+            comboSmtpPreset.SelectedIndex = select;
             loading = was;
         }
 
         private void cyd(object sender, EventArgs e)
         {
-            if (!loading && cte.SelectedIndex >= 0)
+            if (!loading && comboSmtpPreset.SelectedIndex >= 0)
             {
-                EmailServerSettings preset = config.PresetSettings[cte.SelectedIndex].SMTPSettings;
-                ShowServer(preset, csx, csv, css, csr, cso, csp);
-                cti.EditValue = preset.NumberOfConnections;
+                EmailServerSettings preset = config.PresetSettings[comboSmtpPreset.SelectedIndex].SMTPSettings;
+                ShowServer(preset, textSmtpServer, textSmtpUser, textSmtpPassword, spinSmtpPort, checkSmtpSsl, checkSmtpTls);
+                spinSmtpConnections.EditValue = preset.NumberOfConnections;
             }
         }
 
         private void cye(object sender, EventArgs e)
         {
-            EmailServerSettings server = ReadServer(csx, csv, css, csr, cso, csp);
-            server.NumberOfConnections = cti.Value;
+            EmailServerSettings server = ReadServer(textSmtpServer, textSmtpUser, textSmtpPassword, spinSmtpPort, checkSmtpSsl, checkSmtpTls);
+            server.NumberOfConnections = spinSmtpConnections.Value;
             config.PresetSettings.Add(new EmailSettings { SMTPSettings = server });
             FillPresets(config.PresetSettings.Count - 1);
         }
 
         private void cyg(object sender, EventArgs e)
         {
-            if (cte.SelectedIndex >= 0)
+            if (comboSmtpPreset.SelectedIndex >= 0)
             {
-                config.PresetSettings.RemoveAt(cte.SelectedIndex);
+                config.PresetSettings.RemoveAt(comboSmtpPreset.SelectedIndex);
                 FillPresets(-1);
             }
         }
@@ -311,12 +311,12 @@ namespace Mailmerge4Act.Plugin
         {
             var smtp = new Chilkat.MailMan
             {
-                SmtpHost = csx.Text.Trim(),
-                SmtpPort = (int)csr.Value,
-                SmtpUsername = csv.Text.Trim(),
-                SmtpPassword = css.Text,
-                SmtpSsl = cso.Checked,
-                StartTLS = csp.Checked,
+                SmtpHost = textSmtpServer.Text.Trim(),
+                SmtpPort = (int)spinSmtpPort.Value,
+                SmtpUsername = textSmtpUser.Text.Trim(),
+                SmtpPassword = textSmtpPassword.Text,
+                SmtpSsl = checkSmtpSsl.Checked,
+                StartTLS = checkSmtpTls.Checked,
             };
             bool ok = smtp.VerifySmtpConnection() && (smtp.SmtpUsername.Length == 0 || smtp.VerifySmtpLogin());
             Report(ok, smtp.SmtpHost, smtp.LastErrorText);
@@ -325,11 +325,11 @@ namespace Mailmerge4Act.Plugin
         // Tests the IMAP rows the same way.
         private void cxy(object sender, EventArgs e)
         {
-            using (var imap = new Chilkat.Imap { Port = (int)csh.Value, Ssl = csi.Checked })
+            using (var imap = new Chilkat.Imap { Port = (int)spinImapPort.Value, Ssl = checkImapSsl.Checked })
             {
-                string user = csb.Text.Trim();
-                bool ok = imap.Connect(crx.Text.Trim()) && (user.Length == 0 || imap.Login(user, crz.Text));
-                Report(ok, crx.Text.Trim(), imap.LastErrorText);
+                string user = textImapUser.Text.Trim();
+                bool ok = imap.Connect(textImapServer.Text.Trim()) && (user.Length == 0 || imap.Login(user, textImapPassword.Text));
+                Report(ok, textImapServer.Text.Trim(), imap.LastErrorText);
                 imap.Disconnect();
             }
         }
@@ -343,9 +343,9 @@ namespace Mailmerge4Act.Plugin
         // The button at the top tests the account of the chosen kind.
         private void cyh(object sender, EventArgs e)
         {
-            if (cvq.Checked || cvp.Checked)
+            if (radioMicrosoft.Checked || radioGoogle.Checked)
             {
-                SignIn(cvq.Checked);
+                SignIn(radioMicrosoft.Checked);
             }
             else
             {
@@ -356,8 +356,8 @@ namespace Mailmerge4Act.Plugin
         // Copies the SMTP login to the IMAP rows, where it is usually the same.
         private void cym(object sender, EventArgs e)
         {
-            csb.Text = csv.Text;
-            crz.Text = css.Text;
+            textImapUser.Text = textSmtpUser.Text;
+            textImapPassword.Text = textSmtpPassword.Text;
         }
 
         // Recording sent messages is read on OK; nothing else depends on it here.
@@ -365,20 +365,20 @@ namespace Mailmerge4Act.Plugin
         {
         }
 
-        // Microsoft (cve) and Google (cvj) accounts: sign-in and test both go through the sign-in
+        // Microsoft (tabMicrosoft) and Google (tabGoogle) accounts: sign-in and test both go through the sign-in
         // service, which shows the progress panel and its cancel button while it runs.
         private void cys(object sender, EventArgs e) => SignIn(true);
         private void cyz(object sender, EventArgs e) => SignIn(true);
         private void czb(object sender, EventArgs e) => SignIn(false);
         private void czd(object sender, EventArgs e) => SignIn(false);
-        private void cyx(object sender, EventArgs e) => ShowProgress(cvi, cvg, false);
-        private void cza(object sender, EventArgs e) => ShowProgress(cvi, cvg, false);
-        private void czc(object sender, EventArgs e) => ShowProgress(cvn, cvl, false);
+        private void cyx(object sender, EventArgs e) => ShowProgress(progressMicrosoftSignIn, buttonCancelMicrosoftSignIn, false);
+        private void cza(object sender, EventArgs e) => ShowProgress(progressMicrosoftSignIn, buttonCancelMicrosoftSignIn, false);
+        private void czc(object sender, EventArgs e) => ShowProgress(progressGoogleSignIn, buttonCancelGoogleSignIn, false);
 
         private void SignIn(bool microsoft)
         {
-            var panel = microsoft ? cvi : cvn;
-            var cancel = microsoft ? cvg : cvl;
+            var panel = microsoft ? progressMicrosoftSignIn : progressGoogleSignIn;
+            var cancel = microsoft ? buttonCancelMicrosoftSignIn : buttonCancelGoogleSignIn;
             ShowProgress(panel, cancel, true);
             string token = global::SignIn.OAuthSignIn.SignIn((microsoft ? OAuthType.Office365 : OAuthType.Google).ToString(), out string reason);
             ShowProgress(panel, cancel, false);
@@ -398,45 +398,45 @@ namespace Mailmerge4Act.Plugin
         // Footer presets, kept in FooterSettings.Presets under their label.
         private void ShowFooter(FooterSettings footer)
         {
-            ctt.Text = footer.Name;
-            cts.Text = footer.Company;
-            ctr.Text = footer.Phone;
-            ctm.Text = footer.Address;
+            textFooterName.Text = footer.Name;
+            textFooterCompany.Text = footer.Company;
+            textFooterPhone.Text = footer.Phone;
+            memoFooterAddress.Text = footer.Address;
         }
 
         private void FillFooterPresets(int select)
         {
             bool was = loading;
             loading = true;
-            cva.Properties.Items.Clear();
-            cva.Properties.Items.AddRange(config.FooterSettings.Presets.Select(p => (object)p.Label).ToArray());
-            cva.SelectedIndex = select;
+            comboFooterPreset.Properties.Items.Clear();
+            comboFooterPreset.Properties.Items.AddRange(config.FooterSettings.Presets.Select(p => (object)p.Label).ToArray());
+            comboFooterPreset.SelectedIndex = select;
             loading = was;
         }
 
         private void cyp(object sender, EventArgs e)
         {
-            if (!loading && cva.SelectedIndex >= 0)
+            if (!loading && comboFooterPreset.SelectedIndex >= 0)
             {
-                ShowFooter(config.FooterSettings.Presets[cva.SelectedIndex]);
+                ShowFooter(config.FooterSettings.Presets[comboFooterPreset.SelectedIndex]);
             }
         }
 
         private void cyn(object sender, EventArgs e)
         {
-            string label = Ask(ctt.Text);
+            string label = Ask(textFooterName.Text);
             if (label != null)
             {
-                config.FooterSettings.Presets.Add(new FooterSettings { Label = label, Name = ctt.Text, Company = cts.Text, Phone = ctr.Text, Address = ctm.Text });
+                config.FooterSettings.Presets.Add(new FooterSettings { Label = label, Name = textFooterName.Text, Company = textFooterCompany.Text, Phone = textFooterPhone.Text, Address = memoFooterAddress.Text });
                 FillFooterPresets(config.FooterSettings.Presets.Count - 1);
             }
         }
 
         private void cyq(object sender, EventArgs e)
         {
-            if (cva.SelectedIndex >= 0)
+            if (comboFooterPreset.SelectedIndex >= 0)
             {
-                config.FooterSettings.Presets.RemoveAt(cva.SelectedIndex);
+                config.FooterSettings.Presets.RemoveAt(comboFooterPreset.SelectedIndex);
                 FillFooterPresets(-1);
             }
         }
@@ -446,10 +446,10 @@ namespace Mailmerge4Act.Plugin
         {
         }
 
-        // Only "chosen fields" (cwm) uses the list of email fields.
+        // Only "chosen fields" (radioChosenEmailFields) uses the list of email fields.
         private void czg(object sender, EventArgs e)
         {
-            cwp.Enabled = cwm.Checked;
+            checkedListEmailFields.Enabled = radioChosenEmailFields.Checked;
         }
 
         // Favourites: a template file from the templates folder under a name.
@@ -462,7 +462,7 @@ namespace Mailmerge4Act.Plugin
                     string name = Ask(Path.GetFileNameWithoutExtension(dialog.FileName));
                     if (name != null)
                     {
-                        cxd.Items.Add(new Favourite { Name = name, Template = dialog.FileName });
+                        listFavourites.Items.Add(new Favourite { Name = name, Template = dialog.FileName });
                     }
                 }
             }
@@ -470,16 +470,16 @@ namespace Mailmerge4Act.Plugin
 
         private void czi(object sender, EventArgs e)
         {
-            if (cxd.SelectedIndex >= 0)
+            if (listFavourites.SelectedIndex >= 0)
             {
-                cxd.Items.RemoveAt(cxd.SelectedIndex);
+                listFavourites.Items.RemoveAt(listFavourites.SelectedIndex);
             }
         }
 
-        // Stationery: auto-centring uses the width in cub.
+        // Stationery: auto-centring uses the width in panelStationeryWidth.
         private void cyj(object sender, EventArgs e)
         {
-            cub.Enabled = cuf.Checked;
+            panelStationeryWidth.Enabled = checkAutoCenter.Checked;
         }
 
         private void cyk(object sender, EventArgs e)
@@ -502,23 +502,23 @@ namespace Mailmerge4Act.Plugin
         {
             logoPath = path;
             // Read through a copy so the file is not kept open.
-            cuk.Image = File.Exists(path) ? Image.FromStream(new MemoryStream(File.ReadAllBytes(path))) : null;
+            pictureLogo.Image = File.Exists(path) ? Image.FromStream(new MemoryStream(File.ReadAllBytes(path))) : null;
         }
 
         // Puts the default greeting back.
         private void cyi(object sender, EventArgs e)
         {
-            cty.Text = Constants.C_Default_Greeting;
+            textGreeting.Text = Constants.C_Default_Greeting;
         }
 
         // The closing text is read-only here and edited in EditSignatureForm.
         private void czj(object sender, EventArgs e)
         {
-            using (var editor = new EditSignatureForm { ClosingText = cua.HtmlText })
+            using (var editor = new EditSignatureForm { ClosingText = richEditClosingText.HtmlText })
             {
                 if (editor.ShowDialog(this) == DialogResult.OK)
                 {
-                    cua.HtmlText = editor.ClosingText;
+                    richEditClosingText.HtmlText = editor.ClosingText;
                 }
             }
         }
@@ -529,7 +529,7 @@ namespace Mailmerge4Act.Plugin
             bool ok;
             try
             {
-                ok = new WebApiHelper(cwc.Text.Trim(), cvw.Text.Trim(), cvv.Text, licenseManager).Login();
+                ok = new WebApiHelper(textAccountId.Text.Trim(), textOptInUser.Text.Trim(), textOptInPassword.Text, licenseManager).Login();
             }
             catch (Exception ex)
             {
@@ -539,7 +539,7 @@ namespace Mailmerge4Act.Plugin
             Report(ok, Act4CASL.Shared.Config.WebServiceConstants.BaseURL, string.Empty);
         }
 
-        // Both links on the account ID's row open the address cvz shows.
+        // Both links on the account ID's row open the address linkWebsiteAddress shows.
         private void cyb(object sender, LinkLabelLinkClickedEventArgs e) => OpenLink();
         private void cyc(object sender, LinkLabelLinkClickedEventArgs e) => OpenLink();
 
@@ -547,7 +547,7 @@ namespace Mailmerge4Act.Plugin
         {
             try
             {
-                System.Diagnostics.Process.Start(cvz.Text);
+                System.Diagnostics.Process.Start(linkWebsiteAddress.Text);
             }
             catch (Exception ex)
             {
@@ -562,11 +562,11 @@ namespace Mailmerge4Act.Plugin
             string name = Ask(string.Empty);
             if (name != null)
             {
-                if (!cww.Properties.Items.Contains(name))
+                if (!comboPermissionField.Properties.Items.Contains(name))
                 {
-                    cww.Properties.Items.Add(name);
+                    comboPermissionField.Properties.Items.Add(name);
                 }
-                cww.EditValue = name;
+                comboPermissionField.EditValue = name;
             }
         }
 

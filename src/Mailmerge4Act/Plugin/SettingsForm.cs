@@ -16,320 +16,320 @@ namespace Mailmerge4Act.Plugin
         {
             // Components created with this container are disposed together with the form. The
             // rich-edit bar controller further down is passed this container for that reason.
-            this.crm = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             // The resource manager is keyed to this form's type. Strings and the icon read through
             // it must exist in the form's own resource file under the exact keys used below, or
             // loading the form fails.
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SettingsForm));
-            this.crn = new DevExpress.XtraBars.FormAssistant();
-            this.cro = new DevExpress.XtraBars.Ribbon.RibbonPage();
-            this.crp = new DevExpress.XtraEditors.SimpleButton();
-            this.crq = new DevExpress.XtraEditors.SimpleButton();
-            this.crr = new System.Windows.Forms.TabControl();
-            this.crt = new System.Windows.Forms.TabPage();
-            this.cwx = new DevExpress.XtraEditors.SimpleButton();
+            this.formAssistant = new DevExpress.XtraBars.FormAssistant();
+            this.ribbonPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.buttonOk = new DevExpress.XtraEditors.SimpleButton();
+            this.buttonCancel = new DevExpress.XtraEditors.SimpleButton();
+            this.tabControlSettings = new System.Windows.Forms.TabControl();
+            this.tabEmailAccount = new System.Windows.Forms.TabPage();
+            this.buttonTestAccount = new DevExpress.XtraEditors.SimpleButton();
             this.cwy = new DevExpress.XtraEditors.ComboBoxEdit();
             this.cwz = new DevExpress.XtraEditors.LabelControl();
-            this.cvc = new DevExpress.XtraTab.XtraTabControl();
-            this.cvd = new DevExpress.XtraTab.XtraTabPage();
-            this.cru = new DevExpress.XtraTab.XtraTabControl();
-            this.crw = new DevExpress.XtraTab.XtraTabPage();
-            this.cuo = new DevExpress.XtraEditors.SimpleButton();
-            this.cth = new DevExpress.XtraEditors.HyperlinkLabelControl();
-            this.ctc = new DevExpress.XtraEditors.SimpleButton();
-            this.csn = new DevExpress.XtraEditors.LabelControl();
-            this.cso = new DevExpress.XtraEditors.CheckEdit();
-            this.csp = new DevExpress.XtraEditors.CheckEdit();
+            this.tabControlEmailType = new DevExpress.XtraTab.XtraTabControl();
+            this.tabSmtp = new DevExpress.XtraTab.XtraTabPage();
+            this.tabControlServer = new DevExpress.XtraTab.XtraTabControl();
+            this.tabSmtpServer = new DevExpress.XtraTab.XtraTabPage();
+            this.buttonCopyLoginToImap = new DevExpress.XtraEditors.SimpleButton();
+            this.infoSmtpConnections = new DevExpress.XtraEditors.HyperlinkLabelControl();
+            this.buttonTestSmtp = new DevExpress.XtraEditors.SimpleButton();
+            this.labelSmtpPort = new DevExpress.XtraEditors.LabelControl();
+            this.checkSmtpSsl = new DevExpress.XtraEditors.CheckEdit();
+            this.checkSmtpTls = new DevExpress.XtraEditors.CheckEdit();
             this.csq = new DevExpress.XtraEditors.CheckEdit();
-            this.cti = new DevExpress.XtraEditors.SpinEdit();
-            this.csr = new DevExpress.XtraEditors.SpinEdit();
-            this.css = new DevExpress.XtraEditors.TextEdit();
-            this.ctj = new DevExpress.XtraEditors.LabelControl();
+            this.spinSmtpConnections = new DevExpress.XtraEditors.SpinEdit();
+            this.spinSmtpPort = new DevExpress.XtraEditors.SpinEdit();
+            this.textSmtpPassword = new DevExpress.XtraEditors.TextEdit();
+            this.labelSmtpConnections = new DevExpress.XtraEditors.LabelControl();
             this.cst = new DevExpress.XtraEditors.LabelControl();
-            this.csu = new DevExpress.XtraEditors.LabelControl();
-            this.csv = new DevExpress.XtraEditors.TextEdit();
-            this.csw = new DevExpress.XtraEditors.LabelControl();
-            this.csx = new DevExpress.XtraEditors.TextEdit();
-            this.csy = new DevExpress.XtraEditors.LabelControl();
-            this.crv = new DevExpress.XtraTab.XtraTabPage();
-            this.ctk = new DevExpress.XtraEditors.HyperlinkLabelControl();
-            this.ctb = new DevExpress.XtraEditors.SimpleButton();
+            this.labelSmtpPassword = new DevExpress.XtraEditors.LabelControl();
+            this.textSmtpUser = new DevExpress.XtraEditors.TextEdit();
+            this.labelSmtpUser = new DevExpress.XtraEditors.LabelControl();
+            this.textSmtpServer = new DevExpress.XtraEditors.TextEdit();
+            this.labelSmtpServer = new DevExpress.XtraEditors.LabelControl();
+            this.tabImapServer = new DevExpress.XtraTab.XtraTabPage();
+            this.infoRecordSentMessages = new DevExpress.XtraEditors.HyperlinkLabelControl();
+            this.buttonTestImap = new DevExpress.XtraEditors.SimpleButton();
             this.csz = new DevExpress.XtraEditors.LabelControl();
-            this.csi = new DevExpress.XtraEditors.CheckEdit();
-            this.csj = new DevExpress.XtraEditors.CheckEdit();
-            this.cta = new DevExpress.XtraEditors.CheckEdit();
+            this.checkImapSsl = new DevExpress.XtraEditors.CheckEdit();
+            this.checkImapTls = new DevExpress.XtraEditors.CheckEdit();
+            this.checkRecordSentMessages = new DevExpress.XtraEditors.CheckEdit();
             this.csk = new DevExpress.XtraEditors.CheckEdit();
-            this.csh = new DevExpress.XtraEditors.SpinEdit();
-            this.crz = new DevExpress.XtraEditors.TextEdit();
+            this.spinImapPort = new DevExpress.XtraEditors.SpinEdit();
+            this.textImapPassword = new DevExpress.XtraEditors.TextEdit();
             this.csl = new DevExpress.XtraEditors.LabelControl();
-            this.csm = new DevExpress.XtraEditors.LabelControl();
-            this.csa = new DevExpress.XtraEditors.LabelControl();
-            this.csb = new DevExpress.XtraEditors.TextEdit();
-            this.csc = new DevExpress.XtraEditors.LabelControl();
-            this.crx = new DevExpress.XtraEditors.TextEdit();
-            this.cry = new DevExpress.XtraEditors.LabelControl();
-            this.cte = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.ctf = new DevExpress.XtraEditors.LabelControl();
-            this.ctd = new DevExpress.XtraEditors.SimpleButton();
-            this.ctg = new DevExpress.XtraEditors.SimpleButton();
-            this.cve = new DevExpress.XtraTab.XtraTabPage();
-            this.cvf = new DevExpress.XtraEditors.SimpleButton();
-            this.cvg = new System.Windows.Forms.Button();
-            this.cvh = new DevExpress.XtraEditors.SimpleButton();
-            this.cvi = new DevExpress.XtraWaitForm.ProgressPanel();
-            this.cvj = new DevExpress.XtraTab.XtraTabPage();
-            this.cvk = new DevExpress.XtraEditors.SimpleButton();
-            this.cvl = new System.Windows.Forms.Button();
-            this.cvm = new DevExpress.XtraEditors.SimpleButton();
-            this.cvn = new DevExpress.XtraWaitForm.ProgressPanel();
-            this.cvo = new System.Windows.Forms.Label();
-            this.cvp = new System.Windows.Forms.RadioButton();
-            this.cvq = new System.Windows.Forms.RadioButton();
-            this.cvr = new System.Windows.Forms.RadioButton();
-            this.csd = new DevExpress.XtraEditors.TextEdit();
-            this.cse = new DevExpress.XtraEditors.LabelControl();
-            this.csf = new DevExpress.XtraEditors.TextEdit();
-            this.csg = new DevExpress.XtraEditors.LabelControl();
-            this.ctl = new System.Windows.Forms.TabPage();
-            this.cuy = new DevExpress.XtraEditors.SimpleButton();
-            this.cuz = new DevExpress.XtraEditors.SimpleButton();
-            this.cva = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.cvb = new DevExpress.XtraEditors.LabelControl();
-            this.cuh = new DevExpress.XtraEditors.CheckEdit();
-            this.ctm = new DevExpress.XtraEditors.MemoEdit();
-            this.ctn = new DevExpress.XtraEditors.LabelControl();
-            this.cto = new DevExpress.XtraEditors.LabelControl();
-            this.ctp = new DevExpress.XtraEditors.LabelControl();
-            this.ctq = new DevExpress.XtraEditors.LabelControl();
-            this.ctr = new DevExpress.XtraEditors.TextEdit();
-            this.cts = new DevExpress.XtraEditors.TextEdit();
-            this.ctt = new DevExpress.XtraEditors.TextEdit();
-            this.ctu = new DevExpress.XtraEditors.LabelControl();
-            this.crs = new System.Windows.Forms.TabPage();
-            this.cwp = new DevExpress.XtraEditors.CheckedListBoxControl();
-            this.cwm = new System.Windows.Forms.RadioButton();
-            this.cwn = new System.Windows.Forms.RadioButton();
-            this.cwo = new System.Windows.Forms.RadioButton();
-            this.cxa = new System.Windows.Forms.TabPage();
-            this.cxf = new DevExpress.XtraEditors.LabelControl();
-            this.cxb = new DevExpress.XtraEditors.SimpleButton();
-            this.cxc = new DevExpress.XtraEditors.SimpleButton();
-            this.cxd = new DevExpress.XtraEditors.ListBoxControl();
-            this.cxe = new DevExpress.XtraEditors.LabelControl();
-            this.ctv = new System.Windows.Forms.TabPage();
-            this.cum = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.cui = new DevExpress.XtraEditors.HyperlinkLabelControl();
-            this.cuj = new DevExpress.XtraEditors.HyperlinkLabelControl();
-            this.cuk = new DevExpress.XtraEditors.PictureEdit();
-            this.cun = new DevExpress.XtraEditors.LabelControl();
-            this.cul = new DevExpress.XtraEditors.LabelControl();
-            this.cub = new System.Windows.Forms.Panel();
-            this.cuc = new DevExpress.XtraEditors.SpinEdit();
-            this.cud = new DevExpress.XtraEditors.LabelControl();
-            this.cue = new DevExpress.XtraEditors.LabelControl();
-            this.cuf = new DevExpress.XtraEditors.CheckEdit();
-            this.cua = new DevExpress.XtraRichEdit.RichEditControl();
-            this.cty = new DevExpress.XtraEditors.TextEdit();
-            this.ctz = new DevExpress.XtraEditors.LabelControl();
-            this.cug = new DevExpress.XtraEditors.LabelControl();
-            this.ctw = new DevExpress.XtraEditors.LabelControl();
-            this.ctx = new DevExpress.XtraEditors.SimpleButton();
-            this.cuq = new System.Windows.Forms.TabPage();
-            this.cux = new System.Windows.Forms.Label();
-            this.cur = new System.Windows.Forms.GroupBox();
-            this.cuw = new System.Windows.Forms.NumericUpDown();
-            this.cus = new System.Windows.Forms.Label();
-            this.cut = new System.Windows.Forms.Label();
-            this.cuu = new DevExpress.XtraEditors.CheckEdit();
-            this.cuv = new DevExpress.XtraEditors.CheckEdit();
-            this.cup = new System.Windows.Forms.TabPage();
-            this.cwq = new DevExpress.XtraEditors.GroupControl();
-            this.cwr = new DevExpress.XtraEditors.SimpleButton();
-            this.cws = new DevExpress.XtraEditors.TextEdit();
-            this.cwt = new DevExpress.XtraEditors.LabelControl();
-            this.cwu = new DevExpress.XtraEditors.LabelControl();
-            this.cwv = new DevExpress.XtraEditors.LabelControl();
-            this.cww = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.cvs = new DevExpress.XtraEditors.GroupControl();
-            this.cvt = new DevExpress.XtraEditors.LabelControl();
-            this.cvu = new DevExpress.XtraEditors.LabelControl();
-            this.cvv = new DevExpress.XtraEditors.TextEdit();
-            this.cvw = new DevExpress.XtraEditors.TextEdit();
+            this.labelImapPort = new DevExpress.XtraEditors.LabelControl();
+            this.labelImapPassword = new DevExpress.XtraEditors.LabelControl();
+            this.textImapUser = new DevExpress.XtraEditors.TextEdit();
+            this.labelImapUser = new DevExpress.XtraEditors.LabelControl();
+            this.textImapServer = new DevExpress.XtraEditors.TextEdit();
+            this.labelImapServer = new DevExpress.XtraEditors.LabelControl();
+            this.comboSmtpPreset = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelSmtpPreset = new DevExpress.XtraEditors.LabelControl();
+            this.buttonAddSmtpPreset = new DevExpress.XtraEditors.SimpleButton();
+            this.buttonDeleteSmtpPreset = new DevExpress.XtraEditors.SimpleButton();
+            this.tabMicrosoft = new DevExpress.XtraTab.XtraTabPage();
+            this.buttonTestMicrosoft = new DevExpress.XtraEditors.SimpleButton();
+            this.buttonCancelMicrosoftSignIn = new System.Windows.Forms.Button();
+            this.buttonMicrosoftSignIn = new DevExpress.XtraEditors.SimpleButton();
+            this.progressMicrosoftSignIn = new DevExpress.XtraWaitForm.ProgressPanel();
+            this.tabGoogle = new DevExpress.XtraTab.XtraTabPage();
+            this.buttonTestGoogle = new DevExpress.XtraEditors.SimpleButton();
+            this.buttonCancelGoogleSignIn = new System.Windows.Forms.Button();
+            this.buttonGoogleSignIn = new DevExpress.XtraEditors.SimpleButton();
+            this.progressGoogleSignIn = new DevExpress.XtraWaitForm.ProgressPanel();
+            this.labelEmailType = new System.Windows.Forms.Label();
+            this.radioGoogle = new System.Windows.Forms.RadioButton();
+            this.radioMicrosoft = new System.Windows.Forms.RadioButton();
+            this.radioSmtp = new System.Windows.Forms.RadioButton();
+            this.textDisplayName = new DevExpress.XtraEditors.TextEdit();
+            this.labelDisplayName = new DevExpress.XtraEditors.LabelControl();
+            this.textEmailAddress = new DevExpress.XtraEditors.TextEdit();
+            this.labelEmailAddress = new DevExpress.XtraEditors.LabelControl();
+            this.tabFooter = new System.Windows.Forms.TabPage();
+            this.buttonDeleteFooterPreset = new DevExpress.XtraEditors.SimpleButton();
+            this.buttonAddFooterPreset = new DevExpress.XtraEditors.SimpleButton();
+            this.comboFooterPreset = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelFooterPreset = new DevExpress.XtraEditors.LabelControl();
+            this.checkHideFooter = new DevExpress.XtraEditors.CheckEdit();
+            this.memoFooterAddress = new DevExpress.XtraEditors.MemoEdit();
+            this.labelFooterAddress = new DevExpress.XtraEditors.LabelControl();
+            this.labelFooterPhone = new DevExpress.XtraEditors.LabelControl();
+            this.labelFooterCompany = new DevExpress.XtraEditors.LabelControl();
+            this.labelFooterName = new DevExpress.XtraEditors.LabelControl();
+            this.textFooterPhone = new DevExpress.XtraEditors.TextEdit();
+            this.textFooterCompany = new DevExpress.XtraEditors.TextEdit();
+            this.textFooterName = new DevExpress.XtraEditors.TextEdit();
+            this.labelFooterDescription = new DevExpress.XtraEditors.LabelControl();
+            this.tabEmailFields = new System.Windows.Forms.TabPage();
+            this.checkedListEmailFields = new DevExpress.XtraEditors.CheckedListBoxControl();
+            this.radioChosenEmailFields = new System.Windows.Forms.RadioButton();
+            this.radioAllEmailFields = new System.Windows.Forms.RadioButton();
+            this.radioDefaultEmailField = new System.Windows.Forms.RadioButton();
+            this.tabFavourites = new System.Windows.Forms.TabPage();
+            this.labelFavouritesDescription = new DevExpress.XtraEditors.LabelControl();
+            this.buttonRemoveFavourite = new DevExpress.XtraEditors.SimpleButton();
+            this.buttonAddFavourite = new DevExpress.XtraEditors.SimpleButton();
+            this.listFavourites = new DevExpress.XtraEditors.ListBoxControl();
+            this.labelFavouritesHeading = new DevExpress.XtraEditors.LabelControl();
+            this.tabStationery = new System.Windows.Forms.TabPage();
+            this.comboLogoAlign = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.linkClearLogo = new DevExpress.XtraEditors.HyperlinkLabelControl();
+            this.linkBrowseLogo = new DevExpress.XtraEditors.HyperlinkLabelControl();
+            this.pictureLogo = new DevExpress.XtraEditors.PictureEdit();
+            this.labelLogoAlign = new DevExpress.XtraEditors.LabelControl();
+            this.labelLogo = new DevExpress.XtraEditors.LabelControl();
+            this.panelStationeryWidth = new System.Windows.Forms.Panel();
+            this.spinStationeryWidth = new DevExpress.XtraEditors.SpinEdit();
+            this.labelStationeryWidthUnit = new DevExpress.XtraEditors.LabelControl();
+            this.labelStationeryWidth = new DevExpress.XtraEditors.LabelControl();
+            this.checkAutoCenter = new DevExpress.XtraEditors.CheckEdit();
+            this.richEditClosingText = new DevExpress.XtraRichEdit.RichEditControl();
+            this.textGreeting = new DevExpress.XtraEditors.TextEdit();
+            this.labelClosingText = new DevExpress.XtraEditors.LabelControl();
+            this.labelAutoCenter = new DevExpress.XtraEditors.LabelControl();
+            this.labelGreeting = new DevExpress.XtraEditors.LabelControl();
+            this.buttonDefaultGreeting = new DevExpress.XtraEditors.SimpleButton();
+            this.tabAutoSync = new System.Windows.Forms.TabPage();
+            this.labelAutoSyncDescription = new System.Windows.Forms.Label();
+            this.groupSyncFrequency = new System.Windows.Forms.GroupBox();
+            this.numericSyncFrequency = new System.Windows.Forms.NumericUpDown();
+            this.labelSyncFrequencyUnit = new System.Windows.Forms.Label();
+            this.labelSyncFrequency = new System.Windows.Forms.Label();
+            this.checkDownloadContactPermissions = new DevExpress.XtraEditors.CheckEdit();
+            this.checkDownloadWebforms = new DevExpress.XtraEditors.CheckEdit();
+            this.tabOptIn = new System.Windows.Forms.TabPage();
+            this.groupPermissionField = new DevExpress.XtraEditors.GroupControl();
+            this.buttonCreatePermissionField = new DevExpress.XtraEditors.SimpleButton();
+            this.textPermissionValue = new DevExpress.XtraEditors.TextEdit();
+            this.labelPermissionDescription = new DevExpress.XtraEditors.LabelControl();
+            this.labelPermissionValue = new DevExpress.XtraEditors.LabelControl();
+            this.labelPermissionField = new DevExpress.XtraEditors.LabelControl();
+            this.comboPermissionField = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.groupOptInAccount = new DevExpress.XtraEditors.GroupControl();
+            this.labelOptInPassword = new DevExpress.XtraEditors.LabelControl();
+            this.labelOptInUser = new DevExpress.XtraEditors.LabelControl();
+            this.textOptInPassword = new DevExpress.XtraEditors.TextEdit();
+            this.textOptInUser = new DevExpress.XtraEditors.TextEdit();
             this.cvx = new System.Windows.Forms.Label();
             this.cvy = new System.Windows.Forms.Label();
-            this.cvz = new System.Windows.Forms.LinkLabel();
-            this.cwa = new System.Windows.Forms.LinkLabel();
-            this.cwb = new System.Windows.Forms.LinkLabel();
-            this.cwc = new System.Windows.Forms.TextBox();
-            this.cwd = new System.Windows.Forms.Label();
-            this.cwe = new DevExpress.XtraEditors.GroupControl();
-            this.cwf = new System.Windows.Forms.Label();
-            this.cwg = new System.Windows.Forms.TextBox();
-            this.cwh = new System.Windows.Forms.Label();
-            this.cwi = new System.Windows.Forms.Label();
-            this.cwj = new System.Windows.Forms.TextBox();
-            this.cwk = new DevExpress.XtraEditors.SimpleButton();
-            this.cwl = new DevExpress.XtraEditors.LabelControl();
+            this.linkWebsiteAddress = new System.Windows.Forms.LinkLabel();
+            this.linkTestOptInLogin = new System.Windows.Forms.LinkLabel();
+            this.linkWebsite = new System.Windows.Forms.LinkLabel();
+            this.textAccountId = new System.Windows.Forms.TextBox();
+            this.labelAccountId = new System.Windows.Forms.Label();
+            this.groupOptInValues = new DevExpress.XtraEditors.GroupControl();
+            this.labelOptInValuesDescription = new System.Windows.Forms.Label();
+            this.textOptOutValue = new System.Windows.Forms.TextBox();
+            this.labelOptInValue = new System.Windows.Forms.Label();
+            this.labelOptOutValue = new System.Windows.Forms.Label();
+            this.textOptInValue = new System.Windows.Forms.TextBox();
+            this.buttonSave = new DevExpress.XtraEditors.SimpleButton();
+            this.labelTitle = new DevExpress.XtraEditors.LabelControl();
             // Taking the container lets the controller be disposed with the form. Its Control is
             // assigned later, once the rich-edit control has been configured.
-            this.cxg = new DevExpress.XtraRichEdit.UI.RichEditBarController(this.crm);
+            this.richEditBarController = new DevExpress.XtraRichEdit.UI.RichEditBarController(this.components);
             // The ribbon is created before the rich-edit control is configured, because that
             // control's MenuManager points at it.
-            this.cxh = new DevExpress.XtraBars.Ribbon.RibbonControl();
-            this.cxi = new DevExpress.XtraBars.BarStaticItem();
-            this.cxj = new DevExpress.XtraEditors.SimpleButton();
+            this.ribbonControl = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            this.barStaticItem = new DevExpress.XtraBars.BarStaticItem();
+            this.buttonEditClosingText = new DevExpress.XtraEditors.SimpleButton();
             // Layout is suspended on every container before children are added and positioned.
             // Otherwise each Add and each Location change would trigger its own layout pass.
-            this.crr.SuspendLayout();
-            this.crt.SuspendLayout();
+            this.tabControlSettings.SuspendLayout();
+            this.tabEmailAccount.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cwy.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cvc)).BeginInit();
-            this.cvc.SuspendLayout();
-            this.cvd.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cru)).BeginInit();
-            this.cru.SuspendLayout();
-            this.crw.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cso.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csp.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlEmailType)).BeginInit();
+            this.tabControlEmailType.SuspendLayout();
+            this.tabSmtp.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlServer)).BeginInit();
+            this.tabControlServer.SuspendLayout();
+            this.tabSmtpServer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.checkSmtpSsl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkSmtpTls.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.csq.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cti.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csr.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.css.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csv.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csx.Properties)).BeginInit();
-            this.crv.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.csi.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csj.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cta.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinSmtpConnections.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinSmtpPort.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textSmtpPassword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textSmtpUser.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textSmtpServer.Properties)).BeginInit();
+            this.tabImapServer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.checkImapSsl.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkImapTls.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkRecordSentMessages.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.csk.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csh.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.crz.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csb.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.crx.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cte.Properties)).BeginInit();
-            this.cve.SuspendLayout();
-            this.cvj.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.csd.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csf.Properties)).BeginInit();
-            this.ctl.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cva.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuh.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctm.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctr.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cts.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctt.Properties)).BeginInit();
-            this.crs.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cwp)).BeginInit();
-            this.cxa.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cxd)).BeginInit();
-            this.ctv.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cum.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuk.Properties)).BeginInit();
-            this.cub.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cuc.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuf.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cty.Properties)).BeginInit();
-            this.cuq.SuspendLayout();
-            this.cur.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cuw)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuu.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuv.Properties)).BeginInit();
-            this.cup.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cwq)).BeginInit();
-            this.cwq.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cws.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cww.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cvs)).BeginInit();
-            this.cvs.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cvv.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cvw.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cwe)).BeginInit();
-            this.cwe.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cxg)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cxh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinImapPort.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textImapPassword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textImapUser.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textImapServer.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboSmtpPreset.Properties)).BeginInit();
+            this.tabMicrosoft.SuspendLayout();
+            this.tabGoogle.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textDisplayName.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEmailAddress.Properties)).BeginInit();
+            this.tabFooter.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFooterPreset.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkHideFooter.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memoFooterAddress.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textFooterPhone.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textFooterCompany.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textFooterName.Properties)).BeginInit();
+            this.tabEmailFields.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.checkedListEmailFields)).BeginInit();
+            this.tabFavourites.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.listFavourites)).BeginInit();
+            this.tabStationery.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.comboLogoAlign.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLogo.Properties)).BeginInit();
+            this.panelStationeryWidth.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.spinStationeryWidth.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkAutoCenter.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textGreeting.Properties)).BeginInit();
+            this.tabAutoSync.SuspendLayout();
+            this.groupSyncFrequency.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericSyncFrequency)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkDownloadContactPermissions.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkDownloadWebforms.Properties)).BeginInit();
+            this.tabOptIn.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.groupPermissionField)).BeginInit();
+            this.groupPermissionField.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textPermissionValue.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboPermissionField.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.groupOptInAccount)).BeginInit();
+            this.groupOptInAccount.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textOptInPassword.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textOptInUser.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.groupOptInValues)).BeginInit();
+            this.groupOptInValues.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.richEditBarController)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).BeginInit();
             // The form's own layout is suspended last and resumed last, after every child
             // container has been resumed.
             this.SuspendLayout();
             // 
-            // cro
+            // ribbonPage
             // 
-            this.cro.Name = "cro";
+            this.ribbonPage.Name = "ribbonPage";
             // The page caption equals its name. The page is never added to the ribbon's Pages
             // collection here, so it is not shown.
-            this.cro.Text = "cro";
+            this.ribbonPage.Text = "ribbonPage";
             // 
-            // crp
+            // buttonOk
             // 
-            this.crp.Location = new System.Drawing.Point(522, 666);
-            this.crp.Name = "crp";
-            this.crp.Size = new System.Drawing.Size(75, 23);
-            this.crp.TabIndex = 9;
+            this.buttonOk.Location = new System.Drawing.Point(522, 666);
+            this.buttonOk.Name = "buttonOk";
+            this.buttonOk.Size = new System.Drawing.Size(75, 23);
+            this.buttonOk.TabIndex = 9;
             // The caption is left empty here, so the button shows no text unless it is set at run
             // time.
-            this.crp.Text = "";
+            this.buttonOk.Text = "";
             // The click handler is wired here. Renaming the handler method requires changing this
             // line as well.
-            this.crp.Click += new System.EventHandler(this.cxt);
+            this.buttonOk.Click += new System.EventHandler(this.cxt);
             // 
-            // crq
+            // buttonCancel
             // 
-            this.crq.Location = new System.Drawing.Point(603, 666);
-            this.crq.Name = "crq";
-            this.crq.Size = new System.Drawing.Size(75, 23);
-            this.crq.TabIndex = 10;
-            this.crq.Text = "";
-            this.crq.Click += new System.EventHandler(this.cxw);
+            this.buttonCancel.Location = new System.Drawing.Point(603, 666);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(75, 23);
+            this.buttonCancel.TabIndex = 10;
+            this.buttonCancel.Text = "";
+            this.buttonCancel.Click += new System.EventHandler(this.cxw);
             // 
-            // crr
+            // tabControlSettings
             // 
-            this.crr.Controls.Add(this.crt);
-            this.crr.Controls.Add(this.ctl);
-            this.crr.Controls.Add(this.crs);
-            this.crr.Controls.Add(this.cxa);
-            this.crr.Controls.Add(this.ctv);
-            this.crr.Controls.Add(this.cuq);
-            this.crr.Controls.Add(this.cup);
-            this.crr.Location = new System.Drawing.Point(12, 76);
-            this.crr.Name = "crr";
+            this.tabControlSettings.Controls.Add(this.tabEmailAccount);
+            this.tabControlSettings.Controls.Add(this.tabFooter);
+            this.tabControlSettings.Controls.Add(this.tabEmailFields);
+            this.tabControlSettings.Controls.Add(this.tabFavourites);
+            this.tabControlSettings.Controls.Add(this.tabStationery);
+            this.tabControlSettings.Controls.Add(this.tabAutoSync);
+            this.tabControlSettings.Controls.Add(this.tabOptIn);
+            this.tabControlSettings.Location = new System.Drawing.Point(12, 76);
+            this.tabControlSettings.Name = "tabControlSettings";
             // Index 0 is the first page added, so the dialog opens on that page.
-            this.crr.SelectedIndex = 0;
-            this.crr.Size = new System.Drawing.Size(670, 584);
-            this.crr.TabIndex = 5;
+            this.tabControlSettings.SelectedIndex = 0;
+            this.tabControlSettings.Size = new System.Drawing.Size(670, 584);
+            this.tabControlSettings.TabIndex = 5;
             // 
-            // crt
+            // tabEmailAccount
             // 
-            this.crt.BackColor = System.Drawing.Color.White;
+            this.tabEmailAccount.BackColor = System.Drawing.Color.White;
             // The three radio buttons added to this page form one mutually exclusive group,
             // because Windows Forms groups radio buttons by their parent container.
-            this.crt.Controls.Add(this.cwx);
-            this.crt.Controls.Add(this.cwy);
-            this.crt.Controls.Add(this.cwz);
-            this.crt.Controls.Add(this.cvc);
-            this.crt.Controls.Add(this.cvo);
-            this.crt.Controls.Add(this.cvp);
-            this.crt.Controls.Add(this.cvq);
-            this.crt.Controls.Add(this.cvr);
-            this.crt.Controls.Add(this.csd);
-            this.crt.Controls.Add(this.cse);
-            this.crt.Controls.Add(this.csf);
-            this.crt.Controls.Add(this.csg);
-            this.crt.Location = new System.Drawing.Point(4, 22);
-            this.crt.Name = "crt";
-            this.crt.Padding = new System.Windows.Forms.Padding(3);
-            this.crt.Size = new System.Drawing.Size(662, 558);
-            this.crt.TabIndex = 2;
-            this.crt.Text = "Settings";
+            this.tabEmailAccount.Controls.Add(this.buttonTestAccount);
+            this.tabEmailAccount.Controls.Add(this.cwy);
+            this.tabEmailAccount.Controls.Add(this.cwz);
+            this.tabEmailAccount.Controls.Add(this.tabControlEmailType);
+            this.tabEmailAccount.Controls.Add(this.labelEmailType);
+            this.tabEmailAccount.Controls.Add(this.radioGoogle);
+            this.tabEmailAccount.Controls.Add(this.radioMicrosoft);
+            this.tabEmailAccount.Controls.Add(this.radioSmtp);
+            this.tabEmailAccount.Controls.Add(this.textDisplayName);
+            this.tabEmailAccount.Controls.Add(this.labelDisplayName);
+            this.tabEmailAccount.Controls.Add(this.textEmailAddress);
+            this.tabEmailAccount.Controls.Add(this.labelEmailAddress);
+            this.tabEmailAccount.Location = new System.Drawing.Point(4, 22);
+            this.tabEmailAccount.Name = "tabEmailAccount";
+            this.tabEmailAccount.Padding = new System.Windows.Forms.Padding(3);
+            this.tabEmailAccount.Size = new System.Drawing.Size(662, 558);
+            this.tabEmailAccount.TabIndex = 2;
+            this.tabEmailAccount.Text = "Settings";
             // 
-            // cwx
+            // buttonTestAccount
             // 
-            this.cwx.Location = new System.Drawing.Point(440, 27);
-            this.cwx.Name = "cwx";
-            this.cwx.Size = new System.Drawing.Size(150, 23);
-            this.cwx.TabIndex = 47;
-            this.cwx.Text = "Test";
+            this.buttonTestAccount.Location = new System.Drawing.Point(440, 27);
+            this.buttonTestAccount.Name = "buttonTestAccount";
+            this.buttonTestAccount.Size = new System.Drawing.Size(150, 23);
+            this.buttonTestAccount.TabIndex = 47;
+            this.buttonTestAccount.Text = "Test";
             // Wires the "Test" button to its handler. The button sits on the same row as the combo
             // box beside it.
-            this.cwx.Click += new System.EventHandler(this.cyh);
+            this.buttonTestAccount.Click += new System.EventHandler(this.cyh);
             // 
             // cwy
             // 
@@ -352,146 +352,146 @@ namespace Mailmerge4Act.Plugin
             this.cwz.TabIndex = 45;
             this.cwz.Text = "";
             // 
-            // cvc
+            // tabControlEmailType
             // 
-            this.cvc.Appearance.BackColor = System.Drawing.Color.White;
-            this.cvc.Appearance.Options.UseBackColor = true;
-            this.cvc.Location = new System.Drawing.Point(22, 147);
-            this.cvc.Name = "cvc";
+            this.tabControlEmailType.Appearance.BackColor = System.Drawing.Color.White;
+            this.tabControlEmailType.Appearance.Options.UseBackColor = true;
+            this.tabControlEmailType.Location = new System.Drawing.Point(22, 147);
+            this.tabControlEmailType.Name = "tabControlEmailType";
             // SelectedTabPage is assigned before the pages are added. This only works because
             // BeginInit on the tab control defers the check until EndInit.
-            this.cvc.SelectedTabPage = this.cvd;
-            this.cvc.Size = new System.Drawing.Size(634, 351);
-            this.cvc.TabIndex = 44;
+            this.tabControlEmailType.SelectedTabPage = this.tabSmtp;
+            this.tabControlEmailType.Size = new System.Drawing.Size(634, 351);
+            this.tabControlEmailType.TabIndex = 44;
             // The pages show in array order: "Sample", "Legal", "Custom". The three radio buttons
             // on the parent page carry the same three captions and share one handler.
-            this.cvc.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
-            this.cvd,
-            this.cve,
-            this.cvj});
+            this.tabControlEmailType.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+            this.tabSmtp,
+            this.tabMicrosoft,
+            this.tabGoogle});
             // 
-            // cvd
+            // tabSmtp
             // 
-            this.cvd.Appearance.PageClient.BackColor = System.Drawing.Color.White;
-            this.cvd.Appearance.PageClient.Options.UseBackColor = true;
-            this.cvd.Controls.Add(this.cru);
-            this.cvd.Controls.Add(this.cte);
-            this.cvd.Controls.Add(this.ctf);
-            this.cvd.Controls.Add(this.ctd);
-            this.cvd.Controls.Add(this.ctg);
-            this.cvd.Name = "cvd";
+            this.tabSmtp.Appearance.PageClient.BackColor = System.Drawing.Color.White;
+            this.tabSmtp.Appearance.PageClient.Options.UseBackColor = true;
+            this.tabSmtp.Controls.Add(this.tabControlServer);
+            this.tabSmtp.Controls.Add(this.comboSmtpPreset);
+            this.tabSmtp.Controls.Add(this.labelSmtpPreset);
+            this.tabSmtp.Controls.Add(this.buttonAddSmtpPreset);
+            this.tabSmtp.Controls.Add(this.buttonDeleteSmtpPreset);
+            this.tabSmtp.Name = "tabSmtp";
             // All three nested pages share the size 632×326. This fits inside the 634×351 tab
             // control once the header strip is taken off.
-            this.cvd.Size = new System.Drawing.Size(632, 326);
-            this.cvd.Text = "Sample";
+            this.tabSmtp.Size = new System.Drawing.Size(632, 326);
+            this.tabSmtp.Text = "Sample";
             // 
-            // cru
+            // tabControlServer
             // 
-            this.cru.Location = new System.Drawing.Point(3, 43);
-            this.cru.Name = "cru";
+            this.tabControlServer.Location = new System.Drawing.Point(3, 43);
+            this.tabControlServer.Name = "tabControlServer";
             // SelectedTabPage is set before the pages are added, relying on the deferred
             // initialisation started by BeginInit.
-            this.cru.SelectedTabPage = this.crw;
-            this.cru.Size = new System.Drawing.Size(626, 280);
-            this.cru.TabIndex = 0;
-            this.cru.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
-            this.crw,
-            this.crv});
+            this.tabControlServer.SelectedTabPage = this.tabSmtpServer;
+            this.tabControlServer.Size = new System.Drawing.Size(626, 280);
+            this.tabControlServer.TabIndex = 0;
+            this.tabControlServer.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+            this.tabSmtpServer,
+            this.tabImapServer});
             // 
-            // crw
+            // tabSmtpServer
             // 
-            this.crw.Appearance.PageClient.BackColor = System.Drawing.SystemColors.Window;
-            this.crw.Appearance.PageClient.Options.UseBackColor = true;
-            this.crw.Controls.Add(this.cuo);
-            this.crw.Controls.Add(this.cth);
-            this.crw.Controls.Add(this.ctc);
-            this.crw.Controls.Add(this.csn);
-            this.crw.Controls.Add(this.cso);
-            this.crw.Controls.Add(this.csp);
-            this.crw.Controls.Add(this.csq);
-            this.crw.Controls.Add(this.cti);
-            this.crw.Controls.Add(this.csr);
-            this.crw.Controls.Add(this.css);
-            this.crw.Controls.Add(this.ctj);
-            this.crw.Controls.Add(this.cst);
-            this.crw.Controls.Add(this.csu);
-            this.crw.Controls.Add(this.csv);
-            this.crw.Controls.Add(this.csw);
-            this.crw.Controls.Add(this.csx);
-            this.crw.Controls.Add(this.csy);
-            this.crw.Name = "crw";
-            this.crw.Size = new System.Drawing.Size(624, 255);
-            this.crw.Text = "General";
+            this.tabSmtpServer.Appearance.PageClient.BackColor = System.Drawing.SystemColors.Window;
+            this.tabSmtpServer.Appearance.PageClient.Options.UseBackColor = true;
+            this.tabSmtpServer.Controls.Add(this.buttonCopyLoginToImap);
+            this.tabSmtpServer.Controls.Add(this.infoSmtpConnections);
+            this.tabSmtpServer.Controls.Add(this.buttonTestSmtp);
+            this.tabSmtpServer.Controls.Add(this.labelSmtpPort);
+            this.tabSmtpServer.Controls.Add(this.checkSmtpSsl);
+            this.tabSmtpServer.Controls.Add(this.checkSmtpTls);
+            this.tabSmtpServer.Controls.Add(this.csq);
+            this.tabSmtpServer.Controls.Add(this.spinSmtpConnections);
+            this.tabSmtpServer.Controls.Add(this.spinSmtpPort);
+            this.tabSmtpServer.Controls.Add(this.textSmtpPassword);
+            this.tabSmtpServer.Controls.Add(this.labelSmtpConnections);
+            this.tabSmtpServer.Controls.Add(this.cst);
+            this.tabSmtpServer.Controls.Add(this.labelSmtpPassword);
+            this.tabSmtpServer.Controls.Add(this.textSmtpUser);
+            this.tabSmtpServer.Controls.Add(this.labelSmtpUser);
+            this.tabSmtpServer.Controls.Add(this.textSmtpServer);
+            this.tabSmtpServer.Controls.Add(this.labelSmtpServer);
+            this.tabSmtpServer.Name = "tabSmtpServer";
+            this.tabSmtpServer.Size = new System.Drawing.Size(624, 255);
+            this.tabSmtpServer.Text = "General";
             // 
-            // cuo
+            // buttonCopyLoginToImap
             // 
-            this.cuo.Location = new System.Drawing.Point(376, 41);
-            this.cuo.Name = "cuo";
-            this.cuo.Size = new System.Drawing.Size(152, 23);
-            this.cuo.TabIndex = 18;
-            this.cuo.Text = "";
-            this.cuo.Click += new System.EventHandler(this.cym);
+            this.buttonCopyLoginToImap.Location = new System.Drawing.Point(376, 41);
+            this.buttonCopyLoginToImap.Name = "buttonCopyLoginToImap";
+            this.buttonCopyLoginToImap.Size = new System.Drawing.Size(152, 23);
+            this.buttonCopyLoginToImap.TabIndex = 18;
+            this.buttonCopyLoginToImap.Text = "";
+            this.buttonCopyLoginToImap.Click += new System.EventHandler(this.cym);
             // 
-            // cth
+            // infoSmtpConnections
             // 
-            this.cth.AllowHtmlString = DevExpress.Utils.DefaultBoolean.True;
-            this.cth.Location = new System.Drawing.Point(243, 202);
-            this.cth.Name = "cth";
+            this.infoSmtpConnections.AllowHtmlString = DevExpress.Utils.DefaultBoolean.True;
+            this.infoSmtpConnections.Location = new System.Drawing.Point(243, 202);
+            this.infoSmtpConnections.Name = "infoSmtpConnections";
             // The size 5×13 fits only a very short caption. The label is expected to act as a
             // small hover target for its information tooltip.
-            this.cth.Size = new System.Drawing.Size(5, 13);
-            this.cth.TabIndex = 17;
-            this.cth.Text = "";
+            this.infoSmtpConnections.Size = new System.Drawing.Size(5, 13);
+            this.infoSmtpConnections.TabIndex = 17;
+            this.infoSmtpConnections.Text = "";
             // The tooltip text is loaded from the form's resources, so the resource key
-            // "cth.ToolTip" must stay in sync with this line.
-            this.cth.ToolTip = resources.GetString("cth.ToolTip");
-            this.cth.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
+            // "infoSmtpConnections.ToolTip" must stay in sync with this line.
+            this.infoSmtpConnections.ToolTip = resources.GetString("infoSmtpConnections.ToolTip");
+            this.infoSmtpConnections.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
             // 
-            // ctc
+            // buttonTestSmtp
             // 
-            this.ctc.Location = new System.Drawing.Point(376, 13);
-            this.ctc.Name = "ctc";
-            this.ctc.Size = new System.Drawing.Size(153, 23);
-            this.ctc.TabIndex = 16;
-            this.ctc.Text = "Check for updates";
+            this.buttonTestSmtp.Location = new System.Drawing.Point(376, 13);
+            this.buttonTestSmtp.Name = "buttonTestSmtp";
+            this.buttonTestSmtp.Size = new System.Drawing.Size(153, 23);
+            this.buttonTestSmtp.TabIndex = 16;
+            this.buttonTestSmtp.Text = "Check for updates";
             // This "Check for updates" button and the identically captioned ones on other pages
             // each have their own handler, so changing the behaviour of one does not change the
             // others.
-            this.ctc.Click += new System.EventHandler(this.cxz);
+            this.buttonTestSmtp.Click += new System.EventHandler(this.cxz);
             // 
-            // csn
+            // labelSmtpPort
             // 
-            this.csn.Location = new System.Drawing.Point(19, 96);
-            this.csn.Name = "csn";
-            this.csn.Size = new System.Drawing.Size(20, 13);
-            this.csn.TabIndex = 15;
-            this.csn.Text = "Data";
+            this.labelSmtpPort.Location = new System.Drawing.Point(19, 96);
+            this.labelSmtpPort.Name = "labelSmtpPort";
+            this.labelSmtpPort.Size = new System.Drawing.Size(20, 13);
+            this.labelSmtpPort.TabIndex = 15;
+            this.labelSmtpPort.Text = "Data";
             // 
-            // cso
+            // checkSmtpSsl
             // 
-            this.cso.Location = new System.Drawing.Point(137, 169);
-            this.cso.Name = "cso";
+            this.checkSmtpSsl.Location = new System.Drawing.Point(137, 169);
+            this.checkSmtpSsl.Name = "checkSmtpSsl";
             // The 75-pixel width is narrower than this caption. The control's size determines the
             // clickable area, so the text may be clipped.
-            this.cso.Properties.Caption = "Include signature";
-            this.cso.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
-            this.cso.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
-            this.cso.Size = new System.Drawing.Size(75, 20);
-            this.cso.TabIndex = 8;
+            this.checkSmtpSsl.Properties.Caption = "Include signature";
+            this.checkSmtpSsl.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
+            this.checkSmtpSsl.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.checkSmtpSsl.Size = new System.Drawing.Size(75, 20);
+            this.checkSmtpSsl.TabIndex = 8;
             // TabStop is false, so keyboard Tab navigation skips this check box. It can only be
             // toggled with the mouse or by code.
-            this.cso.TabStop = false;
+            this.checkSmtpSsl.TabStop = false;
             // 
-            // csp
+            // checkSmtpTls
             // 
-            this.csp.Location = new System.Drawing.Point(137, 144);
-            this.csp.Name = "csp";
-            this.csp.Properties.Caption = "Display office and company salutation";
-            this.csp.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
-            this.csp.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
-            this.csp.Size = new System.Drawing.Size(75, 20);
-            this.csp.TabIndex = 7;
-            this.csp.TabStop = false;
+            this.checkSmtpTls.Location = new System.Drawing.Point(137, 144);
+            this.checkSmtpTls.Name = "checkSmtpTls";
+            this.checkSmtpTls.Properties.Caption = "Display office and company salutation";
+            this.checkSmtpTls.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
+            this.checkSmtpTls.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.checkSmtpTls.Size = new System.Drawing.Size(75, 20);
+            this.checkSmtpTls.TabIndex = 7;
+            this.checkSmtpTls.TabStop = false;
             // 
             // csq
             // 
@@ -504,88 +504,88 @@ namespace Mailmerge4Act.Plugin
             this.csq.Size = new System.Drawing.Size(54, 20);
             this.csq.TabIndex = 6;
             // 
-            // cti
+            // spinSmtpConnections
             // 
-            this.cti.EditValue = new decimal(new int[] {
+            this.spinSmtpConnections.EditValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.cti.Location = new System.Drawing.Point(137, 199);
-            this.cti.Name = "cti";
-            this.cti.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinSmtpConnections.Location = new System.Drawing.Point(137, 199);
+            this.spinSmtpConnections.Name = "spinSmtpConnections";
+            this.spinSmtpConnections.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             // IsFloatValue false restricts input to whole numbers, so the range below is the
             // integers 1 to 65535.
-            this.cti.Properties.IsFloatValue = false;
+            this.spinSmtpConnections.Properties.IsFloatValue = false;
             // An empty EditMask means no display mask overrides the integer-only setting above.
-            this.cti.Properties.Mask.EditMask = "";
+            this.spinSmtpConnections.Properties.Mask.EditMask = "";
             // The maximum is 65535, the largest unsigned 16-bit value. Code that reads this value
             // into a smaller type must allow for it.
-            this.cti.Properties.MaxValue = new decimal(new int[] {
+            this.spinSmtpConnections.Properties.MaxValue = new decimal(new int[] {
             65535,
             0,
             0,
             0});
             // The minimum of 1 means this editor never yields zero or a negative value through
             // user input. The initial value of 1 already satisfies this bound.
-            this.cti.Properties.MinValue = new decimal(new int[] {
+            this.spinSmtpConnections.Properties.MinValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
             // This spin edit and the one below share identical bounds. If one range changes, check
             // whether the other should change with it.
-            this.cti.Size = new System.Drawing.Size(100, 20);
-            this.cti.TabIndex = 9;
+            this.spinSmtpConnections.Size = new System.Drawing.Size(100, 20);
+            this.spinSmtpConnections.TabIndex = 9;
             // 
-            // csr
+            // spinSmtpPort
             // 
-            this.csr.EditValue = new decimal(new int[] {
+            this.spinSmtpPort.EditValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
             // Same configuration as the spin edit above: whole numbers from 1 to 65535, starting
             // at 1.
-            this.csr.Location = new System.Drawing.Point(137, 93);
-            this.csr.Name = "csr";
-            this.csr.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinSmtpPort.Location = new System.Drawing.Point(137, 93);
+            this.spinSmtpPort.Name = "spinSmtpPort";
+            this.spinSmtpPort.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.csr.Properties.IsFloatValue = false;
-            this.csr.Properties.Mask.EditMask = "";
-            this.csr.Properties.MaxValue = new decimal(new int[] {
+            this.spinSmtpPort.Properties.IsFloatValue = false;
+            this.spinSmtpPort.Properties.Mask.EditMask = "";
+            this.spinSmtpPort.Properties.MaxValue = new decimal(new int[] {
             65535,
             0,
             0,
             0});
-            this.csr.Properties.MinValue = new decimal(new int[] {
+            this.spinSmtpPort.Properties.MinValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.csr.Size = new System.Drawing.Size(100, 20);
-            this.csr.TabIndex = 5;
+            this.spinSmtpPort.Size = new System.Drawing.Size(100, 20);
+            this.spinSmtpPort.TabIndex = 5;
             // 
-            // css
+            // textSmtpPassword
             // 
-            this.css.Location = new System.Drawing.Point(137, 67);
-            this.css.Name = "css";
+            this.textSmtpPassword.Location = new System.Drawing.Point(137, 67);
+            this.textSmtpPassword.Name = "textSmtpPassword";
             // ReadOnly still lets the user select and copy the text but not change it. The value
             // is expected to be set from code.
-            this.css.Properties.ReadOnly = true;
-            this.css.Size = new System.Drawing.Size(233, 20);
-            this.css.TabIndex = 4;
+            this.textSmtpPassword.Properties.ReadOnly = true;
+            this.textSmtpPassword.Size = new System.Drawing.Size(233, 20);
+            this.textSmtpPassword.TabIndex = 4;
             // 
-            // ctj
+            // labelSmtpConnections
             // 
-            this.ctj.Location = new System.Drawing.Point(16, 202);
-            this.ctj.Name = "ctj";
-            this.ctj.Size = new System.Drawing.Size(83, 13);
+            this.labelSmtpConnections.Location = new System.Drawing.Point(16, 202);
+            this.labelSmtpConnections.Name = "labelSmtpConnections";
+            this.labelSmtpConnections.Size = new System.Drawing.Size(83, 13);
             // Several labels on this page share TabIndex 4. For non-focusable labels this has no
             // effect on keyboard navigation.
-            this.ctj.TabIndex = 4;
-            this.ctj.Text = "";
+            this.labelSmtpConnections.TabIndex = 4;
+            this.labelSmtpConnections.Text = "";
             // 
             // cst
             // 
@@ -595,87 +595,87 @@ namespace Mailmerge4Act.Plugin
             this.cst.TabIndex = 4;
             this.cst.Text = "Reference";
             // 
-            // csu
+            // labelSmtpPassword
             // 
-            this.csu.Location = new System.Drawing.Point(19, 70);
-            this.csu.Name = "csu";
-            this.csu.Size = new System.Drawing.Size(46, 13);
-            this.csu.TabIndex = 5;
-            this.csu.Text = "Distances";
+            this.labelSmtpPassword.Location = new System.Drawing.Point(19, 70);
+            this.labelSmtpPassword.Name = "labelSmtpPassword";
+            this.labelSmtpPassword.Size = new System.Drawing.Size(46, 13);
+            this.labelSmtpPassword.TabIndex = 5;
+            this.labelSmtpPassword.Text = "Distances";
             // 
-            // csv
+            // textSmtpUser
             // 
-            this.csv.Location = new System.Drawing.Point(137, 41);
-            this.csv.Name = "csv";
-            this.csv.Size = new System.Drawing.Size(233, 20);
-            this.csv.TabIndex = 3;
+            this.textSmtpUser.Location = new System.Drawing.Point(137, 41);
+            this.textSmtpUser.Name = "textSmtpUser";
+            this.textSmtpUser.Size = new System.Drawing.Size(233, 20);
+            this.textSmtpUser.TabIndex = 3;
             // 
-            // csw
+            // labelSmtpUser
             // 
-            this.csw.Location = new System.Drawing.Point(19, 44);
-            this.csw.Name = "csw";
-            this.csw.Size = new System.Drawing.Size(48, 13);
-            this.csw.TabIndex = 6;
-            this.csw.Text = "Dates";
+            this.labelSmtpUser.Location = new System.Drawing.Point(19, 44);
+            this.labelSmtpUser.Name = "labelSmtpUser";
+            this.labelSmtpUser.Size = new System.Drawing.Size(48, 13);
+            this.labelSmtpUser.TabIndex = 6;
+            this.labelSmtpUser.Text = "Dates";
             // 
-            // csx
+            // textSmtpServer
             // 
-            this.csx.Location = new System.Drawing.Point(137, 15);
-            this.csx.Name = "csx";
-            this.csx.Size = new System.Drawing.Size(233, 20);
-            this.csx.TabIndex = 2;
+            this.textSmtpServer.Location = new System.Drawing.Point(137, 15);
+            this.textSmtpServer.Name = "textSmtpServer";
+            this.textSmtpServer.Size = new System.Drawing.Size(233, 20);
+            this.textSmtpServer.TabIndex = 2;
             // 
-            // csy
+            // labelSmtpServer
             // 
-            this.csy.Location = new System.Drawing.Point(19, 18);
-            this.csy.Name = "csy";
-            this.csy.Size = new System.Drawing.Size(74, 13);
-            this.csy.TabIndex = 7;
-            this.csy.Text = "";
+            this.labelSmtpServer.Location = new System.Drawing.Point(19, 18);
+            this.labelSmtpServer.Name = "labelSmtpServer";
+            this.labelSmtpServer.Size = new System.Drawing.Size(74, 13);
+            this.labelSmtpServer.TabIndex = 7;
+            this.labelSmtpServer.Text = "";
             // 
-            // crv
+            // tabImapServer
             // 
-            this.crv.Controls.Add(this.ctk);
-            this.crv.Controls.Add(this.ctb);
-            this.crv.Controls.Add(this.csz);
-            this.crv.Controls.Add(this.csi);
-            this.crv.Controls.Add(this.csj);
-            this.crv.Controls.Add(this.cta);
-            this.crv.Controls.Add(this.csk);
-            this.crv.Controls.Add(this.csh);
-            this.crv.Controls.Add(this.crz);
-            this.crv.Controls.Add(this.csl);
-            this.crv.Controls.Add(this.csm);
-            this.crv.Controls.Add(this.csa);
-            this.crv.Controls.Add(this.csb);
-            this.crv.Controls.Add(this.csc);
-            this.crv.Controls.Add(this.crx);
-            this.crv.Controls.Add(this.cry);
-            this.crv.Name = "crv";
-            this.crv.Size = new System.Drawing.Size(624, 255);
-            this.crv.Text = "";
+            this.tabImapServer.Controls.Add(this.infoRecordSentMessages);
+            this.tabImapServer.Controls.Add(this.buttonTestImap);
+            this.tabImapServer.Controls.Add(this.csz);
+            this.tabImapServer.Controls.Add(this.checkImapSsl);
+            this.tabImapServer.Controls.Add(this.checkImapTls);
+            this.tabImapServer.Controls.Add(this.checkRecordSentMessages);
+            this.tabImapServer.Controls.Add(this.csk);
+            this.tabImapServer.Controls.Add(this.spinImapPort);
+            this.tabImapServer.Controls.Add(this.textImapPassword);
+            this.tabImapServer.Controls.Add(this.csl);
+            this.tabImapServer.Controls.Add(this.labelImapPort);
+            this.tabImapServer.Controls.Add(this.labelImapPassword);
+            this.tabImapServer.Controls.Add(this.textImapUser);
+            this.tabImapServer.Controls.Add(this.labelImapUser);
+            this.tabImapServer.Controls.Add(this.textImapServer);
+            this.tabImapServer.Controls.Add(this.labelImapServer);
+            this.tabImapServer.Name = "tabImapServer";
+            this.tabImapServer.Size = new System.Drawing.Size(624, 255);
+            this.tabImapServer.Text = "";
             // 
-            // ctk
+            // infoRecordSentMessages
             // 
-            this.ctk.AllowHtmlString = DevExpress.Utils.DefaultBoolean.True;
-            this.ctk.Location = new System.Drawing.Point(130, 12);
-            this.ctk.Name = "ctk";
-            this.ctk.Size = new System.Drawing.Size(5, 13);
-            this.ctk.TabIndex = 17;
-            this.ctk.Text = "";
-            this.ctk.ToolTip = "";
-            this.ctk.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
+            this.infoRecordSentMessages.AllowHtmlString = DevExpress.Utils.DefaultBoolean.True;
+            this.infoRecordSentMessages.Location = new System.Drawing.Point(130, 12);
+            this.infoRecordSentMessages.Name = "infoRecordSentMessages";
+            this.infoRecordSentMessages.Size = new System.Drawing.Size(5, 13);
+            this.infoRecordSentMessages.TabIndex = 17;
+            this.infoRecordSentMessages.Text = "";
+            this.infoRecordSentMessages.ToolTip = "";
+            this.infoRecordSentMessages.ToolTipIconType = DevExpress.Utils.ToolTipIconType.Information;
             // 
-            // ctb
+            // buttonTestImap
             // 
-            this.ctb.Location = new System.Drawing.Point(376, 34);
-            this.ctb.Name = "ctb";
-            this.ctb.Size = new System.Drawing.Size(153, 23);
+            this.buttonTestImap.Location = new System.Drawing.Point(376, 34);
+            this.buttonTestImap.Name = "buttonTestImap";
+            this.buttonTestImap.Size = new System.Drawing.Size(153, 23);
             // The tab indexes on this page (2, 22, 32, 42, 52, 62, 72, 82, 92) leave gaps.
             // Controls added between them keep a predictable Tab order.
-            this.ctb.TabIndex = 92;
-            this.ctb.Text = "Check for updates";
-            this.ctb.Click += new System.EventHandler(this.cxy);
+            this.buttonTestImap.TabIndex = 92;
+            this.buttonTestImap.Text = "Check for updates";
+            this.buttonTestImap.Click += new System.EventHandler(this.cxy);
             // 
             // csz
             // 
@@ -686,40 +686,40 @@ namespace Mailmerge4Act.Plugin
             this.csz.TabIndex = 4;
             this.csz.Text = "";
             // 
-            // csi
+            // checkImapSsl
             // 
-            this.csi.Location = new System.Drawing.Point(137, 190);
-            this.csi.Name = "csi";
-            this.csi.Properties.Caption = "Include signature";
-            this.csi.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
-            this.csi.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
-            this.csi.Size = new System.Drawing.Size(75, 20);
-            this.csi.TabIndex = 82;
+            this.checkImapSsl.Location = new System.Drawing.Point(137, 190);
+            this.checkImapSsl.Name = "checkImapSsl";
+            this.checkImapSsl.Properties.Caption = "Include signature";
+            this.checkImapSsl.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
+            this.checkImapSsl.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.checkImapSsl.Size = new System.Drawing.Size(75, 20);
+            this.checkImapSsl.TabIndex = 82;
             // Excluded from Tab navigation, matching the same check box on the "General" page.
-            this.csi.TabStop = false;
+            this.checkImapSsl.TabStop = false;
             // 
-            // csj
+            // checkImapTls
             // 
-            this.csj.Location = new System.Drawing.Point(137, 165);
-            this.csj.Name = "csj";
-            this.csj.Properties.Caption = "Display office and company salutation";
-            this.csj.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
-            this.csj.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
-            this.csj.Size = new System.Drawing.Size(75, 20);
-            this.csj.TabIndex = 72;
-            this.csj.TabStop = false;
+            this.checkImapTls.Location = new System.Drawing.Point(137, 165);
+            this.checkImapTls.Name = "checkImapTls";
+            this.checkImapTls.Properties.Caption = "Display office and company salutation";
+            this.checkImapTls.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Standard;
+            this.checkImapTls.Properties.GlyphAlignment = DevExpress.Utils.HorzAlignment.Near;
+            this.checkImapTls.Size = new System.Drawing.Size(75, 20);
+            this.checkImapTls.TabIndex = 72;
+            this.checkImapTls.TabStop = false;
             // 
-            // cta
+            // checkRecordSentMessages
             // 
-            this.cta.Location = new System.Drawing.Point(141, 10);
-            this.cta.Name = "cta";
-            this.cta.Properties.Caption = "";
-            this.cta.Size = new System.Drawing.Size(392, 20);
-            this.cta.TabIndex = 2;
+            this.checkRecordSentMessages.Location = new System.Drawing.Point(141, 10);
+            this.checkRecordSentMessages.Name = "checkRecordSentMessages";
+            this.checkRecordSentMessages.Properties.Caption = "";
+            this.checkRecordSentMessages.Size = new System.Drawing.Size(392, 20);
+            this.checkRecordSentMessages.TabIndex = 2;
             // This is the only check box on this page with a change handler. The handler runs on
             // every toggle, including toggles made from code, because CheckedChanged fires for
             // both directions.
-            this.cta.CheckedChanged += new System.EventHandler(this.cxx);
+            this.checkRecordSentMessages.CheckedChanged += new System.EventHandler(this.cxx);
             // 
             // csk
             // 
@@ -732,40 +732,40 @@ namespace Mailmerge4Act.Plugin
             this.csk.Size = new System.Drawing.Size(54, 20);
             this.csk.TabIndex = 62;
             // 
-            // csh
+            // spinImapPort
             // 
-            this.csh.EditValue = new decimal(new int[] {
+            this.spinImapPort.EditValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.csh.Location = new System.Drawing.Point(137, 114);
-            this.csh.Name = "csh";
-            this.csh.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinImapPort.Location = new System.Drawing.Point(137, 114);
+            this.spinImapPort.Name = "spinImapPort";
+            this.spinImapPort.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.csh.Properties.IsFloatValue = false;
-            this.csh.Properties.Mask.EditMask = "";
-            this.csh.Properties.MaxValue = new decimal(new int[] {
+            this.spinImapPort.Properties.IsFloatValue = false;
+            this.spinImapPort.Properties.Mask.EditMask = "";
+            this.spinImapPort.Properties.MaxValue = new decimal(new int[] {
             65535,
             0,
             0,
             0});
-            this.csh.Properties.MinValue = new decimal(new int[] {
+            this.spinImapPort.Properties.MinValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.csh.Size = new System.Drawing.Size(100, 20);
-            this.csh.TabIndex = 52;
+            this.spinImapPort.Size = new System.Drawing.Size(100, 20);
+            this.spinImapPort.TabIndex = 52;
             // 
-            // crz
+            // textImapPassword
             // 
-            this.crz.Location = new System.Drawing.Point(137, 88);
-            this.crz.Name = "crz";
+            this.textImapPassword.Location = new System.Drawing.Point(137, 88);
+            this.textImapPassword.Name = "textImapPassword";
             // Read-only, matching the field at the same relative position on the "General" page.
-            this.crz.Properties.ReadOnly = true;
-            this.crz.Size = new System.Drawing.Size(233, 20);
-            this.crz.TabIndex = 42;
+            this.textImapPassword.Properties.ReadOnly = true;
+            this.textImapPassword.Size = new System.Drawing.Size(233, 20);
+            this.textImapPassword.TabIndex = 42;
             // 
             // csl
             // 
@@ -775,1015 +775,1015 @@ namespace Mailmerge4Act.Plugin
             this.csl.TabIndex = 0;
             this.csl.Text = "Reference";
             // 
-            // csm
+            // labelImapPort
             // 
-            this.csm.Location = new System.Drawing.Point(19, 117);
-            this.csm.Name = "csm";
-            this.csm.Size = new System.Drawing.Size(20, 13);
-            this.csm.TabIndex = 0;
-            this.csm.Text = "Data";
+            this.labelImapPort.Location = new System.Drawing.Point(19, 117);
+            this.labelImapPort.Name = "labelImapPort";
+            this.labelImapPort.Size = new System.Drawing.Size(20, 13);
+            this.labelImapPort.TabIndex = 0;
+            this.labelImapPort.Text = "Data";
             // 
-            // csa
+            // labelImapPassword
             // 
-            this.csa.Location = new System.Drawing.Point(19, 91);
-            this.csa.Name = "csa";
-            this.csa.Size = new System.Drawing.Size(46, 13);
-            this.csa.TabIndex = 0;
-            this.csa.Text = "Distances";
+            this.labelImapPassword.Location = new System.Drawing.Point(19, 91);
+            this.labelImapPassword.Name = "labelImapPassword";
+            this.labelImapPassword.Size = new System.Drawing.Size(46, 13);
+            this.labelImapPassword.TabIndex = 0;
+            this.labelImapPassword.Text = "Distances";
             // 
-            // csb
+            // textImapUser
             // 
-            this.csb.Location = new System.Drawing.Point(137, 62);
-            this.csb.Name = "csb";
-            this.csb.Size = new System.Drawing.Size(233, 20);
-            this.csb.TabIndex = 32;
+            this.textImapUser.Location = new System.Drawing.Point(137, 62);
+            this.textImapUser.Name = "textImapUser";
+            this.textImapUser.Size = new System.Drawing.Size(233, 20);
+            this.textImapUser.TabIndex = 32;
             // 
-            // csc
+            // labelImapUser
             // 
-            this.csc.Location = new System.Drawing.Point(19, 65);
-            this.csc.Name = "csc";
-            this.csc.Size = new System.Drawing.Size(48, 13);
-            this.csc.TabIndex = 0;
-            this.csc.Text = "Dates";
+            this.labelImapUser.Location = new System.Drawing.Point(19, 65);
+            this.labelImapUser.Name = "labelImapUser";
+            this.labelImapUser.Size = new System.Drawing.Size(48, 13);
+            this.labelImapUser.TabIndex = 0;
+            this.labelImapUser.Text = "Dates";
             // 
-            // crx
+            // textImapServer
             // 
-            this.crx.Location = new System.Drawing.Point(137, 36);
-            this.crx.Name = "crx";
-            this.crx.Size = new System.Drawing.Size(233, 20);
-            this.crx.TabIndex = 22;
+            this.textImapServer.Location = new System.Drawing.Point(137, 36);
+            this.textImapServer.Name = "textImapServer";
+            this.textImapServer.Size = new System.Drawing.Size(233, 20);
+            this.textImapServer.TabIndex = 22;
             // 
-            // cry
+            // labelImapServer
             // 
-            this.cry.Location = new System.Drawing.Point(19, 39);
-            this.cry.Name = "cry";
-            this.cry.Size = new System.Drawing.Size(74, 13);
-            this.cry.TabIndex = 0;
-            this.cry.Text = "";
+            this.labelImapServer.Location = new System.Drawing.Point(19, 39);
+            this.labelImapServer.Name = "labelImapServer";
+            this.labelImapServer.Size = new System.Drawing.Size(74, 13);
+            this.labelImapServer.TabIndex = 0;
+            this.labelImapServer.Text = "";
             // 
-            // cte
+            // comboSmtpPreset
             // 
-            this.cte.Location = new System.Drawing.Point(121, 17);
-            this.cte.Name = "cte";
-            this.cte.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboSmtpPreset.Location = new System.Drawing.Point(121, 17);
+            this.comboSmtpPreset.Name = "comboSmtpPreset";
+            this.comboSmtpPreset.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             // Disabling the text editor limits the user to picking list items. Because
             // SelectedIndexChanged is wired below, any programmatic change of the selected index
             // also runs the handler.
-            this.cte.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.cte.Size = new System.Drawing.Size(241, 20);
-            this.cte.TabIndex = 17;
+            this.comboSmtpPreset.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboSmtpPreset.Size = new System.Drawing.Size(241, 20);
+            this.comboSmtpPreset.TabIndex = 17;
             // The handler runs whenever the selected index changes, including when items are
             // filled or the selection is set during loading.
-            this.cte.SelectedIndexChanged += new System.EventHandler(this.cyd);
+            this.comboSmtpPreset.SelectedIndexChanged += new System.EventHandler(this.cyd);
             // 
-            // ctf
+            // labelSmtpPreset
             // 
-            this.ctf.Location = new System.Drawing.Point(3, 19);
-            this.ctf.Name = "ctf";
-            this.ctf.Size = new System.Drawing.Size(100, 13);
-            this.ctf.TabIndex = 7;
-            this.ctf.Text = "";
+            this.labelSmtpPreset.Location = new System.Drawing.Point(3, 19);
+            this.labelSmtpPreset.Name = "labelSmtpPreset";
+            this.labelSmtpPreset.Size = new System.Drawing.Size(100, 13);
+            this.labelSmtpPreset.TabIndex = 7;
+            this.labelSmtpPreset.Text = "";
             // 
-            // ctd
+            // buttonAddSmtpPreset
             // 
-            this.ctd.Location = new System.Drawing.Point(368, 14);
-            this.ctd.Name = "ctd";
-            this.ctd.Size = new System.Drawing.Size(75, 23);
-            this.ctd.TabIndex = 18;
-            this.ctd.Text = "";
-            this.ctd.Click += new System.EventHandler(this.cye);
+            this.buttonAddSmtpPreset.Location = new System.Drawing.Point(368, 14);
+            this.buttonAddSmtpPreset.Name = "buttonAddSmtpPreset";
+            this.buttonAddSmtpPreset.Size = new System.Drawing.Size(75, 23);
+            this.buttonAddSmtpPreset.TabIndex = 18;
+            this.buttonAddSmtpPreset.Text = "";
+            this.buttonAddSmtpPreset.Click += new System.EventHandler(this.cye);
             // 
-            // ctg
+            // buttonDeleteSmtpPreset
             // 
-            this.ctg.Location = new System.Drawing.Point(446, 14);
-            this.ctg.Name = "ctg";
-            this.ctg.Size = new System.Drawing.Size(75, 23);
-            this.ctg.TabIndex = 19;
-            this.ctg.Text = "Donate...";
+            this.buttonDeleteSmtpPreset.Location = new System.Drawing.Point(446, 14);
+            this.buttonDeleteSmtpPreset.Name = "buttonDeleteSmtpPreset";
+            this.buttonDeleteSmtpPreset.Size = new System.Drawing.Size(75, 23);
+            this.buttonDeleteSmtpPreset.TabIndex = 19;
+            this.buttonDeleteSmtpPreset.Text = "Donate...";
             // Opens the donation handler. Similar "Donate..." buttons on other tabs are wired to
             // separate handlers.
-            this.ctg.Click += new System.EventHandler(this.cyg);
+            this.buttonDeleteSmtpPreset.Click += new System.EventHandler(this.cyg);
             // 
-            // cve
+            // tabMicrosoft
             // 
-            this.cve.Appearance.PageClient.BackColor = System.Drawing.Color.White;
-            this.cve.Appearance.PageClient.Options.UseBackColor = true;
-            this.cve.Controls.Add(this.cvf);
+            this.tabMicrosoft.Appearance.PageClient.BackColor = System.Drawing.Color.White;
+            this.tabMicrosoft.Appearance.PageClient.Options.UseBackColor = true;
+            this.tabMicrosoft.Controls.Add(this.buttonTestMicrosoft);
             // A plain Windows Forms button mixed in with DevExpress buttons. It starts hidden, so
             // it only appears if code sets Visible to true.
-            this.cve.Controls.Add(this.cvg);
-            this.cve.Controls.Add(this.cvh);
+            this.tabMicrosoft.Controls.Add(this.buttonCancelMicrosoftSignIn);
+            this.tabMicrosoft.Controls.Add(this.buttonMicrosoftSignIn);
             // The progress panel is added last on this page and overlaps both buttons above it, so
             // while visible it covers them.
-            this.cve.Controls.Add(this.cvi);
-            this.cve.Name = "cve";
-            this.cve.Size = new System.Drawing.Size(632, 326);
-            this.cve.Text = "Legal";
+            this.tabMicrosoft.Controls.Add(this.progressMicrosoftSignIn);
+            this.tabMicrosoft.Name = "tabMicrosoft";
+            this.tabMicrosoft.Size = new System.Drawing.Size(632, 326);
+            this.tabMicrosoft.Text = "Legal";
             // 
-            // cvf
+            // buttonTestMicrosoft
             // 
-            this.cvf.Location = new System.Drawing.Point(49, 46);
-            this.cvf.Name = "cvf";
-            this.cvf.Size = new System.Drawing.Size(265, 23);
-            this.cvf.TabIndex = 22;
-            this.cvf.Text = "Check for updates";
-            this.cvf.Click += new System.EventHandler(this.cyz);
+            this.buttonTestMicrosoft.Location = new System.Drawing.Point(49, 46);
+            this.buttonTestMicrosoft.Name = "buttonTestMicrosoft";
+            this.buttonTestMicrosoft.Size = new System.Drawing.Size(265, 23);
+            this.buttonTestMicrosoft.TabIndex = 22;
+            this.buttonTestMicrosoft.Text = "Check for updates";
+            this.buttonTestMicrosoft.Click += new System.EventHandler(this.cyz);
             // 
-            // cvg
+            // buttonCancelMicrosoftSignIn
             // 
-            this.cvg.Location = new System.Drawing.Point(138, 105);
-            this.cvg.Name = "cvg";
-            this.cvg.Size = new System.Drawing.Size(75, 23);
-            this.cvg.TabIndex = 21;
-            this.cvg.Text = "";
-            this.cvg.UseVisualStyleBackColor = true;
+            this.buttonCancelMicrosoftSignIn.Location = new System.Drawing.Point(138, 105);
+            this.buttonCancelMicrosoftSignIn.Name = "buttonCancelMicrosoftSignIn";
+            this.buttonCancelMicrosoftSignIn.Size = new System.Drawing.Size(75, 23);
+            this.buttonCancelMicrosoftSignIn.TabIndex = 21;
+            this.buttonCancelMicrosoftSignIn.Text = "";
+            this.buttonCancelMicrosoftSignIn.UseVisualStyleBackColor = true;
             // Hidden at start. Its Click handler is still wired, so clicking it from code with
             // PerformClick works even while hidden.
-            this.cvg.Visible = false;
-            this.cvg.Click += new System.EventHandler(this.cyx);
+            this.buttonCancelMicrosoftSignIn.Visible = false;
+            this.buttonCancelMicrosoftSignIn.Click += new System.EventHandler(this.cyx);
             // 
-            // cvh
+            // buttonMicrosoftSignIn
             // 
-            this.cvh.Location = new System.Drawing.Point(49, 17);
-            this.cvh.Name = "cvh";
-            this.cvh.Size = new System.Drawing.Size(265, 23);
-            this.cvh.TabIndex = 17;
-            this.cvh.Text = "";
-            this.cvh.Click += new System.EventHandler(this.cys);
+            this.buttonMicrosoftSignIn.Location = new System.Drawing.Point(49, 17);
+            this.buttonMicrosoftSignIn.Name = "buttonMicrosoftSignIn";
+            this.buttonMicrosoftSignIn.Size = new System.Drawing.Size(265, 23);
+            this.buttonMicrosoftSignIn.TabIndex = 17;
+            this.buttonMicrosoftSignIn.Text = "";
+            this.buttonMicrosoftSignIn.Click += new System.EventHandler(this.cys);
             // 
-            // cvi
+            // progressMicrosoftSignIn
             // 
-            this.cvi.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.cvi.Appearance.Options.UseBackColor = true;
-            this.cvi.ContentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-            this.cvi.Description = "";
+            this.progressMicrosoftSignIn.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.progressMicrosoftSignIn.Appearance.Options.UseBackColor = true;
+            this.progressMicrosoftSignIn.ContentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+            this.progressMicrosoftSignIn.Description = "";
             // Placed at (6, 5) with size 465×94, the panel covers the two buttons at x 49, y 17
             // and y 46.
-            this.cvi.Location = new System.Drawing.Point(6, 5);
-            this.cvi.Name = "cvi";
-            this.cvi.Size = new System.Drawing.Size(465, 94);
-            this.cvi.TabIndex = 20;
-            this.cvi.Text = "";
+            this.progressMicrosoftSignIn.Location = new System.Drawing.Point(6, 5);
+            this.progressMicrosoftSignIn.Name = "progressMicrosoftSignIn";
+            this.progressMicrosoftSignIn.Size = new System.Drawing.Size(465, 94);
+            this.progressMicrosoftSignIn.TabIndex = 20;
+            this.progressMicrosoftSignIn.Text = "";
             // Hidden at start. It is expected to be shown while a long-running action is in
             // progress.
-            this.cvi.Visible = false;
-            this.cvi.WaitAnimationType = DevExpress.Utils.Animation.WaitingAnimatorType.Ring;
+            this.progressMicrosoftSignIn.Visible = false;
+            this.progressMicrosoftSignIn.WaitAnimationType = DevExpress.Utils.Animation.WaitingAnimatorType.Ring;
             // A Click handler is attached to this progress panel. The matching panel on the
             // "Custom" page has none.
-            this.cvi.Click += new System.EventHandler(this.cza);
+            this.progressMicrosoftSignIn.Click += new System.EventHandler(this.cza);
             // 
-            // cvj
+            // tabGoogle
             // 
-            this.cvj.Controls.Add(this.cvk);
-            this.cvj.Controls.Add(this.cvl);
-            this.cvj.Controls.Add(this.cvm);
-            this.cvj.Controls.Add(this.cvn);
-            this.cvj.Name = "cvj";
-            this.cvj.Size = new System.Drawing.Size(632, 326);
-            this.cvj.Text = "Custom";
+            this.tabGoogle.Controls.Add(this.buttonTestGoogle);
+            this.tabGoogle.Controls.Add(this.buttonCancelGoogleSignIn);
+            this.tabGoogle.Controls.Add(this.buttonGoogleSignIn);
+            this.tabGoogle.Controls.Add(this.progressGoogleSignIn);
+            this.tabGoogle.Name = "tabGoogle";
+            this.tabGoogle.Size = new System.Drawing.Size(632, 326);
+            this.tabGoogle.Text = "Custom";
             // 
-            // cvk
+            // buttonTestGoogle
             // 
-            this.cvk.Location = new System.Drawing.Point(50, 47);
-            this.cvk.Name = "cvk";
-            this.cvk.Size = new System.Drawing.Size(265, 23);
-            this.cvk.TabIndex = 23;
-            this.cvk.Text = "Check for updates";
-            this.cvk.Click += new System.EventHandler(this.czd);
+            this.buttonTestGoogle.Location = new System.Drawing.Point(50, 47);
+            this.buttonTestGoogle.Name = "buttonTestGoogle";
+            this.buttonTestGoogle.Size = new System.Drawing.Size(265, 23);
+            this.buttonTestGoogle.TabIndex = 23;
+            this.buttonTestGoogle.Text = "Check for updates";
+            this.buttonTestGoogle.Click += new System.EventHandler(this.czd);
             // 
-            // cvl
+            // buttonCancelGoogleSignIn
             // 
-            this.cvl.Location = new System.Drawing.Point(138, 117);
-            this.cvl.Name = "cvl";
-            this.cvl.Size = new System.Drawing.Size(75, 23);
-            this.cvl.TabIndex = 22;
-            this.cvl.Text = "";
-            this.cvl.UseVisualStyleBackColor = true;
+            this.buttonCancelGoogleSignIn.Location = new System.Drawing.Point(138, 117);
+            this.buttonCancelGoogleSignIn.Name = "buttonCancelGoogleSignIn";
+            this.buttonCancelGoogleSignIn.Size = new System.Drawing.Size(75, 23);
+            this.buttonCancelGoogleSignIn.TabIndex = 22;
+            this.buttonCancelGoogleSignIn.Text = "";
+            this.buttonCancelGoogleSignIn.UseVisualStyleBackColor = true;
             // Hidden at start, like its counterpart on the "Legal" page.
-            this.cvl.Visible = false;
-            this.cvl.Click += new System.EventHandler(this.czc);
+            this.buttonCancelGoogleSignIn.Visible = false;
+            this.buttonCancelGoogleSignIn.Click += new System.EventHandler(this.czc);
             // 
-            // cvm
+            // buttonGoogleSignIn
             // 
-            this.cvm.Location = new System.Drawing.Point(50, 18);
-            this.cvm.Name = "cvm";
-            this.cvm.Size = new System.Drawing.Size(265, 23);
-            this.cvm.TabIndex = 18;
-            this.cvm.Text = "";
-            this.cvm.Click += new System.EventHandler(this.czb);
+            this.buttonGoogleSignIn.Location = new System.Drawing.Point(50, 18);
+            this.buttonGoogleSignIn.Name = "buttonGoogleSignIn";
+            this.buttonGoogleSignIn.Size = new System.Drawing.Size(265, 23);
+            this.buttonGoogleSignIn.TabIndex = 18;
+            this.buttonGoogleSignIn.Text = "";
+            this.buttonGoogleSignIn.Click += new System.EventHandler(this.czb);
             // 
-            // cvn
+            // progressGoogleSignIn
             // 
-            this.cvn.Appearance.BackColor = System.Drawing.Color.Transparent;
-            this.cvn.Appearance.Options.UseBackColor = true;
-            this.cvn.ContentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
-            this.cvn.Description = "";
+            this.progressGoogleSignIn.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.progressGoogleSignIn.Appearance.Options.UseBackColor = true;
+            this.progressGoogleSignIn.ContentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
+            this.progressGoogleSignIn.Description = "";
             // Size 465×108 covers both buttons on this page, including the one at y 47, while the
             // panel is visible.
-            this.cvn.Location = new System.Drawing.Point(5, 3);
-            this.cvn.Name = "cvn";
-            this.cvn.Size = new System.Drawing.Size(465, 108);
-            this.cvn.TabIndex = 21;
-            this.cvn.Text = "";
+            this.progressGoogleSignIn.Location = new System.Drawing.Point(5, 3);
+            this.progressGoogleSignIn.Name = "progressGoogleSignIn";
+            this.progressGoogleSignIn.Size = new System.Drawing.Size(465, 108);
+            this.progressGoogleSignIn.TabIndex = 21;
+            this.progressGoogleSignIn.Text = "";
             // Hidden at start. No Click handler is wired, unlike the matching panel on the "Legal"
             // page.
-            this.cvn.Visible = false;
-            this.cvn.WaitAnimationType = DevExpress.Utils.Animation.WaitingAnimatorType.Ring;
+            this.progressGoogleSignIn.Visible = false;
+            this.progressGoogleSignIn.WaitAnimationType = DevExpress.Utils.Animation.WaitingAnimatorType.Ring;
             // 
-            // cvo
+            // labelEmailType
             // 
-            this.cvo.AutoSize = true;
-            this.cvo.Location = new System.Drawing.Point(24, 105);
-            this.cvo.Name = "cvo";
-            this.cvo.Size = new System.Drawing.Size(227, 13);
-            this.cvo.TabIndex = 43;
-            this.cvo.Text = "Wait for X merges before requesting opt-in status";
+            this.labelEmailType.AutoSize = true;
+            this.labelEmailType.Location = new System.Drawing.Point(24, 105);
+            this.labelEmailType.Name = "labelEmailType";
+            this.labelEmailType.Size = new System.Drawing.Size(227, 13);
+            this.labelEmailType.TabIndex = 43;
+            this.labelEmailType.Text = "Wait for X merges before requesting opt-in status";
             // 
-            // cvp
+            // radioGoogle
             // 
-            this.cvp.AutoSize = true;
+            this.radioGoogle.AutoSize = true;
             // All three radio buttons share one CheckedChanged handler. A single click raises it
             // twice: once for the button being unchecked and once for the one being checked. The
             // handler must check which sender is now Checked.
-            this.cvp.Location = new System.Drawing.Point(161, 124);
-            this.cvp.Name = "cvp";
-            this.cvp.Size = new System.Drawing.Size(58, 17);
-            this.cvp.TabIndex = 42;
-            this.cvp.Text = "Custom";
-            this.cvp.UseVisualStyleBackColor = true;
-            this.cvp.CheckedChanged += new System.EventHandler(this.cze);
+            this.radioGoogle.Location = new System.Drawing.Point(161, 124);
+            this.radioGoogle.Name = "radioGoogle";
+            this.radioGoogle.Size = new System.Drawing.Size(58, 17);
+            this.radioGoogle.TabIndex = 42;
+            this.radioGoogle.Text = "Custom";
+            this.radioGoogle.UseVisualStyleBackColor = true;
+            this.radioGoogle.CheckedChanged += new System.EventHandler(this.cze);
             // 
-            // cvq
+            // radioMicrosoft
             // 
-            this.cvq.AutoSize = true;
-            this.cvq.Location = new System.Drawing.Point(83, 124);
-            this.cvq.Name = "cvq";
-            this.cvq.Size = new System.Drawing.Size(69, 17);
-            this.cvq.TabIndex = 41;
-            this.cvq.Text = "Legal";
-            this.cvq.UseVisualStyleBackColor = true;
-            this.cvq.CheckedChanged += new System.EventHandler(this.cze);
+            this.radioMicrosoft.AutoSize = true;
+            this.radioMicrosoft.Location = new System.Drawing.Point(83, 124);
+            this.radioMicrosoft.Name = "radioMicrosoft";
+            this.radioMicrosoft.Size = new System.Drawing.Size(69, 17);
+            this.radioMicrosoft.TabIndex = 41;
+            this.radioMicrosoft.Text = "Legal";
+            this.radioMicrosoft.UseVisualStyleBackColor = true;
+            this.radioMicrosoft.CheckedChanged += new System.EventHandler(this.cze);
             // 
-            // cvr
+            // radioSmtp
             // 
-            this.cvr.AutoSize = true;
+            this.radioSmtp.AutoSize = true;
             // "Sample" is the default choice. Its TabStop is true, so keyboard focus enters the
             // radio group on this button.
-            this.cvr.Checked = true;
-            this.cvr.Location = new System.Drawing.Point(24, 124);
-            this.cvr.Name = "cvr";
-            this.cvr.Size = new System.Drawing.Size(51, 17);
-            this.cvr.TabIndex = 40;
-            this.cvr.TabStop = true;
-            this.cvr.Text = "Sample";
-            this.cvr.UseVisualStyleBackColor = true;
-            this.cvr.CheckedChanged += new System.EventHandler(this.cze);
+            this.radioSmtp.Checked = true;
+            this.radioSmtp.Location = new System.Drawing.Point(24, 124);
+            this.radioSmtp.Name = "radioSmtp";
+            this.radioSmtp.Size = new System.Drawing.Size(51, 17);
+            this.radioSmtp.TabIndex = 40;
+            this.radioSmtp.TabStop = true;
+            this.radioSmtp.Text = "Sample";
+            this.radioSmtp.UseVisualStyleBackColor = true;
+            this.radioSmtp.CheckedChanged += new System.EventHandler(this.cze);
             // 
-            // csd
+            // textDisplayName
             // 
-            this.csd.Location = new System.Drawing.Point(144, 57);
-            this.csd.Name = "csd";
-            this.csd.Size = new System.Drawing.Size(233, 20);
-            this.csd.TabIndex = 0;
+            this.textDisplayName.Location = new System.Drawing.Point(144, 57);
+            this.textDisplayName.Name = "textDisplayName";
+            this.textDisplayName.Size = new System.Drawing.Size(233, 20);
+            this.textDisplayName.TabIndex = 0;
             // 
-            // cse
+            // labelDisplayName
             // 
-            this.cse.Location = new System.Drawing.Point(26, 60);
-            this.cse.Name = "cse";
-            this.cse.Size = new System.Drawing.Size(64, 13);
-            this.cse.TabIndex = 0;
-            this.cse.Text = "Phrases";
+            this.labelDisplayName.Location = new System.Drawing.Point(26, 60);
+            this.labelDisplayName.Name = "labelDisplayName";
+            this.labelDisplayName.Size = new System.Drawing.Size(64, 13);
+            this.labelDisplayName.TabIndex = 0;
+            this.labelDisplayName.Text = "Phrases";
             // 
-            // csf
+            // textEmailAddress
             // 
-            this.csf.Location = new System.Drawing.Point(144, 82);
-            this.csf.Name = "csf";
-            this.csf.Size = new System.Drawing.Size(233, 20);
-            this.csf.TabIndex = 1;
+            this.textEmailAddress.Location = new System.Drawing.Point(144, 82);
+            this.textEmailAddress.Name = "textEmailAddress";
+            this.textEmailAddress.Size = new System.Drawing.Size(233, 20);
+            this.textEmailAddress.TabIndex = 1;
             // 
-            // csg
+            // labelEmailAddress
             // 
-            this.csg.Location = new System.Drawing.Point(26, 85);
-            this.csg.Name = "csg";
-            this.csg.Size = new System.Drawing.Size(66, 13);
-            this.csg.TabIndex = 0;
-            this.csg.Text = "";
+            this.labelEmailAddress.Location = new System.Drawing.Point(26, 85);
+            this.labelEmailAddress.Name = "labelEmailAddress";
+            this.labelEmailAddress.Size = new System.Drawing.Size(66, 13);
+            this.labelEmailAddress.TabIndex = 0;
+            this.labelEmailAddress.Text = "";
             // 
-            // ctl
+            // tabFooter
             // 
-            this.ctl.BackColor = System.Drawing.Color.White;
-            this.ctl.Controls.Add(this.cuy);
-            this.ctl.Controls.Add(this.cuz);
-            this.ctl.Controls.Add(this.cva);
-            this.ctl.Controls.Add(this.cvb);
-            this.ctl.Controls.Add(this.cuh);
-            this.ctl.Controls.Add(this.ctm);
-            this.ctl.Controls.Add(this.ctn);
-            this.ctl.Controls.Add(this.cto);
-            this.ctl.Controls.Add(this.ctp);
-            this.ctl.Controls.Add(this.ctq);
-            this.ctl.Controls.Add(this.ctr);
-            this.ctl.Controls.Add(this.cts);
-            this.ctl.Controls.Add(this.ctt);
-            this.ctl.Controls.Add(this.ctu);
-            this.ctl.Location = new System.Drawing.Point(4, 22);
-            this.ctl.Name = "ctl";
-            this.ctl.Padding = new System.Windows.Forms.Padding(3);
-            this.ctl.Size = new System.Drawing.Size(662, 558);
-            this.ctl.TabIndex = 3;
-            this.ctl.Text = "";
+            this.tabFooter.BackColor = System.Drawing.Color.White;
+            this.tabFooter.Controls.Add(this.buttonDeleteFooterPreset);
+            this.tabFooter.Controls.Add(this.buttonAddFooterPreset);
+            this.tabFooter.Controls.Add(this.comboFooterPreset);
+            this.tabFooter.Controls.Add(this.labelFooterPreset);
+            this.tabFooter.Controls.Add(this.checkHideFooter);
+            this.tabFooter.Controls.Add(this.memoFooterAddress);
+            this.tabFooter.Controls.Add(this.labelFooterAddress);
+            this.tabFooter.Controls.Add(this.labelFooterPhone);
+            this.tabFooter.Controls.Add(this.labelFooterCompany);
+            this.tabFooter.Controls.Add(this.labelFooterName);
+            this.tabFooter.Controls.Add(this.textFooterPhone);
+            this.tabFooter.Controls.Add(this.textFooterCompany);
+            this.tabFooter.Controls.Add(this.textFooterName);
+            this.tabFooter.Controls.Add(this.labelFooterDescription);
+            this.tabFooter.Location = new System.Drawing.Point(4, 22);
+            this.tabFooter.Name = "tabFooter";
+            this.tabFooter.Padding = new System.Windows.Forms.Padding(3);
+            this.tabFooter.Size = new System.Drawing.Size(662, 558);
+            this.tabFooter.TabIndex = 3;
+            this.tabFooter.Text = "";
             // A Click handler on the tab page itself fires only when the empty page area is
             // clicked, not when a child control is clicked.
-            this.ctl.Click += new System.EventHandler(this.cyr);
+            this.tabFooter.Click += new System.EventHandler(this.cyr);
             // 
-            // cuy
+            // buttonDeleteFooterPreset
             // 
-            this.cuy.Location = new System.Drawing.Point(430, 33);
-            this.cuy.Name = "cuy";
-            this.cuy.Size = new System.Drawing.Size(75, 23);
-            this.cuy.TabIndex = 23;
-            this.cuy.Text = "Donate...";
+            this.buttonDeleteFooterPreset.Location = new System.Drawing.Point(430, 33);
+            this.buttonDeleteFooterPreset.Name = "buttonDeleteFooterPreset";
+            this.buttonDeleteFooterPreset.Size = new System.Drawing.Size(75, 23);
+            this.buttonDeleteFooterPreset.TabIndex = 23;
+            this.buttonDeleteFooterPreset.Text = "Donate...";
             // Another "Donate..." button with its own handler, separate from the ones on the other
             // tabs.
-            this.cuy.Click += new System.EventHandler(this.cyq);
+            this.buttonDeleteFooterPreset.Click += new System.EventHandler(this.cyq);
             // 
-            // cuz
+            // buttonAddFooterPreset
             // 
-            this.cuz.Location = new System.Drawing.Point(352, 33);
-            this.cuz.Name = "cuz";
-            this.cuz.Size = new System.Drawing.Size(75, 23);
-            this.cuz.TabIndex = 22;
-            this.cuz.Text = "";
-            this.cuz.Click += new System.EventHandler(this.cyn);
+            this.buttonAddFooterPreset.Location = new System.Drawing.Point(352, 33);
+            this.buttonAddFooterPreset.Name = "buttonAddFooterPreset";
+            this.buttonAddFooterPreset.Size = new System.Drawing.Size(75, 23);
+            this.buttonAddFooterPreset.TabIndex = 22;
+            this.buttonAddFooterPreset.Text = "";
+            this.buttonAddFooterPreset.Click += new System.EventHandler(this.cyn);
             // 
-            // cva
+            // comboFooterPreset
             // 
-            this.cva.Location = new System.Drawing.Point(105, 36);
-            this.cva.Name = "cva";
-            this.cva.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboFooterPreset.Location = new System.Drawing.Point(105, 36);
+            this.comboFooterPreset.Name = "comboFooterPreset";
+            this.comboFooterPreset.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             // Typing is disabled, so only listed items can be chosen. Selection changes go to the
             // handler wired below.
-            this.cva.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.cva.Size = new System.Drawing.Size(241, 20);
-            this.cva.TabIndex = 21;
-            this.cva.SelectedIndexChanged += new System.EventHandler(this.cyp);
+            this.comboFooterPreset.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboFooterPreset.Size = new System.Drawing.Size(241, 20);
+            this.comboFooterPreset.TabIndex = 21;
+            this.comboFooterPreset.SelectedIndexChanged += new System.EventHandler(this.cyp);
             // 
-            // cvb
+            // labelFooterPreset
             // 
-            this.cvb.Location = new System.Drawing.Point(8, 38);
-            this.cvb.Name = "cvb";
-            this.cvb.Size = new System.Drawing.Size(66, 13);
-            this.cvb.TabIndex = 20;
-            this.cvb.Text = "";
+            this.labelFooterPreset.Location = new System.Drawing.Point(8, 38);
+            this.labelFooterPreset.Name = "labelFooterPreset";
+            this.labelFooterPreset.Size = new System.Drawing.Size(66, 13);
+            this.labelFooterPreset.TabIndex = 20;
+            this.labelFooterPreset.Text = "";
             // 
-            // cuh
+            // checkHideFooter
             // 
-            this.cuh.Location = new System.Drawing.Point(7, 6);
-            this.cuh.Name = "cuh";
+            this.checkHideFooter.Location = new System.Drawing.Point(7, 6);
+            this.checkHideFooter.Name = "checkHideFooter";
             // Unlike most check boxes on the sub-pages, this one keeps the default check style and
             // TabStop.
-            this.cuh.Properties.Caption = "Lock sample";
-            this.cuh.Size = new System.Drawing.Size(225, 20);
-            this.cuh.TabIndex = 5;
+            this.checkHideFooter.Properties.Caption = "Lock sample";
+            this.checkHideFooter.Size = new System.Drawing.Size(225, 20);
+            this.checkHideFooter.TabIndex = 5;
             // 
-            // ctm
+            // memoFooterAddress
             // 
-            this.ctm.Location = new System.Drawing.Point(105, 177);
-            this.ctm.Name = "ctm";
-            this.ctm.Size = new System.Drawing.Size(454, 96);
-            this.ctm.TabIndex = 4;
+            this.memoFooterAddress.Location = new System.Drawing.Point(105, 177);
+            this.memoFooterAddress.Name = "memoFooterAddress";
+            this.memoFooterAddress.Size = new System.Drawing.Size(454, 96);
+            this.memoFooterAddress.TabIndex = 4;
             // 
-            // ctn
+            // labelFooterAddress
             // 
-            this.ctn.Location = new System.Drawing.Point(8, 179);
-            this.ctn.Name = "ctn";
-            this.ctn.Size = new System.Drawing.Size(39, 13);
-            this.ctn.TabIndex = 2;
-            this.ctn.Text = "";
+            this.labelFooterAddress.Location = new System.Drawing.Point(8, 179);
+            this.labelFooterAddress.Name = "labelFooterAddress";
+            this.labelFooterAddress.Size = new System.Drawing.Size(39, 13);
+            this.labelFooterAddress.TabIndex = 2;
+            this.labelFooterAddress.Text = "";
             // 
-            // cto
+            // labelFooterPhone
             // 
-            this.cto.Location = new System.Drawing.Point(8, 153);
-            this.cto.Name = "cto";
-            this.cto.Size = new System.Drawing.Size(30, 13);
-            this.cto.TabIndex = 2;
-            this.cto.Text = "";
+            this.labelFooterPhone.Location = new System.Drawing.Point(8, 153);
+            this.labelFooterPhone.Name = "labelFooterPhone";
+            this.labelFooterPhone.Size = new System.Drawing.Size(30, 13);
+            this.labelFooterPhone.TabIndex = 2;
+            this.labelFooterPhone.Text = "";
             // 
-            // ctp
+            // labelFooterCompany
             // 
-            this.ctp.Location = new System.Drawing.Point(8, 127);
-            this.ctp.Name = "ctp";
-            this.ctp.Size = new System.Drawing.Size(45, 13);
-            this.ctp.TabIndex = 2;
-            this.ctp.Text = "";
+            this.labelFooterCompany.Location = new System.Drawing.Point(8, 127);
+            this.labelFooterCompany.Name = "labelFooterCompany";
+            this.labelFooterCompany.Size = new System.Drawing.Size(45, 13);
+            this.labelFooterCompany.TabIndex = 2;
+            this.labelFooterCompany.Text = "";
             // 
-            // ctq
+            // labelFooterName
             // 
-            this.ctq.Location = new System.Drawing.Point(8, 102);
-            this.ctq.Name = "ctq";
-            this.ctq.Size = new System.Drawing.Size(27, 13);
-            this.ctq.TabIndex = 2;
-            this.ctq.Text = "";
+            this.labelFooterName.Location = new System.Drawing.Point(8, 102);
+            this.labelFooterName.Name = "labelFooterName";
+            this.labelFooterName.Size = new System.Drawing.Size(27, 13);
+            this.labelFooterName.TabIndex = 2;
+            this.labelFooterName.Text = "";
             // 
-            // ctr
+            // textFooterPhone
             // 
-            this.ctr.Location = new System.Drawing.Point(105, 151);
-            this.ctr.Name = "ctr";
-            this.ctr.Size = new System.Drawing.Size(216, 20);
-            this.ctr.TabIndex = 3;
+            this.textFooterPhone.Location = new System.Drawing.Point(105, 151);
+            this.textFooterPhone.Name = "textFooterPhone";
+            this.textFooterPhone.Size = new System.Drawing.Size(216, 20);
+            this.textFooterPhone.TabIndex = 3;
             // 
-            // cts
+            // textFooterCompany
             // 
-            this.cts.Location = new System.Drawing.Point(105, 125);
-            this.cts.Name = "cts";
-            this.cts.Size = new System.Drawing.Size(216, 20);
-            this.cts.TabIndex = 2;
+            this.textFooterCompany.Location = new System.Drawing.Point(105, 125);
+            this.textFooterCompany.Name = "textFooterCompany";
+            this.textFooterCompany.Size = new System.Drawing.Size(216, 20);
+            this.textFooterCompany.TabIndex = 2;
             // 
-            // ctt
+            // textFooterName
             // 
-            this.ctt.Location = new System.Drawing.Point(105, 99);
-            this.ctt.Name = "ctt";
-            this.ctt.Size = new System.Drawing.Size(216, 20);
-            this.ctt.TabIndex = 1;
+            this.textFooterName.Location = new System.Drawing.Point(105, 99);
+            this.textFooterName.Name = "textFooterName";
+            this.textFooterName.Size = new System.Drawing.Size(216, 20);
+            this.textFooterName.TabIndex = 1;
             // 
-            // ctu
+            // labelFooterDescription
             // 
-            this.ctu.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.ctu.Location = new System.Drawing.Point(7, 68);
-            this.ctu.Name = "ctu";
-            this.ctu.Size = new System.Drawing.Size(552, 26);
-            this.ctu.TabIndex = 0;
-            this.ctu.Text = "";
+            this.labelFooterDescription.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelFooterDescription.Location = new System.Drawing.Point(7, 68);
+            this.labelFooterDescription.Name = "labelFooterDescription";
+            this.labelFooterDescription.Size = new System.Drawing.Size(552, 26);
+            this.labelFooterDescription.TabIndex = 0;
+            this.labelFooterDescription.Text = "";
             // 
-            // crs
+            // tabEmailFields
             // 
-            this.crs.BackColor = System.Drawing.Color.White;
-            this.crs.Controls.Add(this.cwp);
-            this.crs.Controls.Add(this.cwm);
-            this.crs.Controls.Add(this.cwn);
-            this.crs.Controls.Add(this.cwo);
-            this.crs.Location = new System.Drawing.Point(4, 22);
-            this.crs.Name = "crs";
-            this.crs.Padding = new System.Windows.Forms.Padding(3);
-            this.crs.Size = new System.Drawing.Size(662, 558);
-            this.crs.TabIndex = 1;
-            this.crs.Text = "";
+            this.tabEmailFields.BackColor = System.Drawing.Color.White;
+            this.tabEmailFields.Controls.Add(this.checkedListEmailFields);
+            this.tabEmailFields.Controls.Add(this.radioChosenEmailFields);
+            this.tabEmailFields.Controls.Add(this.radioAllEmailFields);
+            this.tabEmailFields.Controls.Add(this.radioDefaultEmailField);
+            this.tabEmailFields.Location = new System.Drawing.Point(4, 22);
+            this.tabEmailFields.Name = "tabEmailFields";
+            this.tabEmailFields.Padding = new System.Windows.Forms.Padding(3);
+            this.tabEmailFields.Size = new System.Drawing.Size(662, 558);
+            this.tabEmailFields.TabIndex = 1;
+            this.tabEmailFields.Text = "";
             // 
-            // cwp
+            // checkedListEmailFields
             // 
-            this.cwp.CheckOnClick = true;
-            this.cwp.Location = new System.Drawing.Point(11, 84);
-            this.cwp.Name = "cwp";
-            this.cwp.Size = new System.Drawing.Size(319, 221);
-            this.cwp.TabIndex = 5;
+            this.checkedListEmailFields.CheckOnClick = true;
+            this.checkedListEmailFields.Location = new System.Drawing.Point(11, 84);
+            this.checkedListEmailFields.Name = "checkedListEmailFields";
+            this.checkedListEmailFields.Size = new System.Drawing.Size(319, 221);
+            this.checkedListEmailFields.TabIndex = 5;
             // 
-            // cwm
+            // radioChosenEmailFields
             // 
-            this.cwm.AutoSize = true;
-            this.cwm.Location = new System.Drawing.Point(11, 61);
-            this.cwm.Name = "cwm";
-            this.cwm.Size = new System.Drawing.Size(136, 17);
-            this.cwm.TabIndex = 3;
-            this.cwm.Text = "Custom path and options";
-            this.cwm.UseVisualStyleBackColor = true;
+            this.radioChosenEmailFields.AutoSize = true;
+            this.radioChosenEmailFields.Location = new System.Drawing.Point(11, 61);
+            this.radioChosenEmailFields.Name = "radioChosenEmailFields";
+            this.radioChosenEmailFields.Size = new System.Drawing.Size(136, 17);
+            this.radioChosenEmailFields.TabIndex = 3;
+            this.radioChosenEmailFields.Text = "Custom path and options";
+            this.radioChosenEmailFields.UseVisualStyleBackColor = true;
             // Only this one of the three radio buttons has a handler. CheckedChanged fires both
             // when it becomes checked and when another button in the group takes over, so the
             // handler sees both transitions.
-            this.cwm.CheckedChanged += new System.EventHandler(this.czg);
+            this.radioChosenEmailFields.CheckedChanged += new System.EventHandler(this.czg);
             // 
-            // cwn
+            // radioAllEmailFields
             // 
-            this.cwn.AutoSize = true;
-            this.cwn.Location = new System.Drawing.Point(11, 38);
-            this.cwn.Name = "cwn";
-            this.cwn.Size = new System.Drawing.Size(152, 17);
-            this.cwn.TabIndex = 2;
-            this.cwn.Text = "";
-            this.cwn.UseVisualStyleBackColor = true;
+            this.radioAllEmailFields.AutoSize = true;
+            this.radioAllEmailFields.Location = new System.Drawing.Point(11, 38);
+            this.radioAllEmailFields.Name = "radioAllEmailFields";
+            this.radioAllEmailFields.Size = new System.Drawing.Size(152, 17);
+            this.radioAllEmailFields.TabIndex = 2;
+            this.radioAllEmailFields.Text = "";
+            this.radioAllEmailFields.UseVisualStyleBackColor = true;
             // 
-            // cwo
+            // radioDefaultEmailField
             // 
-            this.cwo.AutoSize = true;
+            this.radioDefaultEmailField.AutoSize = true;
             // "Default path and options" is the initial choice. The other two radio buttons start
             // unchecked.
-            this.cwo.Checked = true;
-            this.cwo.Location = new System.Drawing.Point(11, 15);
-            this.cwo.Name = "cwo";
-            this.cwo.Size = new System.Drawing.Size(189, 17);
-            this.cwo.TabIndex = 1;
-            this.cwo.TabStop = true;
-            this.cwo.Text = "Default path and options";
-            this.cwo.UseVisualStyleBackColor = true;
+            this.radioDefaultEmailField.Checked = true;
+            this.radioDefaultEmailField.Location = new System.Drawing.Point(11, 15);
+            this.radioDefaultEmailField.Name = "radioDefaultEmailField";
+            this.radioDefaultEmailField.Size = new System.Drawing.Size(189, 17);
+            this.radioDefaultEmailField.TabIndex = 1;
+            this.radioDefaultEmailField.TabStop = true;
+            this.radioDefaultEmailField.Text = "Default path and options";
+            this.radioDefaultEmailField.UseVisualStyleBackColor = true;
             // 
-            // cxa
+            // tabFavourites
             // 
-            this.cxa.BackColor = System.Drawing.Color.White;
-            this.cxa.Controls.Add(this.cxf);
-            this.cxa.Controls.Add(this.cxb);
-            this.cxa.Controls.Add(this.cxc);
-            this.cxa.Controls.Add(this.cxd);
-            this.cxa.Controls.Add(this.cxe);
-            this.cxa.Location = new System.Drawing.Point(4, 22);
-            this.cxa.Name = "cxa";
-            this.cxa.Padding = new System.Windows.Forms.Padding(3);
-            this.cxa.Size = new System.Drawing.Size(662, 558);
-            this.cxa.TabIndex = 8;
-            this.cxa.Text = "Licensing";
+            this.tabFavourites.BackColor = System.Drawing.Color.White;
+            this.tabFavourites.Controls.Add(this.labelFavouritesDescription);
+            this.tabFavourites.Controls.Add(this.buttonRemoveFavourite);
+            this.tabFavourites.Controls.Add(this.buttonAddFavourite);
+            this.tabFavourites.Controls.Add(this.listFavourites);
+            this.tabFavourites.Controls.Add(this.labelFavouritesHeading);
+            this.tabFavourites.Location = new System.Drawing.Point(4, 22);
+            this.tabFavourites.Name = "tabFavourites";
+            this.tabFavourites.Padding = new System.Windows.Forms.Padding(3);
+            this.tabFavourites.Size = new System.Drawing.Size(662, 558);
+            this.tabFavourites.TabIndex = 8;
+            this.tabFavourites.Text = "Licensing";
             // 
-            // cxf
+            // labelFavouritesDescription
             // 
-            this.cxf.Location = new System.Drawing.Point(13, 31);
-            this.cxf.Name = "cxf";
-            this.cxf.Size = new System.Drawing.Size(396, 13);
-            this.cxf.TabIndex = 4;
+            this.labelFavouritesDescription.Location = new System.Drawing.Point(13, 31);
+            this.labelFavouritesDescription.Name = "labelFavouritesDescription";
+            this.labelFavouritesDescription.Size = new System.Drawing.Size(396, 13);
+            this.labelFavouritesDescription.TabIndex = 4;
             // The same caption is used on the "Sample" tab. Changing one does not change the
             // other.
-            this.cxf.Text = "When using Mailmerge4Act manually, don\'t use HTML when...";
+            this.labelFavouritesDescription.Text = "When using Mailmerge4Act manually, don\'t use HTML when...";
             // 
-            // cxb
+            // buttonRemoveFavourite
             // 
-            this.cxb.Location = new System.Drawing.Point(94, 75);
-            this.cxb.Name = "cxb";
-            this.cxb.Size = new System.Drawing.Size(75, 23);
-            this.cxb.TabIndex = 3;
-            this.cxb.Text = "Donate...";
+            this.buttonRemoveFavourite.Location = new System.Drawing.Point(94, 75);
+            this.buttonRemoveFavourite.Name = "buttonRemoveFavourite";
+            this.buttonRemoveFavourite.Size = new System.Drawing.Size(75, 23);
+            this.buttonRemoveFavourite.TabIndex = 3;
+            this.buttonRemoveFavourite.Text = "Donate...";
             // The "Donate..." and "Unlock..." buttons on this tab have separate handlers from
             // similar buttons elsewhere.
-            this.cxb.Click += new System.EventHandler(this.czi);
+            this.buttonRemoveFavourite.Click += new System.EventHandler(this.czi);
             // 
-            // cxc
+            // buttonAddFavourite
             // 
-            this.cxc.Location = new System.Drawing.Point(13, 75);
-            this.cxc.Name = "cxc";
-            this.cxc.Size = new System.Drawing.Size(75, 23);
-            this.cxc.TabIndex = 2;
-            this.cxc.Text = "Unlock...";
-            this.cxc.Click += new System.EventHandler(this.czh);
+            this.buttonAddFavourite.Location = new System.Drawing.Point(13, 75);
+            this.buttonAddFavourite.Name = "buttonAddFavourite";
+            this.buttonAddFavourite.Size = new System.Drawing.Size(75, 23);
+            this.buttonAddFavourite.TabIndex = 2;
+            this.buttonAddFavourite.Text = "Unlock...";
+            this.buttonAddFavourite.Click += new System.EventHandler(this.czh);
             // 
-            // cxd
+            // listFavourites
             // 
-            this.cxd.Location = new System.Drawing.Point(13, 104);
-            this.cxd.Name = "cxd";
+            this.listFavourites.Location = new System.Drawing.Point(13, 104);
+            this.listFavourites.Name = "listFavourites";
             // The list box reaches y 104 + 448 = 552, just inside the page's 558-pixel height.
-            this.cxd.Size = new System.Drawing.Size(643, 448);
-            this.cxd.TabIndex = 1;
+            this.listFavourites.Size = new System.Drawing.Size(643, 448);
+            this.listFavourites.TabIndex = 1;
             // 
-            // cxe
+            // labelFavouritesHeading
             // 
-            this.cxe.Location = new System.Drawing.Point(13, 12);
-            this.cxe.Name = "cxe";
-            this.cxe.Size = new System.Drawing.Size(450, 13);
-            this.cxe.TabIndex = 0;
-            this.cxe.Text = "Status";
+            this.labelFavouritesHeading.Location = new System.Drawing.Point(13, 12);
+            this.labelFavouritesHeading.Name = "labelFavouritesHeading";
+            this.labelFavouritesHeading.Size = new System.Drawing.Size(450, 13);
+            this.labelFavouritesHeading.TabIndex = 0;
+            this.labelFavouritesHeading.Text = "Status";
             // 
-            // ctv
+            // tabStationery
             // 
-            this.ctv.BackColor = System.Drawing.Color.White;
-            this.ctv.Controls.Add(this.cxj);
-            this.ctv.Controls.Add(this.cum);
-            this.ctv.Controls.Add(this.cui);
-            this.ctv.Controls.Add(this.cuj);
-            this.ctv.Controls.Add(this.cuk);
-            this.ctv.Controls.Add(this.cun);
-            this.ctv.Controls.Add(this.cul);
-            this.ctv.Controls.Add(this.cub);
-            this.ctv.Controls.Add(this.cuf);
-            this.ctv.Controls.Add(this.cua);
-            this.ctv.Controls.Add(this.cty);
-            this.ctv.Controls.Add(this.ctz);
-            this.ctv.Controls.Add(this.cug);
-            this.ctv.Controls.Add(this.ctw);
-            this.ctv.Controls.Add(this.ctx);
-            this.ctv.Location = new System.Drawing.Point(4, 22);
-            this.ctv.Name = "ctv";
-            this.ctv.Size = new System.Drawing.Size(662, 558);
-            this.ctv.TabIndex = 5;
-            this.ctv.Text = "Content";
+            this.tabStationery.BackColor = System.Drawing.Color.White;
+            this.tabStationery.Controls.Add(this.buttonEditClosingText);
+            this.tabStationery.Controls.Add(this.comboLogoAlign);
+            this.tabStationery.Controls.Add(this.linkClearLogo);
+            this.tabStationery.Controls.Add(this.linkBrowseLogo);
+            this.tabStationery.Controls.Add(this.pictureLogo);
+            this.tabStationery.Controls.Add(this.labelLogoAlign);
+            this.tabStationery.Controls.Add(this.labelLogo);
+            this.tabStationery.Controls.Add(this.panelStationeryWidth);
+            this.tabStationery.Controls.Add(this.checkAutoCenter);
+            this.tabStationery.Controls.Add(this.richEditClosingText);
+            this.tabStationery.Controls.Add(this.textGreeting);
+            this.tabStationery.Controls.Add(this.labelClosingText);
+            this.tabStationery.Controls.Add(this.labelAutoCenter);
+            this.tabStationery.Controls.Add(this.labelGreeting);
+            this.tabStationery.Controls.Add(this.buttonDefaultGreeting);
+            this.tabStationery.Location = new System.Drawing.Point(4, 22);
+            this.tabStationery.Name = "tabStationery";
+            this.tabStationery.Size = new System.Drawing.Size(662, 558);
+            this.tabStationery.TabIndex = 5;
+            this.tabStationery.Text = "Content";
             // 
-            // cum
+            // comboLogoAlign
             // 
-            this.cum.EditValue = "";
-            this.cum.Location = new System.Drawing.Point(490, 69);
-            this.cum.Name = "cum";
-            this.cum.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboLogoAlign.EditValue = "";
+            this.comboLogoAlign.Location = new System.Drawing.Point(490, 69);
+            this.comboLogoAlign.Name = "comboLogoAlign";
+            this.comboLogoAlign.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            this.cum.Properties.Items.AddRange(new object[] {
+            this.comboLogoAlign.Properties.Items.AddRange(new object[] {
             "",
             "",
             ""});
-            this.cum.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.cum.Size = new System.Drawing.Size(121, 20);
-            this.cum.TabIndex = 13;
+            this.comboLogoAlign.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboLogoAlign.Size = new System.Drawing.Size(121, 20);
+            this.comboLogoAlign.TabIndex = 13;
             // 
-            // cui
+            // linkClearLogo
             // 
-            this.cui.Location = new System.Drawing.Point(359, 72);
-            this.cui.Name = "cui";
-            this.cui.Size = new System.Drawing.Size(25, 13);
-            this.cui.TabIndex = 12;
-            this.cui.Text = "Mode";
+            this.linkClearLogo.Location = new System.Drawing.Point(359, 72);
+            this.linkClearLogo.Name = "linkClearLogo";
+            this.linkClearLogo.Size = new System.Drawing.Size(25, 13);
+            this.linkClearLogo.TabIndex = 12;
+            this.linkClearLogo.Text = "Mode";
             // A hyperlink label reacts to clicks through the Click handler wired here.
-            this.cui.Click += new System.EventHandler(this.cyl);
+            this.linkClearLogo.Click += new System.EventHandler(this.cyl);
             // 
-            // cuj
+            // linkBrowseLogo
             // 
-            this.cuj.Location = new System.Drawing.Point(318, 72);
-            this.cuj.Name = "cuj";
-            this.cuj.Size = new System.Drawing.Size(35, 13);
-            this.cuj.TabIndex = 11;
-            this.cuj.Text = "Browse";
-            this.cuj.Click += new System.EventHandler(this.cyk);
+            this.linkBrowseLogo.Location = new System.Drawing.Point(318, 72);
+            this.linkBrowseLogo.Name = "linkBrowseLogo";
+            this.linkBrowseLogo.Size = new System.Drawing.Size(35, 13);
+            this.linkBrowseLogo.TabIndex = 11;
+            this.linkBrowseLogo.Text = "Browse";
+            this.linkBrowseLogo.Click += new System.EventHandler(this.cyk);
             // 
-            // cuk
+            // pictureLogo
             // 
-            this.cuk.Location = new System.Drawing.Point(84, 69);
-            this.cuk.Name = "cuk";
+            this.pictureLogo.Location = new System.Drawing.Point(84, 69);
+            this.pictureLogo.Name = "pictureLogo";
             // Auto camera menu visibility lets DevExpress decide whether a "take picture" item
             // appears in the context menu, depending on whether a camera is present.
-            this.cuk.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
+            this.pictureLogo.Properties.ShowCameraMenuItem = DevExpress.XtraEditors.Controls.CameraMenuItemVisibility.Auto;
             // Stretch scales the image to the full 228×116 box, ignoring its aspect ratio.
-            this.cuk.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Stretch;
-            this.cuk.Size = new System.Drawing.Size(228, 116);
-            this.cuk.TabIndex = 10;
+            this.pictureLogo.Properties.SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Stretch;
+            this.pictureLogo.Size = new System.Drawing.Size(228, 116);
+            this.pictureLogo.TabIndex = 10;
             // 
-            // cun
+            // labelLogoAlign
             // 
-            this.cun.Location = new System.Drawing.Point(411, 72);
-            this.cun.Name = "cun";
-            this.cun.Size = new System.Drawing.Size(73, 13);
-            this.cun.TabIndex = 9;
-            this.cun.Text = "Rich text editor";
+            this.labelLogoAlign.Location = new System.Drawing.Point(411, 72);
+            this.labelLogoAlign.Name = "labelLogoAlign";
+            this.labelLogoAlign.Size = new System.Drawing.Size(73, 13);
+            this.labelLogoAlign.TabIndex = 9;
+            this.labelLogoAlign.Text = "Rich text editor";
             // 
-            // cul
+            // labelLogo
             // 
-            this.cul.Location = new System.Drawing.Point(6, 69);
-            this.cul.Name = "cul";
-            this.cul.Size = new System.Drawing.Size(23, 13);
-            this.cul.TabIndex = 9;
-            this.cul.Text = "Text";
+            this.labelLogo.Location = new System.Drawing.Point(6, 69);
+            this.labelLogo.Name = "labelLogo";
+            this.labelLogo.Size = new System.Drawing.Size(23, 13);
+            this.labelLogo.TabIndex = 9;
+            this.labelLogo.Text = "Text";
             // 
-            // cub
+            // panelStationeryWidth
             // 
-            this.cub.Controls.Add(this.cuc);
-            this.cub.Controls.Add(this.cud);
-            this.cub.Controls.Add(this.cue);
+            this.panelStationeryWidth.Controls.Add(this.spinStationeryWidth);
+            this.panelStationeryWidth.Controls.Add(this.labelStationeryWidthUnit);
+            this.panelStationeryWidth.Controls.Add(this.labelStationeryWidth);
             // Disabling the panel disables every child: the spin edit and both labels. They stay
             // disabled until code sets Enabled to true on the panel.
-            this.cub.Enabled = false;
-            this.cub.Location = new System.Drawing.Point(3, 34);
-            this.cub.Name = "cub";
-            this.cub.Size = new System.Drawing.Size(608, 29);
-            this.cub.TabIndex = 8;
+            this.panelStationeryWidth.Enabled = false;
+            this.panelStationeryWidth.Location = new System.Drawing.Point(3, 34);
+            this.panelStationeryWidth.Name = "panelStationeryWidth";
+            this.panelStationeryWidth.Size = new System.Drawing.Size(608, 29);
+            this.panelStationeryWidth.TabIndex = 8;
             // 
-            // cuc
+            // spinStationeryWidth
             // 
-            this.cuc.EditValue = new decimal(new int[] {
+            this.spinStationeryWidth.EditValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.cuc.Location = new System.Drawing.Point(81, 3);
-            this.cuc.Name = "cuc";
-            this.cuc.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinStationeryWidth.Location = new System.Drawing.Point(81, 3);
+            this.spinStationeryWidth.Name = "spinStationeryWidth";
+            this.spinStationeryWidth.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             // This spin edit allows 1 to 100 and does not set IsFloatValue, so it may accept
             // fractional values, unlike the integer-only spin edits on the sample pages.
-            this.cuc.Properties.MaxValue = new decimal(new int[] {
+            this.spinStationeryWidth.Properties.MaxValue = new decimal(new int[] {
             100,
             0,
             0,
             0});
-            this.cuc.Properties.MinValue = new decimal(new int[] {
+            this.spinStationeryWidth.Properties.MinValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.cuc.Size = new System.Drawing.Size(100, 20);
-            this.cuc.TabIndex = 0;
+            this.spinStationeryWidth.Size = new System.Drawing.Size(100, 20);
+            this.spinStationeryWidth.TabIndex = 0;
             // 
-            // cud
+            // labelStationeryWidthUnit
             // 
-            this.cud.Location = new System.Drawing.Point(187, 6);
-            this.cud.Name = "cud";
-            this.cud.Size = new System.Drawing.Size(30, 13);
-            this.cud.TabIndex = 2;
-            this.cud.Text = "";
+            this.labelStationeryWidthUnit.Location = new System.Drawing.Point(187, 6);
+            this.labelStationeryWidthUnit.Name = "labelStationeryWidthUnit";
+            this.labelStationeryWidthUnit.Size = new System.Drawing.Size(30, 13);
+            this.labelStationeryWidthUnit.TabIndex = 2;
+            this.labelStationeryWidthUnit.Text = "";
             // 
-            // cue
+            // labelStationeryWidth
             // 
-            this.cue.Location = new System.Drawing.Point(3, 7);
-            this.cue.Name = "cue";
-            this.cue.Size = new System.Drawing.Size(28, 13);
-            this.cue.TabIndex = 2;
-            this.cue.Text = "";
+            this.labelStationeryWidth.Location = new System.Drawing.Point(3, 7);
+            this.labelStationeryWidth.Name = "labelStationeryWidth";
+            this.labelStationeryWidth.Size = new System.Drawing.Size(28, 13);
+            this.labelStationeryWidth.TabIndex = 2;
+            this.labelStationeryWidth.Text = "";
             // 
-            // cuf
+            // checkAutoCenter
             // 
-            this.cuf.Location = new System.Drawing.Point(161, 9);
-            this.cuf.Name = "cuf";
-            this.cuf.Properties.Caption = "";
-            this.cuf.Size = new System.Drawing.Size(30, 20);
-            this.cuf.TabIndex = 7;
+            this.checkAutoCenter.Location = new System.Drawing.Point(161, 9);
+            this.checkAutoCenter.Name = "checkAutoCenter";
+            this.checkAutoCenter.Properties.Caption = "";
+            this.checkAutoCenter.Size = new System.Drawing.Size(30, 20);
+            this.checkAutoCenter.TabIndex = 7;
             // Runs on every toggle of this check box. It sits just above the disabled panel at y
             // 34.
-            this.cuf.CheckedChanged += new System.EventHandler(this.cyj);
+            this.checkAutoCenter.CheckedChanged += new System.EventHandler(this.cyj);
             // 
-            // cua
+            // richEditClosingText
             // 
-            this.cua.ActiveViewType = DevExpress.XtraRichEdit.RichEditViewType.Simple;
+            this.richEditClosingText.ActiveViewType = DevExpress.XtraRichEdit.RichEditViewType.Simple;
             // Pixel layout units make document measurements line up with screen pixels, not with
             // document units.
-            this.cua.LayoutUnit = DevExpress.XtraRichEdit.DocumentLayoutUnit.Pixel;
-            this.cua.Location = new System.Drawing.Point(84, 221);
+            this.richEditClosingText.LayoutUnit = DevExpress.XtraRichEdit.DocumentLayoutUnit.Pixel;
+            this.richEditClosingText.Location = new System.Drawing.Point(84, 221);
             // The ribbon acts as menu manager, so the editor's context menus come from the
             // ribbon's bar manager. The ribbon must already exist at this point.
-            this.cua.MenuManager = this.cxh;
-            this.cua.Name = "cua";
-            this.cua.Options.HorizontalRuler.Visibility = DevExpress.XtraRichEdit.RichEditRulerVisibility.Hidden;
-            this.cua.Options.VerticalRuler.Visibility = DevExpress.XtraRichEdit.RichEditRulerVisibility.Hidden;
+            this.richEditClosingText.MenuManager = this.ribbonControl;
+            this.richEditClosingText.Name = "richEditClosingText";
+            this.richEditClosingText.Options.HorizontalRuler.Visibility = DevExpress.XtraRichEdit.RichEditRulerVisibility.Hidden;
+            this.richEditClosingText.Options.VerticalRuler.Visibility = DevExpress.XtraRichEdit.RichEditRulerVisibility.Hidden;
             // Read-only: the document can be viewed and selected but not edited by the user.
             // Content is expected to be loaded from code.
-            this.cua.ReadOnly = true;
-            this.cua.Size = new System.Drawing.Size(400, 210);
-            this.cua.TabIndex = 6;
+            this.richEditClosingText.ReadOnly = true;
+            this.richEditClosingText.Size = new System.Drawing.Size(400, 210);
+            this.richEditClosingText.TabIndex = 6;
             // 
-            // cty
+            // textGreeting
             // 
-            this.cty.Location = new System.Drawing.Point(84, 191);
-            this.cty.Name = "cty";
-            this.cty.Size = new System.Drawing.Size(400, 20);
-            this.cty.TabIndex = 4;
+            this.textGreeting.Location = new System.Drawing.Point(84, 191);
+            this.textGreeting.Name = "textGreeting";
+            this.textGreeting.Size = new System.Drawing.Size(400, 20);
+            this.textGreeting.TabIndex = 4;
             // 
-            // ctz
+            // labelClosingText
             // 
-            this.ctz.Location = new System.Drawing.Point(3, 221);
-            this.ctz.Name = "ctz";
-            this.ctz.Size = new System.Drawing.Size(59, 13);
-            this.ctz.TabIndex = 2;
-            this.ctz.Text = "";
+            this.labelClosingText.Location = new System.Drawing.Point(3, 221);
+            this.labelClosingText.Name = "labelClosingText";
+            this.labelClosingText.Size = new System.Drawing.Size(59, 13);
+            this.labelClosingText.TabIndex = 2;
+            this.labelClosingText.Text = "";
             // 
-            // cug
+            // labelAutoCenter
             // 
-            this.cug.Location = new System.Drawing.Point(3, 12);
-            this.cug.Name = "cug";
-            this.cug.Size = new System.Drawing.Size(152, 13);
-            this.cug.TabIndex = 2;
-            this.cug.Text = "";
+            this.labelAutoCenter.Location = new System.Drawing.Point(3, 12);
+            this.labelAutoCenter.Name = "labelAutoCenter";
+            this.labelAutoCenter.Size = new System.Drawing.Size(152, 13);
+            this.labelAutoCenter.TabIndex = 2;
+            this.labelAutoCenter.Text = "";
             // 
-            // ctw
+            // labelGreeting
             // 
-            this.ctw.Location = new System.Drawing.Point(3, 194);
-            this.ctw.Name = "ctw";
-            this.ctw.Size = new System.Drawing.Size(66, 13);
-            this.ctw.TabIndex = 2;
-            this.ctw.Text = "Anonymity get\'s you less?";
+            this.labelGreeting.Location = new System.Drawing.Point(3, 194);
+            this.labelGreeting.Name = "labelGreeting";
+            this.labelGreeting.Size = new System.Drawing.Size(66, 13);
+            this.labelGreeting.TabIndex = 2;
+            this.labelGreeting.Text = "Anonymity get\'s you less?";
             // 
-            // ctx
+            // buttonDefaultGreeting
             // 
-            this.ctx.Location = new System.Drawing.Point(490, 190);
-            this.ctx.Name = "ctx";
-            this.ctx.Size = new System.Drawing.Size(121, 23);
-            this.ctx.TabIndex = 1;
-            this.ctx.Text = "";
+            this.buttonDefaultGreeting.Location = new System.Drawing.Point(490, 190);
+            this.buttonDefaultGreeting.Name = "buttonDefaultGreeting";
+            this.buttonDefaultGreeting.Size = new System.Drawing.Size(121, 23);
+            this.buttonDefaultGreeting.TabIndex = 1;
+            this.buttonDefaultGreeting.Text = "";
             // This button sits on the same row as the text field at y 191. Its handler reads or
             // uses that field.
-            this.ctx.Click += new System.EventHandler(this.cyi);
+            this.buttonDefaultGreeting.Click += new System.EventHandler(this.cyi);
             // 
-            // cuq
+            // tabAutoSync
             // 
-            this.cuq.BackColor = System.Drawing.Color.White;
-            this.cuq.Controls.Add(this.cux);
-            this.cuq.Controls.Add(this.cur);
-            this.cuq.Controls.Add(this.cuu);
-            this.cuq.Controls.Add(this.cuv);
-            this.cuq.Location = new System.Drawing.Point(4, 22);
-            this.cuq.Name = "cuq";
-            this.cuq.Padding = new System.Windows.Forms.Padding(3);
-            this.cuq.Size = new System.Drawing.Size(662, 558);
-            this.cuq.TabIndex = 7;
-            this.cuq.Text = "Sample";
+            this.tabAutoSync.BackColor = System.Drawing.Color.White;
+            this.tabAutoSync.Controls.Add(this.labelAutoSyncDescription);
+            this.tabAutoSync.Controls.Add(this.groupSyncFrequency);
+            this.tabAutoSync.Controls.Add(this.checkDownloadContactPermissions);
+            this.tabAutoSync.Controls.Add(this.checkDownloadWebforms);
+            this.tabAutoSync.Location = new System.Drawing.Point(4, 22);
+            this.tabAutoSync.Name = "tabAutoSync";
+            this.tabAutoSync.Padding = new System.Windows.Forms.Padding(3);
+            this.tabAutoSync.Size = new System.Drawing.Size(662, 558);
+            this.tabAutoSync.TabIndex = 7;
+            this.tabAutoSync.Text = "Sample";
             // 
-            // cux
+            // labelAutoSyncDescription
             // 
-            this.cux.AutoSize = true;
-            this.cux.Location = new System.Drawing.Point(20, 11);
-            this.cux.Name = "cux";
-            this.cux.Size = new System.Drawing.Size(299, 13);
-            this.cux.TabIndex = 3;
-            this.cux.Text = "When using Mailmerge4Act manually, don\'t use HTML when...";
+            this.labelAutoSyncDescription.AutoSize = true;
+            this.labelAutoSyncDescription.Location = new System.Drawing.Point(20, 11);
+            this.labelAutoSyncDescription.Name = "labelAutoSyncDescription";
+            this.labelAutoSyncDescription.Size = new System.Drawing.Size(299, 13);
+            this.labelAutoSyncDescription.TabIndex = 3;
+            this.labelAutoSyncDescription.Text = "When using Mailmerge4Act manually, don\'t use HTML when...";
             // 
-            // cur
+            // groupSyncFrequency
             // 
-            this.cur.Controls.Add(this.cuw);
-            this.cur.Controls.Add(this.cus);
-            this.cur.Controls.Add(this.cut);
-            this.cur.Location = new System.Drawing.Point(6, 96);
-            this.cur.Name = "cur";
-            this.cur.Size = new System.Drawing.Size(637, 60);
-            this.cur.TabIndex = 2;
-            this.cur.TabStop = false;
+            this.groupSyncFrequency.Controls.Add(this.numericSyncFrequency);
+            this.groupSyncFrequency.Controls.Add(this.labelSyncFrequencyUnit);
+            this.groupSyncFrequency.Controls.Add(this.labelSyncFrequency);
+            this.groupSyncFrequency.Location = new System.Drawing.Point(6, 96);
+            this.groupSyncFrequency.Name = "groupSyncFrequency";
+            this.groupSyncFrequency.Size = new System.Drawing.Size(637, 60);
+            this.groupSyncFrequency.TabIndex = 2;
+            this.groupSyncFrequency.TabStop = false;
             // The group box contains the number box and its two labels. Moving the group box moves
             // them together.
-            this.cur.Text = "Forename and surname";
+            this.groupSyncFrequency.Text = "Forename and surname";
             // 
-            // cuw
+            // numericSyncFrequency
             // 
-            this.cuw.DecimalPlaces = 2;
-            this.cuw.Location = new System.Drawing.Point(77, 21);
+            this.numericSyncFrequency.DecimalPlaces = 2;
+            this.numericSyncFrequency.Location = new System.Drawing.Point(77, 21);
             // The maximum of 3 is set before Value. Outside deferred initialisation, a Value above
             // Maximum would throw ArgumentOutOfRangeException.
-            this.cuw.Maximum = new decimal(new int[] {
+            this.numericSyncFrequency.Maximum = new decimal(new int[] {
             3,
             0,
             0,
             0});
-            this.cuw.Name = "cuw";
-            this.cuw.Size = new System.Drawing.Size(100, 21);
-            this.cuw.TabIndex = 3;
-            this.cuw.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.numericSyncFrequency.Name = "numericSyncFrequency";
+            this.numericSyncFrequency.Size = new System.Drawing.Size(100, 21);
+            this.numericSyncFrequency.TabIndex = 3;
+            this.numericSyncFrequency.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // The initial value equals the maximum of 3.
-            this.cuw.Value = new decimal(new int[] {
+            this.numericSyncFrequency.Value = new decimal(new int[] {
             3,
             0,
             0,
             0});
             // 
-            // cus
+            // labelSyncFrequencyUnit
             // 
-            this.cus.AutoSize = true;
-            this.cus.Location = new System.Drawing.Point(183, 23);
-            this.cus.Name = "cus";
-            this.cus.Size = new System.Drawing.Size(34, 13);
-            this.cus.TabIndex = 2;
-            this.cus.Text = "";
+            this.labelSyncFrequencyUnit.AutoSize = true;
+            this.labelSyncFrequencyUnit.Location = new System.Drawing.Point(183, 23);
+            this.labelSyncFrequencyUnit.Name = "labelSyncFrequencyUnit";
+            this.labelSyncFrequencyUnit.Size = new System.Drawing.Size(34, 13);
+            this.labelSyncFrequencyUnit.TabIndex = 2;
+            this.labelSyncFrequencyUnit.Text = "";
             // 
-            // cut
+            // labelSyncFrequency
             // 
-            this.cut.AutoSize = true;
-            this.cut.Location = new System.Drawing.Point(14, 23);
-            this.cut.Name = "cut";
-            this.cut.Size = new System.Drawing.Size(57, 13);
-            this.cut.TabIndex = 1;
-            this.cut.Text = "";
+            this.labelSyncFrequency.AutoSize = true;
+            this.labelSyncFrequency.Location = new System.Drawing.Point(14, 23);
+            this.labelSyncFrequency.Name = "labelSyncFrequency";
+            this.labelSyncFrequency.Size = new System.Drawing.Size(57, 13);
+            this.labelSyncFrequency.TabIndex = 1;
+            this.labelSyncFrequency.Text = "";
             // 
-            // cuu
+            // checkDownloadContactPermissions
             // 
-            this.cuu.Location = new System.Drawing.Point(6, 61);
-            this.cuu.Name = "cuu";
+            this.checkDownloadContactPermissions.Location = new System.Drawing.Point(6, 61);
+            this.checkDownloadContactPermissions.Name = "checkDownloadContactPermissions";
             // This check box and the one above keep the default check style and TabStop, unlike
             // the check boxes on the sample sub-pages.
-            this.cuu.Properties.Caption = "Create sample data when no active p/o is selected";
-            this.cuu.Size = new System.Drawing.Size(333, 20);
-            this.cuu.TabIndex = 1;
+            this.checkDownloadContactPermissions.Properties.Caption = "Create sample data when no active p/o is selected";
+            this.checkDownloadContactPermissions.Size = new System.Drawing.Size(333, 20);
+            this.checkDownloadContactPermissions.TabIndex = 1;
             // 
-            // cuv
+            // checkDownloadWebforms
             // 
-            this.cuv.Location = new System.Drawing.Point(6, 36);
-            this.cuv.Name = "cuv";
-            this.cuv.Properties.Caption = "";
-            this.cuv.Size = new System.Drawing.Size(333, 20);
-            this.cuv.TabIndex = 0;
+            this.checkDownloadWebforms.Location = new System.Drawing.Point(6, 36);
+            this.checkDownloadWebforms.Name = "checkDownloadWebforms";
+            this.checkDownloadWebforms.Properties.Caption = "";
+            this.checkDownloadWebforms.Size = new System.Drawing.Size(333, 20);
+            this.checkDownloadWebforms.TabIndex = 0;
             // 
-            // cup
+            // tabOptIn
             // 
-            this.cup.BackColor = System.Drawing.Color.White;
-            this.cup.Controls.Add(this.cwq);
-            this.cup.Controls.Add(this.cvs);
-            this.cup.Controls.Add(this.cwe);
-            this.cup.Location = new System.Drawing.Point(4, 22);
-            this.cup.Name = "cup";
-            this.cup.Padding = new System.Windows.Forms.Padding(3);
-            this.cup.Size = new System.Drawing.Size(662, 558);
-            this.cup.TabIndex = 6;
-            this.cup.Text = "Working Mode";
+            this.tabOptIn.BackColor = System.Drawing.Color.White;
+            this.tabOptIn.Controls.Add(this.groupPermissionField);
+            this.tabOptIn.Controls.Add(this.groupOptInAccount);
+            this.tabOptIn.Controls.Add(this.groupOptInValues);
+            this.tabOptIn.Location = new System.Drawing.Point(4, 22);
+            this.tabOptIn.Name = "tabOptIn";
+            this.tabOptIn.Padding = new System.Windows.Forms.Padding(3);
+            this.tabOptIn.Size = new System.Drawing.Size(662, 558);
+            this.tabOptIn.TabIndex = 6;
+            this.tabOptIn.Text = "Working Mode";
             // 
-            // cwq
+            // groupPermissionField
             // 
-            this.cwq.Controls.Add(this.cwr);
-            this.cwq.Controls.Add(this.cws);
-            this.cwq.Controls.Add(this.cwt);
-            this.cwq.Controls.Add(this.cwu);
-            this.cwq.Controls.Add(this.cwv);
-            this.cwq.Controls.Add(this.cww);
+            this.groupPermissionField.Controls.Add(this.buttonCreatePermissionField);
+            this.groupPermissionField.Controls.Add(this.textPermissionValue);
+            this.groupPermissionField.Controls.Add(this.labelPermissionDescription);
+            this.groupPermissionField.Controls.Add(this.labelPermissionValue);
+            this.groupPermissionField.Controls.Add(this.labelPermissionField);
+            this.groupPermissionField.Controls.Add(this.comboPermissionField);
             // The three group controls stack at y 6, 205 and 343 with heights 193, 133 and 182.
             // Each ends before the next begins, and the last ends at 525, inside the 558-pixel
             // page.
-            this.cwq.Location = new System.Drawing.Point(6, 343);
-            this.cwq.Name = "cwq";
-            this.cwq.Size = new System.Drawing.Size(650, 182);
-            this.cwq.TabIndex = 5;
-            this.cwq.Text = "";
+            this.groupPermissionField.Location = new System.Drawing.Point(6, 343);
+            this.groupPermissionField.Name = "groupPermissionField";
+            this.groupPermissionField.Size = new System.Drawing.Size(650, 182);
+            this.groupPermissionField.TabIndex = 5;
+            this.groupPermissionField.Text = "";
             // 
-            // cwr
+            // buttonCreatePermissionField
             // 
-            this.cwr.Location = new System.Drawing.Point(268, 97);
-            this.cwr.Name = "cwr";
-            this.cwr.Size = new System.Drawing.Size(151, 23);
-            this.cwr.TabIndex = 11;
-            this.cwr.Text = "";
+            this.buttonCreatePermissionField.Location = new System.Drawing.Point(268, 97);
+            this.buttonCreatePermissionField.Name = "buttonCreatePermissionField";
+            this.buttonCreatePermissionField.Size = new System.Drawing.Size(151, 23);
+            this.buttonCreatePermissionField.TabIndex = 11;
+            this.buttonCreatePermissionField.Text = "";
             // Wires the button in the working-mode group. It sits on the same row as the
             // program-mode combo box.
-            this.cwr.Click += new System.EventHandler(this.cxs);
+            this.buttonCreatePermissionField.Click += new System.EventHandler(this.cxs);
             // 
-            // cws
+            // textPermissionValue
             // 
-            this.cws.Location = new System.Drawing.Point(8, 149);
-            this.cws.Name = "cws";
-            this.cws.Size = new System.Drawing.Size(254, 20);
-            this.cws.TabIndex = 10;
+            this.textPermissionValue.Location = new System.Drawing.Point(8, 149);
+            this.textPermissionValue.Name = "textPermissionValue";
+            this.textPermissionValue.Size = new System.Drawing.Size(254, 20);
+            this.textPermissionValue.TabIndex = 10;
             // 
-            // cwt
+            // labelPermissionDescription
             // 
-            this.cwt.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.cwt.Location = new System.Drawing.Point(8, 32);
-            this.cwt.Name = "cwt";
-            this.cwt.Size = new System.Drawing.Size(574, 39);
-            this.cwt.TabIndex = 9;
-            // The text comes from the form's resources under "cwt.Text". Renaming the control
+            this.labelPermissionDescription.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelPermissionDescription.Location = new System.Drawing.Point(8, 32);
+            this.labelPermissionDescription.Name = "labelPermissionDescription";
+            this.labelPermissionDescription.Size = new System.Drawing.Size(574, 39);
+            this.labelPermissionDescription.TabIndex = 9;
+            // The text comes from the form's resources under "labelPermissionDescription.Text". Renaming the control
             // without updating the resource key loses the text.
-            this.cwt.Text = resources.GetString("cwt.Text");
+            this.labelPermissionDescription.Text = resources.GetString("labelPermissionDescription.Text");
             // 
-            // cwu
+            // labelPermissionValue
             // 
-            this.cwu.Location = new System.Drawing.Point(8, 130);
-            this.cwu.Name = "cwu";
-            this.cwu.Size = new System.Drawing.Size(26, 13);
-            this.cwu.TabIndex = 7;
-            this.cwu.Text = "";
+            this.labelPermissionValue.Location = new System.Drawing.Point(8, 130);
+            this.labelPermissionValue.Name = "labelPermissionValue";
+            this.labelPermissionValue.Size = new System.Drawing.Size(26, 13);
+            this.labelPermissionValue.TabIndex = 7;
+            this.labelPermissionValue.Text = "";
             // 
-            // cwv
+            // labelPermissionField
             // 
-            this.cwv.Location = new System.Drawing.Point(8, 82);
-            this.cwv.Name = "cwv";
-            this.cwv.Size = new System.Drawing.Size(52, 13);
-            this.cwv.TabIndex = 8;
-            this.cwv.Text = "Program Mode";
+            this.labelPermissionField.Location = new System.Drawing.Point(8, 82);
+            this.labelPermissionField.Name = "labelPermissionField";
+            this.labelPermissionField.Size = new System.Drawing.Size(52, 13);
+            this.labelPermissionField.TabIndex = 8;
+            this.labelPermissionField.Text = "Program Mode";
             // 
-            // cww
+            // comboPermissionField
             // 
-            this.cww.Location = new System.Drawing.Point(8, 99);
-            this.cww.Name = "cww";
-            this.cww.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.comboPermissionField.Location = new System.Drawing.Point(8, 99);
+            this.comboPermissionField.Name = "comboPermissionField";
+            this.comboPermissionField.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             // Popup opens as soon as the editor is clicked. With the text editor disabled, only
             // list items can be chosen, and none are added here.
-            this.cww.Properties.ImmediatePopup = true;
-            this.cww.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            this.cww.Size = new System.Drawing.Size(254, 20);
-            this.cww.TabIndex = 6;
+            this.comboPermissionField.Properties.ImmediatePopup = true;
+            this.comboPermissionField.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.comboPermissionField.Size = new System.Drawing.Size(254, 20);
+            this.comboPermissionField.TabIndex = 6;
             // 
-            // cvs
+            // groupOptInAccount
             // 
-            this.cvs.Controls.Add(this.cvt);
-            this.cvs.Controls.Add(this.cvu);
-            this.cvs.Controls.Add(this.cvv);
-            this.cvs.Controls.Add(this.cvw);
-            this.cvs.Controls.Add(this.cvx);
-            this.cvs.Controls.Add(this.cvy);
-            this.cvs.Controls.Add(this.cvz);
-            this.cvs.Controls.Add(this.cwa);
-            this.cvs.Controls.Add(this.cwb);
-            this.cvs.Controls.Add(this.cwc);
-            this.cvs.Controls.Add(this.cwd);
-            this.cvs.Location = new System.Drawing.Point(6, 6);
-            this.cvs.Name = "cvs";
-            this.cvs.Size = new System.Drawing.Size(650, 193);
-            this.cvs.TabIndex = 3;
-            this.cvs.Text = "";
+            this.groupOptInAccount.Controls.Add(this.labelOptInPassword);
+            this.groupOptInAccount.Controls.Add(this.labelOptInUser);
+            this.groupOptInAccount.Controls.Add(this.textOptInPassword);
+            this.groupOptInAccount.Controls.Add(this.textOptInUser);
+            this.groupOptInAccount.Controls.Add(this.cvx);
+            this.groupOptInAccount.Controls.Add(this.cvy);
+            this.groupOptInAccount.Controls.Add(this.linkWebsiteAddress);
+            this.groupOptInAccount.Controls.Add(this.linkTestOptInLogin);
+            this.groupOptInAccount.Controls.Add(this.linkWebsite);
+            this.groupOptInAccount.Controls.Add(this.textAccountId);
+            this.groupOptInAccount.Controls.Add(this.labelAccountId);
+            this.groupOptInAccount.Location = new System.Drawing.Point(6, 6);
+            this.groupOptInAccount.Name = "groupOptInAccount";
+            this.groupOptInAccount.Size = new System.Drawing.Size(650, 193);
+            this.groupOptInAccount.TabIndex = 3;
+            this.groupOptInAccount.Text = "";
             // 
-            // cvt
+            // labelOptInPassword
             // 
-            this.cvt.Location = new System.Drawing.Point(10, 54);
-            this.cvt.Name = "cvt";
-            this.cvt.Size = new System.Drawing.Size(46, 13);
-            this.cvt.TabIndex = 18;
-            this.cvt.Text = "Distances";
+            this.labelOptInPassword.Location = new System.Drawing.Point(10, 54);
+            this.labelOptInPassword.Name = "labelOptInPassword";
+            this.labelOptInPassword.Size = new System.Drawing.Size(46, 13);
+            this.labelOptInPassword.TabIndex = 18;
+            this.labelOptInPassword.Text = "Distances";
             // 
-            // cvu
+            // labelOptInUser
             // 
-            this.cvu.Location = new System.Drawing.Point(10, 28);
-            this.cvu.Name = "cvu";
-            this.cvu.Size = new System.Drawing.Size(48, 13);
-            this.cvu.TabIndex = 17;
-            this.cvu.Text = "Dates";
+            this.labelOptInUser.Location = new System.Drawing.Point(10, 28);
+            this.labelOptInUser.Name = "labelOptInUser";
+            this.labelOptInUser.Size = new System.Drawing.Size(48, 13);
+            this.labelOptInUser.TabIndex = 17;
+            this.labelOptInUser.Text = "Dates";
             // 
-            // cvv
+            // textOptInPassword
             // 
-            this.cvv.Location = new System.Drawing.Point(97, 51);
-            this.cvv.Name = "cvv";
+            this.textOptInPassword.Location = new System.Drawing.Point(97, 51);
+            this.textOptInPassword.Name = "textOptInPassword";
             // Read-only, like the matching distance fields on the sample sub-pages.
-            this.cvv.Properties.ReadOnly = true;
-            this.cvv.Size = new System.Drawing.Size(380, 20);
-            this.cvv.TabIndex = 16;
+            this.textOptInPassword.Properties.ReadOnly = true;
+            this.textOptInPassword.Size = new System.Drawing.Size(380, 20);
+            this.textOptInPassword.TabIndex = 16;
             // 
-            // cvw
+            // textOptInUser
             // 
-            this.cvw.Location = new System.Drawing.Point(97, 25);
-            this.cvw.Name = "cvw";
-            this.cvw.Size = new System.Drawing.Size(380, 20);
-            this.cvw.TabIndex = 15;
+            this.textOptInUser.Location = new System.Drawing.Point(97, 25);
+            this.textOptInUser.Name = "textOptInUser";
+            this.textOptInUser.Size = new System.Drawing.Size(380, 20);
+            this.textOptInUser.TabIndex = 15;
             // 
             // cvx
             // 
@@ -1801,191 +1801,191 @@ namespace Mailmerge4Act.Plugin
             this.cvy.TabIndex = 14;
             this.cvy.Text = "Send license billing email";
             // 
-            // cvz
+            // linkWebsiteAddress
             // 
-            this.cvz.AutoSize = true;
-            this.cvz.Location = new System.Drawing.Point(190, 100);
-            this.cvz.Name = "cvz";
-            this.cvz.Size = new System.Drawing.Size(118, 13);
-            this.cvz.TabIndex = 12;
-            this.cvz.TabStop = true;
-            this.cvz.Text = "https://shop.vendor.example/addons/plugin";
+            this.linkWebsiteAddress.AutoSize = true;
+            this.linkWebsiteAddress.Location = new System.Drawing.Point(190, 100);
+            this.linkWebsiteAddress.Name = "linkWebsiteAddress";
+            this.linkWebsiteAddress.Size = new System.Drawing.Size(118, 13);
+            this.linkWebsiteAddress.TabIndex = 12;
+            this.linkWebsiteAddress.TabStop = true;
+            this.linkWebsiteAddress.Text = "https://shop.vendor.example/addons/plugin";
             // Clicking the link runs the handler. LinkLabel does not open its text as a link by
             // itself.
-            this.cvz.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cyc);
+            this.linkWebsiteAddress.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cyc);
             // 
-            // cwa
+            // linkTestOptInLogin
             // 
-            this.cwa.AutoSize = true;
-            this.cwa.Location = new System.Drawing.Point(480, 28);
-            this.cwa.Name = "cwa";
-            this.cwa.Size = new System.Drawing.Size(45, 13);
-            this.cwa.TabIndex = 11;
-            this.cwa.TabStop = true;
-            this.cwa.Text = "Edit sample texts";
+            this.linkTestOptInLogin.AutoSize = true;
+            this.linkTestOptInLogin.Location = new System.Drawing.Point(480, 28);
+            this.linkTestOptInLogin.Name = "linkTestOptInLogin";
+            this.linkTestOptInLogin.Size = new System.Drawing.Size(45, 13);
+            this.linkTestOptInLogin.TabIndex = 11;
+            this.linkTestOptInLogin.TabStop = true;
+            this.linkTestOptInLogin.Text = "Edit sample texts";
             // Clicking the link runs the handler wired here.
-            this.cwa.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cya);
+            this.linkTestOptInLogin.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cya);
             // 
-            // cwb
+            // linkWebsite
             // 
-            this.cwb.AutoSize = true;
-            this.cwb.Location = new System.Drawing.Point(94, 100);
-            this.cwb.Name = "cwb";
-            this.cwb.Size = new System.Drawing.Size(82, 13);
-            this.cwb.TabIndex = 10;
-            this.cwb.TabStop = true;
-            this.cwb.Text = "Lorem ipsum but";
+            this.linkWebsite.AutoSize = true;
+            this.linkWebsite.Location = new System.Drawing.Point(94, 100);
+            this.linkWebsite.Name = "linkWebsite";
+            this.linkWebsite.Size = new System.Drawing.Size(82, 13);
+            this.linkWebsite.TabIndex = 10;
+            this.linkWebsite.TabStop = true;
+            this.linkWebsite.Text = "Lorem ipsum but";
             // Clicking the link runs the handler wired here, separate from the other two links in
             // this group.
-            this.cwb.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cyb);
+            this.linkWebsite.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cyb);
             // 
-            // cwc
+            // textAccountId
             // 
-            this.cwc.Location = new System.Drawing.Point(97, 77);
-            this.cwc.Name = "cwc";
-            this.cwc.Size = new System.Drawing.Size(380, 21);
-            this.cwc.TabIndex = 9;
+            this.textAccountId.Location = new System.Drawing.Point(97, 77);
+            this.textAccountId.Name = "textAccountId";
+            this.textAccountId.Size = new System.Drawing.Size(380, 21);
+            this.textAccountId.TabIndex = 9;
             // 
-            // cwd
+            // labelAccountId
             // 
-            this.cwd.AutoSize = true;
-            this.cwd.Location = new System.Drawing.Point(7, 80);
-            this.cwd.Name = "cwd";
-            this.cwd.Size = new System.Drawing.Size(64, 13);
-            this.cwd.TabIndex = 8;
-            this.cwd.Text = "Autoformat?";
+            this.labelAccountId.AutoSize = true;
+            this.labelAccountId.Location = new System.Drawing.Point(7, 80);
+            this.labelAccountId.Name = "labelAccountId";
+            this.labelAccountId.Size = new System.Drawing.Size(64, 13);
+            this.labelAccountId.TabIndex = 8;
+            this.labelAccountId.Text = "Autoformat?";
             // 
-            // cwe
+            // groupOptInValues
             // 
-            this.cwe.Controls.Add(this.cwf);
-            this.cwe.Controls.Add(this.cwg);
-            this.cwe.Controls.Add(this.cwh);
-            this.cwe.Controls.Add(this.cwi);
-            this.cwe.Controls.Add(this.cwj);
-            this.cwe.Location = new System.Drawing.Point(6, 205);
-            this.cwe.Name = "cwe";
-            this.cwe.Size = new System.Drawing.Size(650, 133);
-            this.cwe.TabIndex = 4;
-            this.cwe.Text = "";
+            this.groupOptInValues.Controls.Add(this.labelOptInValuesDescription);
+            this.groupOptInValues.Controls.Add(this.textOptOutValue);
+            this.groupOptInValues.Controls.Add(this.labelOptInValue);
+            this.groupOptInValues.Controls.Add(this.labelOptOutValue);
+            this.groupOptInValues.Controls.Add(this.textOptInValue);
+            this.groupOptInValues.Location = new System.Drawing.Point(6, 205);
+            this.groupOptInValues.Name = "groupOptInValues";
+            this.groupOptInValues.Size = new System.Drawing.Size(650, 133);
+            this.groupOptInValues.TabIndex = 4;
+            this.groupOptInValues.Text = "";
             // 
-            // cwf
+            // labelOptInValuesDescription
             // 
-            this.cwf.Location = new System.Drawing.Point(5, 29);
-            this.cwf.Name = "cwf";
-            this.cwf.Size = new System.Drawing.Size(517, 33);
+            this.labelOptInValuesDescription.Location = new System.Drawing.Point(5, 29);
+            this.labelOptInValuesDescription.Name = "labelOptInValuesDescription";
+            this.labelOptInValuesDescription.Size = new System.Drawing.Size(517, 33);
             // Without AutoSize, the fixed 517×33 box wraps and clips the text.
-            this.cwf.TabIndex = 4;
-            this.cwf.Text = "Settings";
+            this.labelOptInValuesDescription.TabIndex = 4;
+            this.labelOptInValuesDescription.Text = "Settings";
             // 
-            // cwg
+            // textOptOutValue
             // 
-            this.cwg.Location = new System.Drawing.Point(122, 94);
-            this.cwg.Name = "cwg";
-            this.cwg.Size = new System.Drawing.Size(273, 21);
-            this.cwg.TabIndex = 8;
+            this.textOptOutValue.Location = new System.Drawing.Point(122, 94);
+            this.textOptOutValue.Name = "textOptOutValue";
+            this.textOptOutValue.Size = new System.Drawing.Size(273, 21);
+            this.textOptOutValue.TabIndex = 8;
             // 
-            // cwh
+            // labelOptInValue
             // 
-            this.cwh.AutoSize = true;
-            this.cwh.Location = new System.Drawing.Point(8, 70);
-            this.cwh.Name = "cwh";
-            this.cwh.Size = new System.Drawing.Size(107, 13);
-            this.cwh.TabIndex = 6;
-            this.cwh.Text = "";
+            this.labelOptInValue.AutoSize = true;
+            this.labelOptInValue.Location = new System.Drawing.Point(8, 70);
+            this.labelOptInValue.Name = "labelOptInValue";
+            this.labelOptInValue.Size = new System.Drawing.Size(107, 13);
+            this.labelOptInValue.TabIndex = 6;
+            this.labelOptInValue.Text = "";
             // 
-            // cwi
+            // labelOptOutValue
             // 
-            this.cwi.AutoSize = true;
-            this.cwi.Location = new System.Drawing.Point(8, 97);
-            this.cwi.Name = "cwi";
-            this.cwi.Size = new System.Drawing.Size(115, 13);
-            this.cwi.TabIndex = 5;
-            this.cwi.Text = "Applicable to";
+            this.labelOptOutValue.AutoSize = true;
+            this.labelOptOutValue.Location = new System.Drawing.Point(8, 97);
+            this.labelOptOutValue.Name = "labelOptOutValue";
+            this.labelOptOutValue.Size = new System.Drawing.Size(115, 13);
+            this.labelOptOutValue.TabIndex = 5;
+            this.labelOptOutValue.Text = "Applicable to";
             // 
-            // cwj
+            // textOptInValue
             // 
-            this.cwj.Location = new System.Drawing.Point(122, 67);
-            this.cwj.Name = "cwj";
-            this.cwj.Size = new System.Drawing.Size(273, 21);
-            this.cwj.TabIndex = 7;
+            this.textOptInValue.Location = new System.Drawing.Point(122, 67);
+            this.textOptInValue.Name = "textOptInValue";
+            this.textOptInValue.Size = new System.Drawing.Size(273, 21);
+            this.textOptInValue.TabIndex = 7;
             // 
-            // cwk
+            // buttonSave
             // 
-            this.cwk.Appearance.BackColor = System.Drawing.Color.LightGreen;
-            this.cwk.Appearance.Options.UseBackColor = true;
-            this.cwk.Location = new System.Drawing.Point(468, 47);
-            this.cwk.Name = "cwk";
-            this.cwk.Size = new System.Drawing.Size(75, 23);
-            this.cwk.TabIndex = 3;
-            this.cwk.Text = "Save and Close...";
+            this.buttonSave.Appearance.BackColor = System.Drawing.Color.LightGreen;
+            this.buttonSave.Appearance.Options.UseBackColor = true;
+            this.buttonSave.Location = new System.Drawing.Point(468, 47);
+            this.buttonSave.Name = "buttonSave";
+            this.buttonSave.Size = new System.Drawing.Size(75, 23);
+            this.buttonSave.TabIndex = 3;
+            this.buttonSave.Text = "Save and Close...";
             // This button sits on the form, outside the tab control, so it stays visible whichever
             // tab is selected.
-            this.cwk.Click += new System.EventHandler(this.czf);
+            this.buttonSave.Click += new System.EventHandler(this.czf);
             // 
-            // cwl
+            // labelTitle
             // 
-            this.cwl.Location = new System.Drawing.Point(15, 52);
-            this.cwl.Name = "cwl";
-            this.cwl.Size = new System.Drawing.Size(444, 13);
-            this.cwl.TabIndex = 2;
-            this.cwl.Text = "Pathing";
+            this.labelTitle.Location = new System.Drawing.Point(15, 52);
+            this.labelTitle.Name = "labelTitle";
+            this.labelTitle.Size = new System.Drawing.Size(444, 13);
+            this.labelTitle.TabIndex = 2;
+            this.labelTitle.Text = "Pathing";
             // 
-            // cxg
+            // richEditBarController
             // 
-            this.cxg.Control = this.cua;
+            this.richEditBarController.Control = this.richEditClosingText;
             // 
-            // cxh
+            // ribbonControl
             // 
-            this.cxh.ExpandCollapseItem.Id = 0;
-            this.cxh.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
-            this.cxh.ExpandCollapseItem,
-            this.cxh.SearchEditItem,
-            this.cxi});
-            this.cxh.Location = new System.Drawing.Point(0, 0);
+            this.ribbonControl.ExpandCollapseItem.Id = 0;
+            this.ribbonControl.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            this.ribbonControl.ExpandCollapseItem,
+            this.ribbonControl.SearchEditItem,
+            this.barStaticItem});
+            this.ribbonControl.Location = new System.Drawing.Point(0, 0);
             // MaxItemId must be higher than every item Id. With Ids 0 and 1 it is 2. A new bar
             // item needs the next Id, and this value must then be raised.
-            this.cxh.MaxItemId = 2;
-            this.cxh.Name = "cxh";
+            this.ribbonControl.MaxItemId = 2;
+            this.ribbonControl.Name = "ribbonControl";
             // Page headers, the application button, display options, the expand/collapse button
             // and customisation are all hidden. The ribbon is reduced to a 32-pixel strip at the
             // top of the form.
-            this.cxh.OptionsPageCategories.ShowCaptions = false;
-            this.cxh.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.Office2013;
-            this.cxh.ShowApplicationButton = DevExpress.Utils.DefaultBoolean.False;
-            this.cxh.ShowDisplayOptionsMenuButton = DevExpress.Utils.DefaultBoolean.False;
-            this.cxh.ShowExpandCollapseButton = DevExpress.Utils.DefaultBoolean.False;
-            this.cxh.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Hide;
-            this.cxh.ShowQatLocationSelector = false;
-            this.cxh.ShowToolbarCustomizeItem = false;
-            this.cxh.Size = new System.Drawing.Size(694, 32);
-            this.cxh.Toolbar.ShowCustomizeItem = false;
+            this.ribbonControl.OptionsPageCategories.ShowCaptions = false;
+            this.ribbonControl.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.Office2013;
+            this.ribbonControl.ShowApplicationButton = DevExpress.Utils.DefaultBoolean.False;
+            this.ribbonControl.ShowDisplayOptionsMenuButton = DevExpress.Utils.DefaultBoolean.False;
+            this.ribbonControl.ShowExpandCollapseButton = DevExpress.Utils.DefaultBoolean.False;
+            this.ribbonControl.ShowPageHeadersMode = DevExpress.XtraBars.Ribbon.ShowPageHeadersMode.Hide;
+            this.ribbonControl.ShowQatLocationSelector = false;
+            this.ribbonControl.ShowToolbarCustomizeItem = false;
+            this.ribbonControl.Size = new System.Drawing.Size(694, 32);
+            this.ribbonControl.Toolbar.ShowCustomizeItem = false;
             // 
-            // cxi
+            // barStaticItem
             // 
-            this.cxi.Caption = "cxi";
-            this.cxi.Id = 1;
-            this.cxi.Name = "cxi";
+            this.barStaticItem.Caption = "barStaticItem";
+            this.barStaticItem.Id = 1;
+            this.barStaticItem.Name = "barStaticItem";
             // 
-            // cxj
+            // buttonEditClosingText
             // 
-            this.cxj.Location = new System.Drawing.Point(490, 221);
-            this.cxj.Name = "cxj";
-            this.cxj.Size = new System.Drawing.Size(121, 23);
-            this.cxj.TabIndex = 14;
-            this.cxj.Text = "Send for evaluation";
-            this.cxj.Click += new System.EventHandler(this.czj);
+            this.buttonEditClosingText.Location = new System.Drawing.Point(490, 221);
+            this.buttonEditClosingText.Name = "buttonEditClosingText";
+            this.buttonEditClosingText.Size = new System.Drawing.Size(121, 23);
+            this.buttonEditClosingText.TabIndex = 14;
+            this.buttonEditClosingText.Text = "Send for evaluation";
+            this.buttonEditClosingText.Click += new System.EventHandler(this.czj);
             // 
             // SettingsForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(694, 701);
-            this.Controls.Add(this.cwk);
-            this.Controls.Add(this.cwl);
-            this.Controls.Add(this.crr);
-            this.Controls.Add(this.crq);
-            this.Controls.Add(this.crp);
-            this.Controls.Add(this.cxh);
+            this.Controls.Add(this.buttonSave);
+            this.Controls.Add(this.labelTitle);
+            this.Controls.Add(this.tabControlSettings);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOk);
+            this.Controls.Add(this.ribbonControl);
             // The fixed border and the disabled maximize and minimize boxes keep the window at
             // 694×701. The absolute layout above does not adapt to resizing.
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -1997,7 +1997,7 @@ namespace Mailmerge4Act.Plugin
             this.Name = "SettingsForm";
             // Assigning the ribbon to the form makes it draw the form's title area. It must match
             // the ribbon added to Controls above.
-            this.Ribbon = this.cxh;
+            this.Ribbon = this.ribbonControl;
             // CenterParent centres the dialog on its owner only when it is shown with an owner, as
             // ShowDialog does.
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -2007,87 +2007,87 @@ namespace Mailmerge4Act.Plugin
             this.Load += new System.EventHandler(this.cxl);
             // ResumeLayout(false) defers the layout pass. The PerformLayout calls that follow run
             // it once per container, after all children are in place.
-            this.crr.ResumeLayout(false);
-            this.crt.ResumeLayout(false);
-            this.crt.PerformLayout();
+            this.tabControlSettings.ResumeLayout(false);
+            this.tabEmailAccount.ResumeLayout(false);
+            this.tabEmailAccount.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cwy.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cvc)).EndInit();
-            this.cvc.ResumeLayout(false);
-            this.cvd.ResumeLayout(false);
-            this.cvd.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cru)).EndInit();
-            this.cru.ResumeLayout(false);
-            this.crw.ResumeLayout(false);
-            this.crw.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cso.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csp.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlEmailType)).EndInit();
+            this.tabControlEmailType.ResumeLayout(false);
+            this.tabSmtp.ResumeLayout(false);
+            this.tabSmtp.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlServer)).EndInit();
+            this.tabControlServer.ResumeLayout(false);
+            this.tabSmtpServer.ResumeLayout(false);
+            this.tabSmtpServer.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.checkSmtpSsl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkSmtpTls.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.csq.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cti.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csr.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.css.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csv.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csx.Properties)).EndInit();
-            this.crv.ResumeLayout(false);
-            this.crv.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.csi.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csj.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cta.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinSmtpConnections.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinSmtpPort.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textSmtpPassword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textSmtpUser.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textSmtpServer.Properties)).EndInit();
+            this.tabImapServer.ResumeLayout(false);
+            this.tabImapServer.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.checkImapSsl.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkImapTls.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkRecordSentMessages.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.csk.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csh.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.crz.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csb.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.crx.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cte.Properties)).EndInit();
-            this.cve.ResumeLayout(false);
-            this.cvj.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.csd.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.csf.Properties)).EndInit();
-            this.ctl.ResumeLayout(false);
-            this.ctl.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cva.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuh.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctm.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctr.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cts.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctt.Properties)).EndInit();
-            this.crs.ResumeLayout(false);
-            this.crs.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cwp)).EndInit();
-            this.cxa.ResumeLayout(false);
-            this.cxa.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cxd)).EndInit();
-            this.ctv.ResumeLayout(false);
-            this.ctv.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cum.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuk.Properties)).EndInit();
-            this.cub.ResumeLayout(false);
-            this.cub.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cuc.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuf.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cty.Properties)).EndInit();
-            this.cuq.ResumeLayout(false);
-            this.cuq.PerformLayout();
-            this.cur.ResumeLayout(false);
-            this.cur.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cuw)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuu.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cuv.Properties)).EndInit();
-            this.cup.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.cwq)).EndInit();
-            this.cwq.ResumeLayout(false);
-            this.cwq.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cws.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cww.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cvs)).EndInit();
-            this.cvs.ResumeLayout(false);
-            this.cvs.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cvv.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cvw.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cwe)).EndInit();
-            this.cwe.ResumeLayout(false);
-            this.cwe.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.cxg)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.cxh)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinImapPort.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textImapPassword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textImapUser.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textImapServer.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboSmtpPreset.Properties)).EndInit();
+            this.tabMicrosoft.ResumeLayout(false);
+            this.tabGoogle.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.textDisplayName.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEmailAddress.Properties)).EndInit();
+            this.tabFooter.ResumeLayout(false);
+            this.tabFooter.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.comboFooterPreset.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkHideFooter.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.memoFooterAddress.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textFooterPhone.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textFooterCompany.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textFooterName.Properties)).EndInit();
+            this.tabEmailFields.ResumeLayout(false);
+            this.tabEmailFields.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.checkedListEmailFields)).EndInit();
+            this.tabFavourites.ResumeLayout(false);
+            this.tabFavourites.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.listFavourites)).EndInit();
+            this.tabStationery.ResumeLayout(false);
+            this.tabStationery.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.comboLogoAlign.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureLogo.Properties)).EndInit();
+            this.panelStationeryWidth.ResumeLayout(false);
+            this.panelStationeryWidth.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.spinStationeryWidth.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkAutoCenter.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textGreeting.Properties)).EndInit();
+            this.tabAutoSync.ResumeLayout(false);
+            this.tabAutoSync.PerformLayout();
+            this.groupSyncFrequency.ResumeLayout(false);
+            this.groupSyncFrequency.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericSyncFrequency)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkDownloadContactPermissions.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkDownloadWebforms.Properties)).EndInit();
+            this.tabOptIn.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.groupPermissionField)).EndInit();
+            this.groupPermissionField.ResumeLayout(false);
+            this.groupPermissionField.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textPermissionValue.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.comboPermissionField.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.groupOptInAccount)).EndInit();
+            this.groupOptInAccount.ResumeLayout(false);
+            this.groupOptInAccount.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.textOptInPassword.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textOptInUser.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.groupOptInValues)).EndInit();
+            this.groupOptInValues.ResumeLayout(false);
+            this.groupOptInValues.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.richEditBarController)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ribbonControl)).EndInit();
             // The form's own layout is resumed last, after every nested container has been laid
             // out.
             this.ResumeLayout(false);
