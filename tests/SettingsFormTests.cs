@@ -39,7 +39,7 @@ namespace Mailmerge4Act.Tests
                 var editor = Control<RichEditControl>(form, "richEditClosingText");
                 editor.HtmlText = "<p>Kind regards</p>";
                 closing = editor.HtmlText;
-                Handle(form, "cxt");
+                Handle(form, "buttonOk_Click");
             }
 
             ConfigurationItem saved = manager.LoadConfig();
@@ -57,7 +57,7 @@ namespace Mailmerge4Act.Tests
                 Assert.Equal("secret", Control<TextEdit>(form, "textSmtpPassword").Text);
                 Assert.Equal("Opt-in Status", Control<ComboBoxEdit>(form, "comboPermissionField").EditValue);
                 Control<System.Windows.Forms.TextBox>(form, "textAccountId").Text = "changed";
-                Handle(form, "cxw");
+                Handle(form, "buttonCancel_Click");
             }
             Assert.Equal("acc-42", manager.LoadConfig().AccountID);
             File.Delete((string)Behind.Get(manager, "_contactFile"));
@@ -100,8 +100,8 @@ namespace Mailmerge4Act.Tests
                 Control<TextEdit>(form, "textSmtpServer").Text = "127.0.0.1";
                 Control<SpinEdit>(form, "spinSmtpPort").EditValue = ((IPEndPoint)listener.LocalEndpoint).Port;
                 Control<TextEdit>(form, "textSmtpUser").Text = "";
-                Handle(form, "cxz");
-                Handle(form, "cys");
+                Handle(form, "buttonTestSmtp_Click");
+                Handle(form, "buttonMicrosoftSignIn_Click");
             }
             server.Wait(5000);
             listener.Stop();
@@ -142,7 +142,7 @@ namespace Mailmerge4Act.Tests
         private static SettingsForm Open()
         {
             var form = new SettingsForm(Behind.Licence(LicTier.MailManager));
-            Handle(form, "cxl");
+            Handle(form, "SettingsForm_Load");
             return form;
         }
 

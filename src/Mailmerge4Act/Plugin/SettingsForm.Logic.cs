@@ -75,7 +75,7 @@ namespace Mailmerge4Act.Plugin
             base.Dispose(disposing);
         }
 
-        private void cxl(object sender, EventArgs e)
+        private void SettingsForm_Load(object sender, EventArgs e)
         {
             var framework = ActApplication.Instance.ActFramework;
             configManager = new ConfigurationManager(framework.CurrentDatabase, framework.CurrentUser.UserLogOn);
@@ -144,7 +144,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // OK: checks the entries, writes them back and saves; the dialog stays open when one is wrong.
-        private void cxt(object sender, EventArgs e)
+        private void buttonOk_Click(object sender, EventArgs e)
         {
             if (Save())
             {
@@ -153,14 +153,14 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void cxw(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Close();
         }
 
         // Saves without closing.
-        private void czf(object sender, EventArgs e)
+        private void buttonSave_Click(object sender, EventArgs e)
         {
             Save();
         }
@@ -260,7 +260,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // The account kind (radios radioSmtp/radioMicrosoft/radioGoogle) chooses the page of tabControlEmailType: SMTP, Microsoft, Google.
-        private void cze(object sender, EventArgs e)
+        private void radioEmailType_CheckedChanged(object sender, EventArgs e)
         {
             if (((RadioButton)sender).Checked)
             {
@@ -279,7 +279,7 @@ namespace Mailmerge4Act.Plugin
             loading = was;
         }
 
-        private void cyd(object sender, EventArgs e)
+        private void comboSmtpPreset_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!loading && comboSmtpPreset.SelectedIndex >= 0)
             {
@@ -289,7 +289,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void cye(object sender, EventArgs e)
+        private void buttonAddSmtpPreset_Click(object sender, EventArgs e)
         {
             EmailServerSettings server = ReadServer(textSmtpServer, textSmtpUser, textSmtpPassword, spinSmtpPort, checkSmtpSsl, checkSmtpTls);
             server.NumberOfConnections = spinSmtpConnections.Value;
@@ -297,7 +297,7 @@ namespace Mailmerge4Act.Plugin
             FillPresets(config.PresetSettings.Count - 1);
         }
 
-        private void cyg(object sender, EventArgs e)
+        private void buttonDeleteSmtpPreset_Click(object sender, EventArgs e)
         {
             if (comboSmtpPreset.SelectedIndex >= 0)
             {
@@ -307,7 +307,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Tests the SMTP rows: the server must answer, and take the login when a user is given.
-        private void cxz(object sender, EventArgs e)
+        private void buttonTestSmtp_Click(object sender, EventArgs e)
         {
             var smtp = new Chilkat.MailMan
             {
@@ -323,7 +323,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Tests the IMAP rows the same way.
-        private void cxy(object sender, EventArgs e)
+        private void buttonTestImap_Click(object sender, EventArgs e)
         {
             using (var imap = new Chilkat.Imap { Port = (int)spinImapPort.Value, Ssl = checkImapSsl.Checked })
             {
@@ -341,7 +341,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // The button at the top tests the account of the chosen kind.
-        private void cyh(object sender, EventArgs e)
+        private void buttonTestAccount_Click(object sender, EventArgs e)
         {
             if (radioMicrosoft.Checked || radioGoogle.Checked)
             {
@@ -349,31 +349,31 @@ namespace Mailmerge4Act.Plugin
             }
             else
             {
-                cxz(sender, e);
+                buttonTestSmtp_Click(sender, e);
             }
         }
 
         // Copies the SMTP login to the IMAP rows, where it is usually the same.
-        private void cym(object sender, EventArgs e)
+        private void buttonCopyLoginToImap_Click(object sender, EventArgs e)
         {
             textImapUser.Text = textSmtpUser.Text;
             textImapPassword.Text = textSmtpPassword.Text;
         }
 
         // Recording sent messages is read on OK; nothing else depends on it here.
-        private void cxx(object sender, EventArgs e)
+        private void checkRecordSentMessages_CheckedChanged(object sender, EventArgs e)
         {
         }
 
         // Microsoft (tabMicrosoft) and Google (tabGoogle) accounts: sign-in and test both go through the sign-in
         // service, which shows the progress panel and its cancel button while it runs.
-        private void cys(object sender, EventArgs e) => SignIn(true);
-        private void cyz(object sender, EventArgs e) => SignIn(true);
-        private void czb(object sender, EventArgs e) => SignIn(false);
-        private void czd(object sender, EventArgs e) => SignIn(false);
-        private void cyx(object sender, EventArgs e) => ShowProgress(progressMicrosoftSignIn, buttonCancelMicrosoftSignIn, false);
-        private void cza(object sender, EventArgs e) => ShowProgress(progressMicrosoftSignIn, buttonCancelMicrosoftSignIn, false);
-        private void czc(object sender, EventArgs e) => ShowProgress(progressGoogleSignIn, buttonCancelGoogleSignIn, false);
+        private void buttonMicrosoftSignIn_Click(object sender, EventArgs e) => SignIn(true);
+        private void buttonTestMicrosoft_Click(object sender, EventArgs e) => SignIn(true);
+        private void buttonGoogleSignIn_Click(object sender, EventArgs e) => SignIn(false);
+        private void buttonTestGoogle_Click(object sender, EventArgs e) => SignIn(false);
+        private void buttonCancelMicrosoftSignIn_Click(object sender, EventArgs e) => ShowProgress(progressMicrosoftSignIn, buttonCancelMicrosoftSignIn, false);
+        private void progressMicrosoftSignIn_Click(object sender, EventArgs e) => ShowProgress(progressMicrosoftSignIn, buttonCancelMicrosoftSignIn, false);
+        private void buttonCancelGoogleSignIn_Click(object sender, EventArgs e) => ShowProgress(progressGoogleSignIn, buttonCancelGoogleSignIn, false);
 
         private void SignIn(bool microsoft)
         {
@@ -414,7 +414,7 @@ namespace Mailmerge4Act.Plugin
             loading = was;
         }
 
-        private void cyp(object sender, EventArgs e)
+        private void comboFooterPreset_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!loading && comboFooterPreset.SelectedIndex >= 0)
             {
@@ -422,7 +422,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void cyn(object sender, EventArgs e)
+        private void buttonAddFooterPreset_Click(object sender, EventArgs e)
         {
             string label = Ask(textFooterName.Text);
             if (label != null)
@@ -432,7 +432,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void cyq(object sender, EventArgs e)
+        private void buttonDeleteFooterPreset_Click(object sender, EventArgs e)
         {
             if (comboFooterPreset.SelectedIndex >= 0)
             {
@@ -442,18 +442,18 @@ namespace Mailmerge4Act.Plugin
         }
 
         // A click on the footer page's empty area changes nothing.
-        private void cyr(object sender, EventArgs e)
+        private void tabFooter_Click(object sender, EventArgs e)
         {
         }
 
         // Only "chosen fields" (radioChosenEmailFields) uses the list of email fields.
-        private void czg(object sender, EventArgs e)
+        private void radioChosenEmailFields_CheckedChanged(object sender, EventArgs e)
         {
             checkedListEmailFields.Enabled = radioChosenEmailFields.Checked;
         }
 
         // Favourites: a template file from the templates folder under a name.
-        private void czh(object sender, EventArgs e)
+        private void buttonAddFavourite_Click(object sender, EventArgs e)
         {
             using (var dialog = new OpenFileDialog { InitialDirectory = ActHelper.GetTemplatesFolder() })
             {
@@ -468,7 +468,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void czi(object sender, EventArgs e)
+        private void buttonRemoveFavourite_Click(object sender, EventArgs e)
         {
             if (listFavourites.SelectedIndex >= 0)
             {
@@ -477,12 +477,12 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Stationery: auto-centring uses the width in panelStationeryWidth.
-        private void cyj(object sender, EventArgs e)
+        private void checkAutoCenter_CheckedChanged(object sender, EventArgs e)
         {
             panelStationeryWidth.Enabled = checkAutoCenter.Checked;
         }
 
-        private void cyk(object sender, EventArgs e)
+        private void linkBrowseLogo_Click(object sender, EventArgs e)
         {
             using (var dialog = new OpenFileDialog { Filter = "Images|*.png;*.jpg;*.jpeg;*.gif;*.bmp" })
             {
@@ -493,7 +493,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void cyl(object sender, EventArgs e)
+        private void linkClearLogo_Click(object sender, EventArgs e)
         {
             ShowLogo(null);
         }
@@ -506,13 +506,13 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Puts the default greeting back.
-        private void cyi(object sender, EventArgs e)
+        private void buttonDefaultGreeting_Click(object sender, EventArgs e)
         {
             textGreeting.Text = Constants.C_Default_Greeting;
         }
 
         // The closing text is read-only here and edited in EditSignatureForm.
-        private void czj(object sender, EventArgs e)
+        private void buttonEditClosingText_Click(object sender, EventArgs e)
         {
             using (var editor = new EditSignatureForm { ClosingText = richEditClosingText.HtmlText })
             {
@@ -524,7 +524,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Opt-in account: tries the login with the account ID, user and password as entered.
-        private void cya(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkTestOptInLogin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             bool ok;
             try
@@ -540,8 +540,8 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Both links on the account ID's row open the address linkWebsiteAddress shows.
-        private void cyb(object sender, LinkLabelLinkClickedEventArgs e) => OpenLink();
-        private void cyc(object sender, LinkLabelLinkClickedEventArgs e) => OpenLink();
+        private void linkWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => OpenLink();
+        private void linkWebsiteAddress_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => OpenLink();
 
         private void OpenLink()
         {
@@ -557,7 +557,7 @@ namespace Mailmerge4Act.Plugin
 
         // The permission field: a new name is offered in the list and chosen. The stand-in host
         // has no schema calls, so the field itself is not added to the database here.
-        private void cxs(object sender, EventArgs e)
+        private void buttonCreatePermissionField_Click(object sender, EventArgs e)
         {
             string name = Ask(string.Empty);
             if (name != null)

@@ -269,7 +269,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonOk.Text = "";
             // The click handler is wired here. Renaming the handler method requires changing this
             // line as well.
-            this.buttonOk.Click += new System.EventHandler(this.cxt);
+            this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
             // 
             // buttonCancel
             // 
@@ -278,7 +278,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 10;
             this.buttonCancel.Text = "";
-            this.buttonCancel.Click += new System.EventHandler(this.cxw);
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
             // 
             // tabControlSettings
             // 
@@ -329,7 +329,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonTestAccount.Text = "Test";
             // Wires the "Test" button to its handler. The button sits on the same row as the combo
             // box beside it.
-            this.buttonTestAccount.Click += new System.EventHandler(this.cyh);
+            this.buttonTestAccount.Click += new System.EventHandler(this.buttonTestAccount_Click);
             // 
             // cwy
             // 
@@ -430,7 +430,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonCopyLoginToImap.Size = new System.Drawing.Size(152, 23);
             this.buttonCopyLoginToImap.TabIndex = 18;
             this.buttonCopyLoginToImap.Text = "";
-            this.buttonCopyLoginToImap.Click += new System.EventHandler(this.cym);
+            this.buttonCopyLoginToImap.Click += new System.EventHandler(this.buttonCopyLoginToImap_Click);
             // 
             // infoSmtpConnections
             // 
@@ -457,7 +457,7 @@ namespace Mailmerge4Act.Plugin
             // This "Check for updates" button and the identically captioned ones on other pages
             // each have their own handler, so changing the behaviour of one does not change the
             // others.
-            this.buttonTestSmtp.Click += new System.EventHandler(this.cxz);
+            this.buttonTestSmtp.Click += new System.EventHandler(this.buttonTestSmtp_Click);
             // 
             // labelSmtpPort
             // 
@@ -675,7 +675,7 @@ namespace Mailmerge4Act.Plugin
             // Controls added between them keep a predictable Tab order.
             this.buttonTestImap.TabIndex = 92;
             this.buttonTestImap.Text = "Check for updates";
-            this.buttonTestImap.Click += new System.EventHandler(this.cxy);
+            this.buttonTestImap.Click += new System.EventHandler(this.buttonTestImap_Click);
             // 
             // csz
             // 
@@ -719,7 +719,7 @@ namespace Mailmerge4Act.Plugin
             // This is the only check box on this page with a change handler. The handler runs on
             // every toggle, including toggles made from code, because CheckedChanged fires for
             // both directions.
-            this.checkRecordSentMessages.CheckedChanged += new System.EventHandler(this.cxx);
+            this.checkRecordSentMessages.CheckedChanged += new System.EventHandler(this.checkRecordSentMessages_CheckedChanged);
             // 
             // csk
             // 
@@ -835,7 +835,7 @@ namespace Mailmerge4Act.Plugin
             this.comboSmtpPreset.TabIndex = 17;
             // The handler runs whenever the selected index changes, including when items are
             // filled or the selection is set during loading.
-            this.comboSmtpPreset.SelectedIndexChanged += new System.EventHandler(this.cyd);
+            this.comboSmtpPreset.SelectedIndexChanged += new System.EventHandler(this.comboSmtpPreset_SelectedIndexChanged);
             // 
             // labelSmtpPreset
             // 
@@ -852,7 +852,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonAddSmtpPreset.Size = new System.Drawing.Size(75, 23);
             this.buttonAddSmtpPreset.TabIndex = 18;
             this.buttonAddSmtpPreset.Text = "";
-            this.buttonAddSmtpPreset.Click += new System.EventHandler(this.cye);
+            this.buttonAddSmtpPreset.Click += new System.EventHandler(this.buttonAddSmtpPreset_Click);
             // 
             // buttonDeleteSmtpPreset
             // 
@@ -863,7 +863,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonDeleteSmtpPreset.Text = "Donate...";
             // Opens the donation handler. Similar "Donate..." buttons on other tabs are wired to
             // separate handlers.
-            this.buttonDeleteSmtpPreset.Click += new System.EventHandler(this.cyg);
+            this.buttonDeleteSmtpPreset.Click += new System.EventHandler(this.buttonDeleteSmtpPreset_Click);
             // 
             // tabMicrosoft
             // 
@@ -888,7 +888,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonTestMicrosoft.Size = new System.Drawing.Size(265, 23);
             this.buttonTestMicrosoft.TabIndex = 22;
             this.buttonTestMicrosoft.Text = "Check for updates";
-            this.buttonTestMicrosoft.Click += new System.EventHandler(this.cyz);
+            this.buttonTestMicrosoft.Click += new System.EventHandler(this.buttonTestMicrosoft_Click);
             // 
             // buttonCancelMicrosoftSignIn
             // 
@@ -901,7 +901,7 @@ namespace Mailmerge4Act.Plugin
             // Hidden at start. Its Click handler is still wired, so clicking it from code with
             // PerformClick works even while hidden.
             this.buttonCancelMicrosoftSignIn.Visible = false;
-            this.buttonCancelMicrosoftSignIn.Click += new System.EventHandler(this.cyx);
+            this.buttonCancelMicrosoftSignIn.Click += new System.EventHandler(this.buttonCancelMicrosoftSignIn_Click);
             // 
             // buttonMicrosoftSignIn
             // 
@@ -910,7 +910,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonMicrosoftSignIn.Size = new System.Drawing.Size(265, 23);
             this.buttonMicrosoftSignIn.TabIndex = 17;
             this.buttonMicrosoftSignIn.Text = "";
-            this.buttonMicrosoftSignIn.Click += new System.EventHandler(this.cys);
+            this.buttonMicrosoftSignIn.Click += new System.EventHandler(this.buttonMicrosoftSignIn_Click);
             // 
             // progressMicrosoftSignIn
             // 
@@ -931,7 +931,7 @@ namespace Mailmerge4Act.Plugin
             this.progressMicrosoftSignIn.WaitAnimationType = DevExpress.Utils.Animation.WaitingAnimatorType.Ring;
             // A Click handler is attached to this progress panel. The matching panel on the
             // "Custom" page has none.
-            this.progressMicrosoftSignIn.Click += new System.EventHandler(this.cza);
+            this.progressMicrosoftSignIn.Click += new System.EventHandler(this.progressMicrosoftSignIn_Click);
             // 
             // tabGoogle
             // 
@@ -950,7 +950,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonTestGoogle.Size = new System.Drawing.Size(265, 23);
             this.buttonTestGoogle.TabIndex = 23;
             this.buttonTestGoogle.Text = "Check for updates";
-            this.buttonTestGoogle.Click += new System.EventHandler(this.czd);
+            this.buttonTestGoogle.Click += new System.EventHandler(this.buttonTestGoogle_Click);
             // 
             // buttonCancelGoogleSignIn
             // 
@@ -962,7 +962,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonCancelGoogleSignIn.UseVisualStyleBackColor = true;
             // Hidden at start, like its counterpart on the "Legal" page.
             this.buttonCancelGoogleSignIn.Visible = false;
-            this.buttonCancelGoogleSignIn.Click += new System.EventHandler(this.czc);
+            this.buttonCancelGoogleSignIn.Click += new System.EventHandler(this.buttonCancelGoogleSignIn_Click);
             // 
             // buttonGoogleSignIn
             // 
@@ -971,7 +971,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonGoogleSignIn.Size = new System.Drawing.Size(265, 23);
             this.buttonGoogleSignIn.TabIndex = 18;
             this.buttonGoogleSignIn.Text = "";
-            this.buttonGoogleSignIn.Click += new System.EventHandler(this.czb);
+            this.buttonGoogleSignIn.Click += new System.EventHandler(this.buttonGoogleSignIn_Click);
             // 
             // progressGoogleSignIn
             // 
@@ -1012,7 +1012,7 @@ namespace Mailmerge4Act.Plugin
             this.radioGoogle.TabIndex = 42;
             this.radioGoogle.Text = "Custom";
             this.radioGoogle.UseVisualStyleBackColor = true;
-            this.radioGoogle.CheckedChanged += new System.EventHandler(this.cze);
+            this.radioGoogle.CheckedChanged += new System.EventHandler(this.radioEmailType_CheckedChanged);
             // 
             // radioMicrosoft
             // 
@@ -1023,7 +1023,7 @@ namespace Mailmerge4Act.Plugin
             this.radioMicrosoft.TabIndex = 41;
             this.radioMicrosoft.Text = "Legal";
             this.radioMicrosoft.UseVisualStyleBackColor = true;
-            this.radioMicrosoft.CheckedChanged += new System.EventHandler(this.cze);
+            this.radioMicrosoft.CheckedChanged += new System.EventHandler(this.radioEmailType_CheckedChanged);
             // 
             // radioSmtp
             // 
@@ -1038,7 +1038,7 @@ namespace Mailmerge4Act.Plugin
             this.radioSmtp.TabStop = true;
             this.radioSmtp.Text = "Sample";
             this.radioSmtp.UseVisualStyleBackColor = true;
-            this.radioSmtp.CheckedChanged += new System.EventHandler(this.cze);
+            this.radioSmtp.CheckedChanged += new System.EventHandler(this.radioEmailType_CheckedChanged);
             // 
             // textDisplayName
             // 
@@ -1095,7 +1095,7 @@ namespace Mailmerge4Act.Plugin
             this.tabFooter.Text = "";
             // A Click handler on the tab page itself fires only when the empty page area is
             // clicked, not when a child control is clicked.
-            this.tabFooter.Click += new System.EventHandler(this.cyr);
+            this.tabFooter.Click += new System.EventHandler(this.tabFooter_Click);
             // 
             // buttonDeleteFooterPreset
             // 
@@ -1106,7 +1106,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonDeleteFooterPreset.Text = "Donate...";
             // Another "Donate..." button with its own handler, separate from the ones on the other
             // tabs.
-            this.buttonDeleteFooterPreset.Click += new System.EventHandler(this.cyq);
+            this.buttonDeleteFooterPreset.Click += new System.EventHandler(this.buttonDeleteFooterPreset_Click);
             // 
             // buttonAddFooterPreset
             // 
@@ -1115,7 +1115,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonAddFooterPreset.Size = new System.Drawing.Size(75, 23);
             this.buttonAddFooterPreset.TabIndex = 22;
             this.buttonAddFooterPreset.Text = "";
-            this.buttonAddFooterPreset.Click += new System.EventHandler(this.cyn);
+            this.buttonAddFooterPreset.Click += new System.EventHandler(this.buttonAddFooterPreset_Click);
             // 
             // comboFooterPreset
             // 
@@ -1128,7 +1128,7 @@ namespace Mailmerge4Act.Plugin
             this.comboFooterPreset.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.comboFooterPreset.Size = new System.Drawing.Size(241, 20);
             this.comboFooterPreset.TabIndex = 21;
-            this.comboFooterPreset.SelectedIndexChanged += new System.EventHandler(this.cyp);
+            this.comboFooterPreset.SelectedIndexChanged += new System.EventHandler(this.comboFooterPreset_SelectedIndexChanged);
             // 
             // labelFooterPreset
             // 
@@ -1251,7 +1251,7 @@ namespace Mailmerge4Act.Plugin
             // Only this one of the three radio buttons has a handler. CheckedChanged fires both
             // when it becomes checked and when another button in the group takes over, so the
             // handler sees both transitions.
-            this.radioChosenEmailFields.CheckedChanged += new System.EventHandler(this.czg);
+            this.radioChosenEmailFields.CheckedChanged += new System.EventHandler(this.radioChosenEmailFields_CheckedChanged);
             // 
             // radioAllEmailFields
             // 
@@ -1311,7 +1311,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonRemoveFavourite.Text = "Donate...";
             // The "Donate..." and "Unlock..." buttons on this tab have separate handlers from
             // similar buttons elsewhere.
-            this.buttonRemoveFavourite.Click += new System.EventHandler(this.czi);
+            this.buttonRemoveFavourite.Click += new System.EventHandler(this.buttonRemoveFavourite_Click);
             // 
             // buttonAddFavourite
             // 
@@ -1320,7 +1320,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonAddFavourite.Size = new System.Drawing.Size(75, 23);
             this.buttonAddFavourite.TabIndex = 2;
             this.buttonAddFavourite.Text = "Unlock...";
-            this.buttonAddFavourite.Click += new System.EventHandler(this.czh);
+            this.buttonAddFavourite.Click += new System.EventHandler(this.buttonAddFavourite_Click);
             // 
             // listFavourites
             // 
@@ -1385,7 +1385,7 @@ namespace Mailmerge4Act.Plugin
             this.linkClearLogo.TabIndex = 12;
             this.linkClearLogo.Text = "Mode";
             // A hyperlink label reacts to clicks through the Click handler wired here.
-            this.linkClearLogo.Click += new System.EventHandler(this.cyl);
+            this.linkClearLogo.Click += new System.EventHandler(this.linkClearLogo_Click);
             // 
             // linkBrowseLogo
             // 
@@ -1394,7 +1394,7 @@ namespace Mailmerge4Act.Plugin
             this.linkBrowseLogo.Size = new System.Drawing.Size(35, 13);
             this.linkBrowseLogo.TabIndex = 11;
             this.linkBrowseLogo.Text = "Browse";
-            this.linkBrowseLogo.Click += new System.EventHandler(this.cyk);
+            this.linkBrowseLogo.Click += new System.EventHandler(this.linkBrowseLogo_Click);
             // 
             // pictureLogo
             // 
@@ -1488,7 +1488,7 @@ namespace Mailmerge4Act.Plugin
             this.checkAutoCenter.TabIndex = 7;
             // Runs on every toggle of this check box. It sits just above the disabled panel at y
             // 34.
-            this.checkAutoCenter.CheckedChanged += new System.EventHandler(this.cyj);
+            this.checkAutoCenter.CheckedChanged += new System.EventHandler(this.checkAutoCenter_CheckedChanged);
             // 
             // richEditClosingText
             // 
@@ -1549,7 +1549,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonDefaultGreeting.Text = "";
             // This button sits on the same row as the text field at y 191. Its handler reads or
             // uses that field.
-            this.buttonDefaultGreeting.Click += new System.EventHandler(this.cyi);
+            this.buttonDefaultGreeting.Click += new System.EventHandler(this.buttonDefaultGreeting_Click);
             // 
             // tabAutoSync
             // 
@@ -1685,7 +1685,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonCreatePermissionField.Text = "";
             // Wires the button in the working-mode group. It sits on the same row as the
             // program-mode combo box.
-            this.buttonCreatePermissionField.Click += new System.EventHandler(this.cxs);
+            this.buttonCreatePermissionField.Click += new System.EventHandler(this.buttonCreatePermissionField_Click);
             // 
             // textPermissionValue
             // 
@@ -1812,7 +1812,7 @@ namespace Mailmerge4Act.Plugin
             this.linkWebsiteAddress.Text = "https://shop.vendor.example/addons/plugin";
             // Clicking the link runs the handler. LinkLabel does not open its text as a link by
             // itself.
-            this.linkWebsiteAddress.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cyc);
+            this.linkWebsiteAddress.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkWebsiteAddress_LinkClicked);
             // 
             // linkTestOptInLogin
             // 
@@ -1824,7 +1824,7 @@ namespace Mailmerge4Act.Plugin
             this.linkTestOptInLogin.TabStop = true;
             this.linkTestOptInLogin.Text = "Edit sample texts";
             // Clicking the link runs the handler wired here.
-            this.linkTestOptInLogin.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cya);
+            this.linkTestOptInLogin.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkTestOptInLogin_LinkClicked);
             // 
             // linkWebsite
             // 
@@ -1837,7 +1837,7 @@ namespace Mailmerge4Act.Plugin
             this.linkWebsite.Text = "Lorem ipsum but";
             // Clicking the link runs the handler wired here, separate from the other two links in
             // this group.
-            this.linkWebsite.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cyb);
+            this.linkWebsite.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkWebsite_LinkClicked);
             // 
             // textAccountId
             // 
@@ -1920,7 +1920,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonSave.Text = "Save and Close...";
             // This button sits on the form, outside the tab control, so it stays visible whichever
             // tab is selected.
-            this.buttonSave.Click += new System.EventHandler(this.czf);
+            this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
             // 
             // labelTitle
             // 
@@ -1973,7 +1973,7 @@ namespace Mailmerge4Act.Plugin
             this.buttonEditClosingText.Size = new System.Drawing.Size(121, 23);
             this.buttonEditClosingText.TabIndex = 14;
             this.buttonEditClosingText.Text = "Send for evaluation";
-            this.buttonEditClosingText.Click += new System.EventHandler(this.czj);
+            this.buttonEditClosingText.Click += new System.EventHandler(this.buttonEditClosingText_Click);
             // 
             // SettingsForm
             // 
@@ -2004,7 +2004,7 @@ namespace Mailmerge4Act.Plugin
             this.Text = "SettingsForm";
             // The Load handler runs after this method has finished and before the form first
             // appears. Values filled there overwrite the defaults set here.
-            this.Load += new System.EventHandler(this.cxl);
+            this.Load += new System.EventHandler(this.SettingsForm_Load);
             // ResumeLayout(false) defers the layout pass. The PerformLayout calls that follow run
             // it once per container, after all children are in place.
             this.tabControlSettings.ResumeLayout(false);
