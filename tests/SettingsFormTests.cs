@@ -30,16 +30,16 @@ namespace Mailmerge4Act.Tests
             using (var form = Open())
             {
                 // Nothing stored yet: a new item with its default preset.
-                Assert.Equal(1, Control<ComboBoxEdit>(form, "cte").Properties.Items.Count);
-                Control<TextEdit>(form, "csx").Text = "smtp.example.test";
-                Control<TextEdit>(form, "css").Text = "secret";
-                Control<System.Windows.Forms.TextBox>(form, "cwc").Text = "acc-42";
-                Control<ComboBoxEdit>(form, "cww").EditValue = "Opt-in Status";
-                Control<ListBoxControl>(form, "cxd").Items.Add(new Favourite { Name = "Welcome", Template = "welcome.tpl" });
-                var editor = Control<RichEditControl>(form, "cua");
+                Assert.Equal(1, Control<ComboBoxEdit>(form, "comboSmtpPreset").Properties.Items.Count);
+                Control<TextEdit>(form, "textSmtpServer").Text = "smtp.example.test";
+                Control<TextEdit>(form, "textSmtpPassword").Text = "secret";
+                Control<System.Windows.Forms.TextBox>(form, "textAccountId").Text = "acc-42";
+                Control<ComboBoxEdit>(form, "comboPermissionField").EditValue = "Opt-in Status";
+                Control<ListBoxControl>(form, "listFavourites").Items.Add(new Favourite { Name = "Welcome", Template = "welcome.tpl" });
+                var editor = Control<RichEditControl>(form, "richEditClosingText");
                 editor.HtmlText = "<p>Kind regards</p>";
                 closing = editor.HtmlText;
-                Handle(form, "cxt");
+                Handle(form, "buttonOk_Click");
             }
 
             ConfigurationItem saved = manager.LoadConfig();
@@ -53,11 +53,11 @@ namespace Mailmerge4Act.Tests
 
             using (var form = Open())
             {
-                Assert.Equal("smtp.example.test", Control<TextEdit>(form, "csx").Text);
-                Assert.Equal("secret", Control<TextEdit>(form, "css").Text);
-                Assert.Equal("Opt-in Status", Control<ComboBoxEdit>(form, "cww").EditValue);
-                Control<System.Windows.Forms.TextBox>(form, "cwc").Text = "changed";
-                Handle(form, "cxw");
+                Assert.Equal("smtp.example.test", Control<TextEdit>(form, "textSmtpServer").Text);
+                Assert.Equal("secret", Control<TextEdit>(form, "textSmtpPassword").Text);
+                Assert.Equal("Opt-in Status", Control<ComboBoxEdit>(form, "comboPermissionField").EditValue);
+                Control<System.Windows.Forms.TextBox>(form, "textAccountId").Text = "changed";
+                Handle(form, "buttonCancel_Click");
             }
             Assert.Equal("acc-42", manager.LoadConfig().AccountID);
             File.Delete((string)Behind.Get(manager, "_configFile"));
@@ -97,11 +97,11 @@ namespace Mailmerge4Act.Tests
                     }
                 };
                 timer.Start();
-                Control<TextEdit>(form, "csx").Text = "127.0.0.1";
-                Control<SpinEdit>(form, "csr").EditValue = ((IPEndPoint)listener.LocalEndpoint).Port;
-                Control<TextEdit>(form, "csv").Text = "";
-                Handle(form, "cxz");
-                Handle(form, "cys");
+                Control<TextEdit>(form, "textSmtpServer").Text = "127.0.0.1";
+                Control<SpinEdit>(form, "spinSmtpPort").EditValue = ((IPEndPoint)listener.LocalEndpoint).Port;
+                Control<TextEdit>(form, "textSmtpUser").Text = "";
+                Handle(form, "buttonTestSmtp_Click");
+                Handle(form, "buttonMicrosoftSignIn_Click");
             }
             server.Wait(5000);
             listener.Stop();
@@ -142,7 +142,7 @@ namespace Mailmerge4Act.Tests
         private static SettingsForm Open()
         {
             var form = new SettingsForm(Behind.Licence(LicTier.MailManager));
-            Handle(form, "cxl");
+            Handle(form, "SettingsForm_Load");
             return form;
         }
 
