@@ -78,8 +78,8 @@ namespace Mailmerge4Act.Tests
         // Next until the completion page (or until the wizard stops moving).
         private static void Finish(MergeForm form)
         {
-            var wizard = F<WizardControl>(form, "bpx");
-            for (BaseWizardPage page = null; wizard.SelectedPage != page && wizard.SelectedPage != F<BaseWizardPage>(form, "bqa");)
+            var wizard = F<WizardControl>(form, "wizardControl");
+            for (BaseWizardPage page = null; wizard.SelectedPage != page && wizard.SelectedPage != F<BaseWizardPage>(form, "pageCompletion");)
             {
                 page = wizard.SelectedPage;
                 wizard.ClickNext();
@@ -96,10 +96,10 @@ namespace Mailmerge4Act.Tests
             string output = Path.Combine(dir, "out.doc");
             MergeForm form = Open(MergeType.Word, Template("Hello { MERGEFIELD \"First Name\" } { MERGEFIELD \"Last Name\" }"), f =>
             {
-                F<RadioButton>(f, "bqt").Checked = true;
-                F<TextEdit>(f, "brj").Text = output;
-                F<CheckEdit>(f, "brn").Checked = true;
-                F<ComboBoxEdit>(f, "brm").SelectedIndex = 2;
+                F<RadioButton>(f, "radioCurrentLookup").Checked = true;
+                F<TextEdit>(f, "textOutputPath").Text = output;
+                F<CheckEdit>(f, "checkRecordHistory").Checked = true;
+                F<ComboBoxEdit>(f, "comboHistoryType").SelectedIndex = 2;
             });
             Finish(form);
 
@@ -118,7 +118,7 @@ namespace Mailmerge4Act.Tests
         {
             Behind.Host();
             string output = Path.Combine(dir, "opportunity.doc");
-            MergeForm form = Open(MergeType.Word, Template("Stage: { MERGEFIELD Stage } for { MERGEFIELD \"First Name\" }"), f => F<TextEdit>(f, "brj").Text = output, f => f.OpportunityName = "Acme renewal");
+            MergeForm form = Open(MergeType.Word, Template("Stage: { MERGEFIELD Stage } for { MERGEFIELD \"First Name\" }"), f => F<TextEdit>(f, "textOutputPath").Text = output, f => f.OpportunityName = "Acme renewal");
             Finish(form);
 
             Assert.Equal("Stage: Proposal for Anna", File.ReadAllText(output));
@@ -132,9 +132,9 @@ namespace Mailmerge4Act.Tests
             string output = Path.Combine(dir, "out.pdf");
             MergeForm form = Open(MergeType.PDF, Template("Hello { MERGEFIELD \"First Name\" } { MERGEFIELD \"Last Name\" }"), f =>
             {
-                F<RadioButton>(f, "bsd").Checked = true;
-                F<ComboBoxEdit>(f, "bsc").EditValue = "Newsletter";
-                F<TextEdit>(f, "brj").Text = output;
+                F<RadioButton>(f, "radioGroup").Checked = true;
+                F<ComboBoxEdit>(f, "comboGroup").EditValue = "Newsletter";
+                F<TextEdit>(f, "textOutputPath").Text = output;
             });
             Finish(form);
 
@@ -152,7 +152,7 @@ namespace Mailmerge4Act.Tests
             ActApplication app = Host();
             app.ApplicationState.CurrentContact = null;
             string output = Path.Combine(dir, "out.doc");
-            MergeForm form = Open(MergeType.Word, Template("Hello"), f => F<TextEdit>(f, "brj").Text = output);
+            MergeForm form = Open(MergeType.Word, Template("Hello"), f => F<TextEdit>(f, "textOutputPath").Text = output);
             bool told = false;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -165,10 +165,10 @@ namespace Mailmerge4Act.Tests
                     }
                 };
                 timer.Start();
-                F<WizardControl>(form, "bpx").ClickNext();
+                F<WizardControl>(form, "wizardControl").ClickNext();
             }
             Assert.True(told);
-            Assert.Same(F<BaseWizardPage>(form, "bqq"), F<WizardControl>(form, "bpx").SelectedPage);
+            Assert.Same(F<BaseWizardPage>(form, "pageContacts"), F<WizardControl>(form, "wizardControl").SelectedPage);
             Assert.False(File.Exists(output));
             form.Close();
         }
@@ -183,15 +183,15 @@ namespace Mailmerge4Act.Tests
                 string attachment = Template("attached", "notes.txt");
                 MergeForm form = Open(MergeType.Email, Template("Dear { MERGEFIELD \"First Name\" }"), f =>
                 {
-                    F<RadioButton>(f, "bqr").Checked = true;
-                    F<TextEdit>(f, "bqg").Text = "Hi { MERGEFIELD \"First Name\" }";
-                    F<TextEdit>(f, "bqk").Text = "cc@test.example";
-                    F<TextEdit>(f, "bqi").Text = "bcc@test.example";
-                    F<CheckEdit>(f, "bqp").Checked = true;
-                    F<CheckEdit>(f, "brg").Checked = true;
-                    F<TextEdit>(f, "brf").Text = "reply@test.example";
-                    F<ListBoxControl>(f, "brr").Items.Add(attachment);
-                    F<CheckEdit>(f, "brn").Checked = true;
+                    F<RadioButton>(f, "radioAllContacts").Checked = true;
+                    F<TextEdit>(f, "textSubject").Text = "Hi { MERGEFIELD \"First Name\" }";
+                    F<TextEdit>(f, "textCc").Text = "cc@test.example";
+                    F<TextEdit>(f, "textBcc").Text = "bcc@test.example";
+                    F<CheckEdit>(f, "checkBccInitial").Checked = true;
+                    F<CheckEdit>(f, "checkReplyTo").Checked = true;
+                    F<TextEdit>(f, "textReplyTo").Text = "reply@test.example";
+                    F<ListBoxControl>(f, "listAttachments").Items.Add(attachment);
+                    F<CheckEdit>(f, "checkRecordHistory").Checked = true;
                 });
                 Finish(form);
 
@@ -212,7 +212,7 @@ namespace Mailmerge4Act.Tests
                 Assert.Equal("sender@test.example", anna.From.Mailboxes.Single().Address);
 
                 Assert.Equal(1, F<int>(form, "skipped"));
-                Assert.Contains("2 sent, 1 skipped", F<CompletionWizardPage>(form, "bqa").FinishText);
+                Assert.Contains("2 sent, 1 skipped", F<CompletionWizardPage>(form, "pageCompletion").FinishText);
                 Assert.Equal(new[] { "Hi Anna", "Hi Ben" }, Histories().Select(h => (string)h["regarding"]).ToArray());
                 form.Close();
             }
@@ -227,10 +227,10 @@ namespace Mailmerge4Act.Tests
                 Configure(app, smtp.Port);
                 MergeForm form = Open(MergeType.Email, Template("Dear { MERGEFIELD \"First Name\" }"), f =>
                 {
-                    F<RadioButton>(f, "bqr").Checked = true;
-                    F<CheckEdit>(f, "bqz").Checked = true;
-                    F<SpinEdit>(f, "brd").Value = 2;
-                    F<SpinEdit>(f, "bqy").Value = 0.02m;
+                    F<RadioButton>(f, "radioAllContacts").Checked = true;
+                    F<CheckEdit>(f, "checkSplitInBatches").Checked = true;
+                    F<SpinEdit>(f, "spinBatchSize").Value = 2;
+                    F<SpinEdit>(f, "spinBatchDelay").Value = 0.02m;
                 });
                 Finish(form);
 
@@ -252,11 +252,11 @@ namespace Mailmerge4Act.Tests
                 DateTime start = DateTime.Today.AddDays(1).AddHours(10).AddMinutes(30);
                 MergeForm form = Open(MergeType.Email, Template("Dear { MERGEFIELD \"First Name\" }"), f =>
                 {
-                    F<RadioButton>(f, "bqt").Checked = true;
-                    F<TextEdit>(f, "bqg").Text = "Hi { MERGEFIELD \"First Name\" }";
-                    F<CheckEdit>(f, "brz").Checked = true;
-                    F<DateEdit>(f, "bsf").EditValue = start.Date;
-                    F<TimeEdit>(f, "bse").EditValue = start;
+                    F<RadioButton>(f, "radioCurrentLookup").Checked = true;
+                    F<TextEdit>(f, "textSubject").Text = "Hi { MERGEFIELD \"First Name\" }";
+                    F<CheckEdit>(f, "checkSendLater").Checked = true;
+                    F<DateEdit>(f, "dateStart").EditValue = start.Date;
+                    F<TimeEdit>(f, "timeStart").EditValue = start;
                 });
                 Finish(form);
                 form.Close();
@@ -303,7 +303,7 @@ namespace Mailmerge4Act.Tests
                     item.ClosingTextStationery = "<p>Kind regards</p>";
                     item.FooterSettings.Company = "Acme Ltd";
                 });
-                MergeForm form = Open(MergeType.Email, null, f => F<DevExpress.XtraRichEdit.RichEditControl>(f, "bsk").Text = "News for { MERGEFIELD \"First Name\" }", f => f.FromStationery = true);
+                MergeForm form = Open(MergeType.Email, null, f => F<DevExpress.XtraRichEdit.RichEditControl>(f, "richEditMessage").Text = "News for { MERGEFIELD \"First Name\" }", f => f.FromStationery = true);
                 Finish(form);
                 form.Close();
                 form = Open(MergeType.Email, Template("<html><head><style>p { color: navy; }</style></head><body><p>Dear <b>{ MERGEFIELD \"Last Name\" }</b>, see <a href=\"https://example.com/news\">the news</a></p></body></html>", "letter.htm"), f => { }, f => f.IsHTMLMerge = true);
@@ -336,7 +336,7 @@ namespace Mailmerge4Act.Tests
                 ServicePointManager.ServerCertificateValidationCallback = (s, c, chain, errors) => c.GetCertHashString() == certificate.GetCertHashString();
                 try
                 {
-                    MergeForm form = Open(MergeType.Email, Template("Dear { MERGEFIELD \"First Name\" }"), f => F<TextEdit>(f, "bqg").Text = "Hello");
+                    MergeForm form = Open(MergeType.Email, Template("Dear { MERGEFIELD \"First Name\" }"), f => F<TextEdit>(f, "textSubject").Text = "Hello");
                     Finish(form);
                     form.Close();
                 }

@@ -39,93 +39,93 @@ namespace Mailmerge4Act.Plugin
 {
     // The rest of MergeForm: its fields, the helpers its layout (bww) calls, and the wizard's work.
     // Word and PDF merge every chosen contact into ONE document (each contact on its own page) at the
-    // path in brj; Email sends one message per contact.
+    // path in textOutputPath; Email sends one message per contact.
     public partial class MergeForm
     {
-        private System.ComponentModel.IContainer bpu;
-        private DevExpress.XtraRichEdit.UI.StylesRibbonPageGroup buw;
-        private DevExpress.XtraRichEdit.UI.GalleryChangeStyleItem bup;
-        private DevExpress.XtraBars.FormAssistant bpv;
-        private DevExpress.XtraBars.Ribbon.RibbonPage bpw;
-        private DevExpress.XtraWizard.WizardControl bpx;
-        private DevExpress.XtraWizard.WelcomeWizardPage bpy;
-        private DevExpress.XtraWizard.WizardPage bpz, bqb, bqd, bqq, bqv, brl, brq, bry, bsj;
-        private DevExpress.XtraEditors.SimpleButton brx, bvg, bri, brs, brt;
-        private DevExpress.XtraEditors.GroupControl bqo, bra;
-        private DevExpress.XtraEditors.LabelControl bqm, bql, bqj, bqh, bvh, bqc, bsi, bqe, brk, bqu, bre, brb, bqx, brc, bqw, brw, bro, brp, bvi, bsg, bsb, bsl;
-        private DevExpress.XtraEditors.CheckEdit bqp, bqn, brg, bqz, brn, brz, bsa;
-        private DevExpress.XtraBars.Ribbon.RibbonControl bsm, bsn;
-        private DevExpress.XtraEditors.TextEdit bqi, bqk, bqg, brj, brf;
-        private DevExpress.XtraWizard.CompletionWizardPage bqa;
-        private DevExpress.XtraEditors.ProgressBarControl bqf;
-        private System.Windows.Forms.Label bvn;
-        private DevExpress.XtraEditors.ComboBoxEdit bvl, bvj, bsc, brm;
-        private System.Windows.Forms.RadioButton bvm, bvk, bsd, bqr, bqs, bqt;
-        private System.Windows.Forms.Panel brh, bru, bsh;
-        private DevExpress.XtraEditors.SpinEdit brd, bqy;
-        private DevExpress.XtraEditors.MemoEdit brv;
-        private DevExpress.XtraEditors.ListBoxControl brr;
-        private DevExpress.XtraEditors.TimeEdit bse;
-        private DevExpress.XtraEditors.DateEdit bsf;
-        private DevExpress.XtraRichEdit.UI.PasteItem bso;
-        private DevExpress.XtraRichEdit.UI.CutItem bsp;
-        private DevExpress.XtraRichEdit.UI.CopyItem bsq;
-        private DevExpress.XtraRichEdit.UI.PasteSpecialItem bsr;
-        private DevExpress.XtraBars.BarButtonGroup bss, bsz, bti, btr, btv, btz, bue;
-        private DevExpress.XtraRichEdit.UI.ChangeFontNameItem bst;
-        private DevExpress.XtraEditors.Repository.RepositoryItemFontEdit bsu;
-        private DevExpress.XtraRichEdit.UI.ChangeFontSizeItem bsv;
-        private DevExpress.XtraRichEdit.Design.RepositoryItemRichEditFontSizeEdit bsw;
-        private DevExpress.XtraRichEdit.RichEditControl bsk;
-        private DevExpress.XtraRichEdit.UI.FontSizeIncreaseItem bsx;
-        private DevExpress.XtraRichEdit.UI.FontSizeDecreaseItem bsy;
-        private DevExpress.XtraRichEdit.UI.ToggleFontBoldItem bta;
-        private DevExpress.XtraRichEdit.UI.ToggleFontItalicItem btb;
-        private DevExpress.XtraRichEdit.UI.ToggleFontUnderlineItem btc;
-        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleUnderlineItem btd;
-        private DevExpress.XtraRichEdit.UI.ToggleFontStrikeoutItem bte;
-        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleStrikeoutItem btf;
-        private DevExpress.XtraRichEdit.UI.ToggleFontSuperscriptItem btg;
-        private DevExpress.XtraRichEdit.UI.ToggleFontSubscriptItem bth;
-        private DevExpress.XtraRichEdit.UI.ChangeFontColorItem btj;
-        private DevExpress.XtraRichEdit.UI.ChangeFontHighlightColorItem btk;
-        private DevExpress.XtraRichEdit.UI.ChangeTextCaseItem btl;
-        private DevExpress.XtraRichEdit.UI.MakeTextUpperCaseItem btm;
-        private DevExpress.XtraRichEdit.UI.MakeTextLowerCaseItem btn;
-        private DevExpress.XtraRichEdit.UI.CapitalizeEachWordCaseItem bto;
-        private DevExpress.XtraRichEdit.UI.ToggleTextCaseItem btp;
-        private DevExpress.XtraRichEdit.UI.ClearFormattingItem btq;
-        private DevExpress.XtraRichEdit.UI.ToggleBulletedListItem bts;
-        private DevExpress.XtraRichEdit.UI.ToggleNumberingListItem btt;
-        private DevExpress.XtraRichEdit.UI.ToggleMultiLevelListItem btu;
-        private DevExpress.XtraRichEdit.UI.DecreaseIndentItem btw;
-        private DevExpress.XtraRichEdit.UI.IncreaseIndentItem btx;
-        private DevExpress.XtraRichEdit.UI.ToggleShowWhitespaceItem bty;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentLeftItem bua;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentCenterItem bub;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentRightItem buc;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentJustifyItem bud;
-        private DevExpress.XtraRichEdit.UI.ChangeParagraphLineSpacingItem buf;
-        private DevExpress.XtraRichEdit.UI.SetSingleParagraphSpacingItem bug;
-        private DevExpress.XtraRichEdit.UI.SetSesquialteralParagraphSpacingItem buh;
-        private DevExpress.XtraRichEdit.UI.SetDoubleParagraphSpacingItem bui;
-        private DevExpress.XtraRichEdit.UI.ShowLineSpacingFormItem buj;
-        private DevExpress.XtraRichEdit.UI.AddSpacingBeforeParagraphItem buk;
-        private DevExpress.XtraRichEdit.UI.RemoveSpacingBeforeParagraphItem bul;
-        private DevExpress.XtraRichEdit.UI.AddSpacingAfterParagraphItem bum;
-        private DevExpress.XtraRichEdit.UI.RemoveSpacingAfterParagraphItem bun;
-        private DevExpress.XtraRichEdit.UI.ChangeParagraphBackColorItem buo;
-        private DevExpress.XtraRichEdit.UI.FindItem buq;
-        private DevExpress.XtraRichEdit.UI.ReplaceItem bur;
-        private DevExpress.XtraBars.BarButtonItem buz, bvb, bvd, bve;
-        private DevExpress.XtraBars.SkinDropDownButtonItem bvc;
-        private DevExpress.XtraRichEdit.UI.HomeRibbonPage bus;
-        private DevExpress.XtraRichEdit.UI.ClipboardRibbonPageGroup but;
-        private DevExpress.XtraRichEdit.UI.FontRibbonPageGroup buu;
-        private DevExpress.XtraRichEdit.UI.ParagraphRibbonPageGroup buv;
-        private DevExpress.XtraRichEdit.UI.EditingRibbonPageGroup bux;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup bva, bvf;
-        private DevExpress.XtraRichEdit.UI.RichEditBarController buy;
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraRichEdit.UI.StylesRibbonPageGroup stylesRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.GalleryChangeStyleItem galleryChangeStyleItem;
+        private DevExpress.XtraBars.FormAssistant formAssistant;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage;
+        private DevExpress.XtraWizard.WizardControl wizardControl;
+        private DevExpress.XtraWizard.WelcomeWizardPage pageWelcome;
+        private DevExpress.XtraWizard.WizardPage pageSubject, pageReady, pageProgress, pageContacts, pageReplyToAndBatches, pageHistory, pageAttachments, pageSchedule, pageMessage;
+        private DevExpress.XtraEditors.SimpleButton buttonInsertSubjectField, buttonPreview, buttonBrowse, buttonRemoveAttachment, buttonAddAttachment;
+        private DevExpress.XtraEditors.GroupControl groupCopies, groupBatches;
+        private DevExpress.XtraEditors.LabelControl labelCopies, labelCc, labelBcc, labelSubject, labelPreview, labelReady, labelProgress, labelProgressTitle, labelOutputPath, labelContacts, labelBatchNote, labelBatchSize, labelBatchDelay, labelBatchSizeUnit, labelBatchDelayUnit, labelHistoryDetails, labelHistoryType, labelRecordHistory, labelSendLaterNote, labelStart, labelSchedule, labelMessage;
+        private DevExpress.XtraEditors.CheckEdit checkBccInitial, checkCcInitial, checkReplyTo, checkSplitInBatches, checkRecordHistory, checkSendLater, checkSendNow;
+        private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl, ribbonMessage;
+        private DevExpress.XtraEditors.TextEdit textBcc, textCc, textSubject, textOutputPath, textReplyTo;
+        private DevExpress.XtraWizard.CompletionWizardPage pageCompletion;
+        private DevExpress.XtraEditors.ProgressBarControl progressBar;
+        private System.Windows.Forms.Label labelContactsNote;
+        private DevExpress.XtraEditors.ComboBoxEdit comboOpportunity, comboCompany, comboGroup, comboHistoryType;
+        private System.Windows.Forms.RadioButton radioOpportunity, radioCompany, radioGroup, radioAllContacts, radioCurrentContact, radioCurrentLookup;
+        private System.Windows.Forms.Panel panelOutput, panelHistoryDetails, panelSendLater;
+        private DevExpress.XtraEditors.SpinEdit spinBatchSize, spinBatchDelay;
+        private DevExpress.XtraEditors.MemoEdit memoHistoryDetails;
+        private DevExpress.XtraEditors.ListBoxControl listAttachments;
+        private DevExpress.XtraEditors.TimeEdit timeStart;
+        private DevExpress.XtraEditors.DateEdit dateStart;
+        private DevExpress.XtraRichEdit.UI.PasteItem pasteItem;
+        private DevExpress.XtraRichEdit.UI.CutItem cutItem;
+        private DevExpress.XtraRichEdit.UI.CopyItem copyItem;
+        private DevExpress.XtraRichEdit.UI.PasteSpecialItem pasteSpecialItem;
+        private DevExpress.XtraBars.BarButtonGroup fontNameSizeButtonGroup, fontStyleButtonGroup, fontColorButtonGroup, listButtonGroup, indentButtonGroup, alignmentButtonGroup, spacingButtonGroup;
+        private DevExpress.XtraRichEdit.UI.ChangeFontNameItem changeFontNameItem;
+        private DevExpress.XtraEditors.Repository.RepositoryItemFontEdit repositoryItemFontEdit;
+        private DevExpress.XtraRichEdit.UI.ChangeFontSizeItem changeFontSizeItem;
+        private DevExpress.XtraRichEdit.Design.RepositoryItemRichEditFontSizeEdit repositoryItemRichEditFontSizeEdit;
+        private DevExpress.XtraRichEdit.RichEditControl richEditMessage;
+        private DevExpress.XtraRichEdit.UI.FontSizeIncreaseItem fontSizeIncreaseItem;
+        private DevExpress.XtraRichEdit.UI.FontSizeDecreaseItem fontSizeDecreaseItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontBoldItem toggleFontBoldItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontItalicItem toggleFontItalicItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontUnderlineItem toggleFontUnderlineItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleUnderlineItem toggleFontDoubleUnderlineItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontStrikeoutItem toggleFontStrikeoutItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleStrikeoutItem toggleFontDoubleStrikeoutItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontSuperscriptItem toggleFontSuperscriptItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontSubscriptItem toggleFontSubscriptItem;
+        private DevExpress.XtraRichEdit.UI.ChangeFontColorItem changeFontColorItem;
+        private DevExpress.XtraRichEdit.UI.ChangeFontHighlightColorItem changeFontHighlightColorItem;
+        private DevExpress.XtraRichEdit.UI.ChangeTextCaseItem changeTextCaseItem;
+        private DevExpress.XtraRichEdit.UI.MakeTextUpperCaseItem makeTextUpperCaseItem;
+        private DevExpress.XtraRichEdit.UI.MakeTextLowerCaseItem makeTextLowerCaseItem;
+        private DevExpress.XtraRichEdit.UI.CapitalizeEachWordCaseItem capitalizeEachWordCaseItem;
+        private DevExpress.XtraRichEdit.UI.ToggleTextCaseItem toggleTextCaseItem;
+        private DevExpress.XtraRichEdit.UI.ClearFormattingItem clearFormattingItem;
+        private DevExpress.XtraRichEdit.UI.ToggleBulletedListItem toggleBulletedListItem;
+        private DevExpress.XtraRichEdit.UI.ToggleNumberingListItem toggleNumberingListItem;
+        private DevExpress.XtraRichEdit.UI.ToggleMultiLevelListItem toggleMultiLevelListItem;
+        private DevExpress.XtraRichEdit.UI.DecreaseIndentItem decreaseIndentItem;
+        private DevExpress.XtraRichEdit.UI.IncreaseIndentItem increaseIndentItem;
+        private DevExpress.XtraRichEdit.UI.ToggleShowWhitespaceItem toggleShowWhitespaceItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentLeftItem toggleParagraphAlignmentLeftItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentCenterItem toggleParagraphAlignmentCenterItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentRightItem toggleParagraphAlignmentRightItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentJustifyItem toggleParagraphAlignmentJustifyItem;
+        private DevExpress.XtraRichEdit.UI.ChangeParagraphLineSpacingItem changeParagraphLineSpacingItem;
+        private DevExpress.XtraRichEdit.UI.SetSingleParagraphSpacingItem setSingleParagraphSpacingItem;
+        private DevExpress.XtraRichEdit.UI.SetSesquialteralParagraphSpacingItem setSesquialteralParagraphSpacingItem;
+        private DevExpress.XtraRichEdit.UI.SetDoubleParagraphSpacingItem setDoubleParagraphSpacingItem;
+        private DevExpress.XtraRichEdit.UI.ShowLineSpacingFormItem showLineSpacingFormItem;
+        private DevExpress.XtraRichEdit.UI.AddSpacingBeforeParagraphItem addSpacingBeforeParagraphItem;
+        private DevExpress.XtraRichEdit.UI.RemoveSpacingBeforeParagraphItem removeSpacingBeforeParagraphItem;
+        private DevExpress.XtraRichEdit.UI.AddSpacingAfterParagraphItem addSpacingAfterParagraphItem;
+        private DevExpress.XtraRichEdit.UI.RemoveSpacingAfterParagraphItem removeSpacingAfterParagraphItem;
+        private DevExpress.XtraRichEdit.UI.ChangeParagraphBackColorItem changeParagraphBackColorItem;
+        private DevExpress.XtraRichEdit.UI.FindItem findItem;
+        private DevExpress.XtraRichEdit.UI.ReplaceItem replaceItem;
+        private DevExpress.XtraBars.BarButtonItem buz, bvb, insertFieldItem, importHtmlItem;
+        private DevExpress.XtraBars.SkinDropDownButtonItem skinDropDownButtonItem;
+        private DevExpress.XtraRichEdit.UI.HomeRibbonPage homeRibbonPage;
+        private DevExpress.XtraRichEdit.UI.ClipboardRibbonPageGroup clipboardRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.FontRibbonPageGroup fontRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.ParagraphRibbonPageGroup paragraphRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.EditingRibbonPageGroup editingRibbonPageGroup;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup insertFieldGroup, importHtmlGroup;
+        private DevExpress.XtraRichEdit.UI.RichEditBarController richEditBarController;
 
         private readonly MLicenseManager licenseManager;
         private readonly MergeType mergeType;
@@ -160,7 +160,7 @@ namespace Mailmerge4Act.Plugin
         {
             if (disposing)
             {
-                bpu?.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -174,83 +174,83 @@ namespace Mailmerge4Act.Plugin
             FromStationery = item.FromStationery;
             GroupName = item.ContactsToInclude == ContactsToInclude.Group ? item.GroupName : GroupName;
             RadioFor(item.ContactsToInclude).Checked = true;
-            bqg.Text = item.Subject;
-            bqk.Text = item.CC;
-            bqn.Checked = item.CCInitial;
-            bqi.Text = item.BCC;
-            bqp.Checked = item.BCCInitial;
-            brg.Checked = item.ChangeReplyTo;
-            brf.Text = item.ReplyToAddress;
-            bqz.Checked = item.SplitInBatches;
-            brd.EditValue = item.BatchSize;
-            bqy.EditValue = item.BatchDelay;
-            brr.Items.Clear();
-            brr.Items.AddRange((item.Attachments ?? new List<string>()).ToArray());
-            brn.Checked = item.RecordHistory;
-            brv.Text = item.Details;
+            textSubject.Text = item.Subject;
+            textCc.Text = item.CC;
+            checkCcInitial.Checked = item.CCInitial;
+            textBcc.Text = item.BCC;
+            checkBccInitial.Checked = item.BCCInitial;
+            checkReplyTo.Checked = item.ChangeReplyTo;
+            textReplyTo.Text = item.ReplyToAddress;
+            checkSplitInBatches.Checked = item.SplitInBatches;
+            spinBatchSize.EditValue = item.BatchSize;
+            spinBatchDelay.EditValue = item.BatchDelay;
+            listAttachments.Items.Clear();
+            listAttachments.Items.AddRange((item.Attachments ?? new List<string>()).ToArray());
+            checkRecordHistory.Checked = item.RecordHistory;
+            memoHistoryDetails.Text = item.Details;
             if (item.ScheduleHistoryType != ScheduleHistoryType.None)
             {
-                brm.SelectedIndex = (int)item.ScheduleHistoryType - 1;
+                comboHistoryType.SelectedIndex = (int)item.ScheduleHistoryType - 1;
             }
-            bsk.Text = item.StationeryMessageText ?? string.Empty;
-            bsf.EditValue = item.StartTime.Date;
-            bse.EditValue = item.StartTime;
+            richEditMessage.Text = item.StationeryMessageText ?? string.Empty;
+            dateStart.EditValue = item.StartTime.Date;
+            timeStart.EditValue = item.StartTime;
         }
 
         private RadioButton RadioFor(ContactsToInclude include) => include switch
         {
-            ContactsToInclude.CurrentLookup => bqt,
-            ContactsToInclude.AllContacts => bqr,
-            ContactsToInclude.Group => bsd,
-            ContactsToInclude.Company => bvk,
-            ContactsToInclude.Opp => bvm,
-            _ => bqs,
+            ContactsToInclude.CurrentLookup => radioCurrentLookup,
+            ContactsToInclude.AllContacts => radioAllContacts,
+            ContactsToInclude.Group => radioGroup,
+            ContactsToInclude.Company => radioCompany,
+            ContactsToInclude.Opp => radioOpportunity,
+            _ => radioCurrentContact,
         };
 
         private ContactsToInclude Included() =>
-            bqs.Checked ? ContactsToInclude.CurrentContact : bqt.Checked ? ContactsToInclude.CurrentLookup : bqr.Checked ? ContactsToInclude.AllContacts
-            : bsd.Checked ? ContactsToInclude.Group : bvk.Checked ? ContactsToInclude.Company : bvm.Checked ? ContactsToInclude.Opp : ContactsToInclude.None;
+            radioCurrentContact.Checked ? ContactsToInclude.CurrentContact : radioCurrentLookup.Checked ? ContactsToInclude.CurrentLookup : radioAllContacts.Checked ? ContactsToInclude.AllContacts
+            : radioGroup.Checked ? ContactsToInclude.Group : radioCompany.Checked ? ContactsToInclude.Company : radioOpportunity.Checked ? ContactsToInclude.Opp : ContactsToInclude.None;
 
-        private ScheduleHistoryType HistoryKind => brn.Checked && brm.SelectedIndex >= 0 ? (ScheduleHistoryType)(brm.SelectedIndex + 1) : ScheduleHistoryType.None;
+        private ScheduleHistoryType HistoryKind => checkRecordHistory.Checked && comboHistoryType.SelectedIndex >= 0 ? (ScheduleHistoryType)(comboHistoryType.SelectedIndex + 1) : ScheduleHistoryType.None;
 
-        private List<string> Attachments() => brr.Items.Cast<object>().Select(Convert.ToString).ToList();
+        private List<string> Attachments() => listAttachments.Items.Cast<object>().Select(Convert.ToString).ToList();
 
         private ScheduleConfigItem ToConfigItem() => new ScheduleConfigItem
         {
             TemplatePath = TemplateFile,
             ContactsToInclude = Included(),
-            GroupName = bsd.Checked ? Convert.ToString(bsc.EditValue) : null,
-            StartTime = (bsf.EditValue == null ? DateTime.Today : bsf.DateTime.Date) + bse.Time.TimeOfDay,
-            Subject = bqg.Text,
-            CC = bqk.Text,
-            CCInitial = bqn.Checked,
-            BCC = bqi.Text,
-            BCCInitial = bqp.Checked,
-            ChangeReplyTo = brg.Checked,
-            ReplyToAddress = brf.Text,
-            SplitInBatches = bqz.Checked,
-            BatchSize = brd.Value,
-            BatchDelay = bqy.Value,
+            GroupName = radioGroup.Checked ? Convert.ToString(comboGroup.EditValue) : null,
+            StartTime = (dateStart.EditValue == null ? DateTime.Today : dateStart.DateTime.Date) + timeStart.Time.TimeOfDay,
+            Subject = textSubject.Text,
+            CC = textCc.Text,
+            CCInitial = checkCcInitial.Checked,
+            BCC = textBcc.Text,
+            BCCInitial = checkBccInitial.Checked,
+            ChangeReplyTo = checkReplyTo.Checked,
+            ReplyToAddress = textReplyTo.Text,
+            SplitInBatches = checkSplitInBatches.Checked,
+            BatchSize = spinBatchSize.Value,
+            BatchDelay = spinBatchDelay.Value,
             Attachments = Attachments(),
-            RecordHistory = brn.Checked,
-            Details = brv.Text,
+            RecordHistory = checkRecordHistory.Checked,
+            Details = memoHistoryDetails.Text,
             ScheduleHistoryType = HistoryKind,
             FromStationery = FromStationery,
-            StationeryMessageText = FromStationery ? bsk.Text : null,
+            StationeryMessageText = FromStationery ? richEditMessage.Text : null,
         };
 
         private void bvr(object sender, EventArgs e)
         {
             // Word and PDF have no subject, reply-to, attachments, message or schedule; they need an output place.
-            bry.Visible = bpz.Visible = bqv.Visible = brq.Visible = IsEmail;
-            bsj.Visible = IsEmail && FromStationery;
-            brh.Visible = !IsEmail;
-            Fill(bsc, Framework.Groups.GetGroups(null));
-            Fill(bvj, Framework.Companies.GetCompanies(null));
-            Fill(bvl, Framework.Opportunities.GetOpportunities(null));
-            Preselect(bsd, bsc, GroupName);
-            Preselect(bvk, bvj, Company_Name);
-            Preselect(bvm, bvl, OpportunityName);
+            pageSchedule.Visible = pageSubject.Visible = pageReplyToAndBatches.Visible = pageAttachments.Visible = IsEmail;
+            pageMessage.Visible = IsEmail && FromStationery;
+            panelOutput.Visible = !IsEmail;
+            Fill(comboGroup, Framework.Groups.GetGroups(null));
+            Fill(comboCompany, Framework.Companies.GetCompanies(null));
+            Fill(comboOpportunity, Framework.Opportunities.GetOpportunities(null));
+            Preselect(radioGroup, comboGroup, GroupName);
+            Preselect(radioCompany, comboCompany, Company_Name);
+            Preselect(radioOpportunity, comboOpportunity, OpportunityName);
             if (SendEmailBlast)
             {
                 BeginInvoke(new Action(SendBlast));
@@ -271,8 +271,8 @@ namespace Mailmerge4Act.Plugin
         // A scheduled blast: straight to the progress page, then closed.
         private void SendBlast()
         {
-            bsa.Checked = true;
-            bpx.SelectedPage = bqd;
+            checkSendNow.Checked = true;
+            wizardControl.SelectedPage = pageProgress;
             Close();
         }
 
@@ -281,12 +281,12 @@ namespace Mailmerge4Act.Plugin
             ApplicationState state = app.ApplicationState;
             IEnumerable<Contact> list =
                 ContactIdsForEmailBlast != null ? Framework.Contacts.GetContactsByID(null, ContactIdsForEmailBlast.ToArray())
-                : bqs.Checked ? Framework.Contacts.GetContactAsContactList(state.CurrentContact)
-                : bqt.Checked ? state.CurrentContactList
-                : bqr.Checked ? Framework.Contacts.GetContacts(null)
-                : bsd.Checked ? Members(Framework.Groups.GetGroups(null), bsc)
-                : bvk.Checked ? Members(Framework.Companies.GetCompanies(null), bvj)
-                : bvm.Checked ? Members(Framework.Opportunities.GetOpportunities(null), bvl) : null;
+                : radioCurrentContact.Checked ? Framework.Contacts.GetContactAsContactList(state.CurrentContact)
+                : radioCurrentLookup.Checked ? state.CurrentContactList
+                : radioAllContacts.Checked ? Framework.Contacts.GetContacts(null)
+                : radioGroup.Checked ? Members(Framework.Groups.GetGroups(null), comboGroup)
+                : radioCompany.Checked ? Members(Framework.Companies.GetCompanies(null), comboCompany)
+                : radioOpportunity.Checked ? Members(Framework.Opportunities.GetOpportunities(null), comboOpportunity) : null;
             return list?.ToList() ?? new List<Contact>();
         }
 
@@ -296,12 +296,12 @@ namespace Mailmerge4Act.Plugin
 
         private void bvs(object sender, WizardPageChangingEventArgs e)
         {
-            if (e.Direction != Direction.Forward || e.PrevPage != bqq)
+            if (e.Direction != Direction.Forward || e.PrevPage != pageContacts)
             {
                 return;
             }
             contacts = SelectedContacts();
-            opportunity = bvm.Checked ? Chosen(Framework.Opportunities.GetOpportunities(null), bvl) : null;
+            opportunity = radioOpportunity.Checked ? Chosen(Framework.Opportunities.GetOpportunities(null), comboOpportunity) : null;
             if (contacts.Count == 0)
             {
                 if (!SendEmailBlast)
@@ -311,16 +311,16 @@ namespace Mailmerge4Act.Plugin
                 e.Cancel = true;
                 return;
             }
-            if (!IsEmail && brj.Text.Length == 0)
+            if (!IsEmail && textOutputPath.Text.Length == 0)
             {
-                bwg(bri, EventArgs.Empty);
-                e.Cancel = brj.Text.Length == 0;
+                bwg(buttonBrowse, EventArgs.Empty);
+                e.Cancel = textOutputPath.Text.Length == 0;
             }
         }
 
         private void bvw(object sender, WizardPageChangedEventArgs e)
         {
-            if (e.Page == bqd)
+            if (e.Page == pageProgress)
             {
                 Run();
             }
@@ -330,7 +330,7 @@ namespace Mailmerge4Act.Plugin
         {
             running = true;
             sent = skipped = failed = 0;
-            bqf.Properties.Maximum = contacts.Count;
+            progressBar.Properties.Maximum = contacts.Count;
             string done = null;
             try
             {
@@ -341,9 +341,9 @@ namespace Mailmerge4Act.Plugin
                 else if (!IsEmail)
                 {
                     MergeDocument();
-                    done = string.Format("{0} merged: {1}", sent, brj.Text);
+                    done = string.Format("{0} merged: {1}", sent, textOutputPath.Text);
                 }
-                else if (brz.Checked)
+                else if (checkSendLater.Checked)
                 {
                     done = string.Format("Scheduled for {0}", Schedule().StartTime);
                 }
@@ -362,14 +362,14 @@ namespace Mailmerge4Act.Plugin
                 }
             }
             running = false;
-            bqa.FinishText = done ?? string.Empty;
-            bpx.SelectedPage = bqa;
+            pageCompletion.FinishText = done ?? string.Empty;
+            wizardControl.SelectedPage = pageCompletion;
         }
 
         private void Progress(int done)
         {
-            bqf.Position = done;
-            bsi.Text = Strings.ProgressOperatorText + done + Strings.ProgressMiddleText + contacts.Count + Strings.ProgressCompleteText;
+            progressBar.Position = done;
+            labelProgress.Text = Strings.ProgressOperatorText + done + Strings.ProgressMiddleText + contacts.Count + Strings.ProgressCompleteText;
             Application.DoEvents();
         }
 
@@ -383,7 +383,7 @@ namespace Mailmerge4Act.Plugin
             var server = new RichEditDocumentServer();
             if (FromStationery)
             {
-                server.Text = bsk.Text;
+                server.Text = richEditMessage.Text;
             }
             else if (IsHTMLMerge)
             {
@@ -412,11 +412,11 @@ namespace Mailmerge4Act.Plugin
             {
                 if (mergeType == MergeType.PDF)
                 {
-                    merged.ExportToPdf(brj.Text);
+                    merged.ExportToPdf(textOutputPath.Text);
                 }
                 else
                 {
-                    merged.SaveDocument(brj.Text, DocumentFormat.Doc);
+                    merged.SaveDocument(textOutputPath.Text, DocumentFormat.Doc);
                 }
                 Framework.BatchMode = true;
                 try
@@ -469,7 +469,7 @@ namespace Mailmerge4Act.Plugin
             try
             {
                 using (RichEditDocumentServer template = Template())
-                using (var subject = new RichEditDocumentServer { Text = bqg.Text })
+                using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
                 {
                     foreach (Contact contact in contacts)
                     {
@@ -484,9 +484,9 @@ namespace Mailmerge4Act.Plugin
                             skipped++;
                             continue;
                         }
-                        if (bqz.Checked && inBatch >= brd.Value)
+                        if (checkSplitInBatches.Checked && inBatch >= spinBatchSize.Value)
                         {
-                            Wait(bqy.Value);
+                            Wait(spinBatchDelay.Value);
                             inBatch = 0;
                         }
                         inBatch++;
@@ -520,17 +520,17 @@ namespace Mailmerge4Act.Plugin
             email.SetHtmlBody(html);
             addresses.ForEach(a => email.AddTo(contact.FullName, a));
             // A checked CC or BCC box ("initial") copies only the first message sent.
-            if (!bqn.Checked || sent == 0)
+            if (!checkCcInitial.Checked || sent == 0)
             {
-                Split(bqk.Text).ForEach(a => email.AddCC(string.Empty, a));
+                Split(textCc.Text).ForEach(a => email.AddCC(string.Empty, a));
             }
-            if (!bqp.Checked || sent == 0)
+            if (!checkBccInitial.Checked || sent == 0)
             {
-                Split(bqi.Text).ForEach(a => email.AddBcc(string.Empty, a));
+                Split(textBcc.Text).ForEach(a => email.AddBcc(string.Empty, a));
             }
-            if (brg.Checked && brf.Text.Trim().Length > 0)
+            if (checkReplyTo.Checked && textReplyTo.Text.Trim().Length > 0)
             {
-                email.ReplyTo = brf.Text.Trim();
+                email.ReplyTo = textReplyTo.Text.Trim();
             }
             Attachments().ForEach(f => email.AddFileAttachment(f));
             return email;
@@ -597,7 +597,7 @@ namespace Mailmerge4Act.Plugin
             {
                 return;
             }
-            string details = kind == ScheduleHistoryType.SubjectAndDetails ? brv.Text : kind >= ScheduleHistoryType.SubjectAndBody ? body() : string.Empty;
+            string details = kind == ScheduleHistoryType.SubjectAndDetails ? memoHistoryDetails.Text : kind >= ScheduleHistoryType.SubjectAndBody ? body() : string.Empty;
             if (kind == ScheduleHistoryType.SubjectBodyAndAttachments)
             {
                 details = string.Join(Environment.NewLine, new[] { details }.Concat(Attachments().Select(Path.GetFileName)));
@@ -610,13 +610,13 @@ namespace Mailmerge4Act.Plugin
             { string.Empty, Helper().CreateMergeTableNoData().Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList() },
         };
 
-        private void bwe(object sender, EventArgs e) => bra.Enabled = bqz.Checked;
-        private void bwf(object sender, EventArgs e) => brf.Enabled = brg.Checked;
-        private void bwn(object sender, EventArgs e) => bvj.Enabled = bvk.Checked;
-        private void bwo(object sender, EventArgs e) => bvl.Enabled = bvm.Checked;
-        private void bwp(object sender, EventArgs e) => bsc.Enabled = bsd.Checked;
-        private void bwq(object sender, EventArgs e) => bsh.Enabled = brz.Checked;
-        private void bwj(object sender, EventArgs e) => bru.Visible = HistoryKind == ScheduleHistoryType.SubjectAndDetails;
+        private void bwe(object sender, EventArgs e) => groupBatches.Enabled = checkSplitInBatches.Checked;
+        private void bwf(object sender, EventArgs e) => textReplyTo.Enabled = checkReplyTo.Checked;
+        private void bwn(object sender, EventArgs e) => comboCompany.Enabled = radioCompany.Checked;
+        private void bwo(object sender, EventArgs e) => comboOpportunity.Enabled = radioOpportunity.Checked;
+        private void bwp(object sender, EventArgs e) => comboGroup.Enabled = radioGroup.Checked;
+        private void bwq(object sender, EventArgs e) => panelSendLater.Enabled = checkSendLater.Checked;
+        private void bwj(object sender, EventArgs e) => panelHistoryDetails.Visible = HistoryKind == ScheduleHistoryType.SubjectAndDetails;
         private void bwl(object sender, CancelEventArgs e) => stopping = true;
         private void bwk(object sender, CancelEventArgs e) { }
         private void bvq(object sender, EventArgs e) { }
@@ -631,11 +631,11 @@ namespace Mailmerge4Act.Plugin
 
         private void bwg(object sender, EventArgs e)
         {
-            using (var dialog = new SaveFileDialog { DefaultExt = mergeType == MergeType.PDF ? "pdf" : "doc", FileName = brj.Text })
+            using (var dialog = new SaveFileDialog { DefaultExt = mergeType == MergeType.PDF ? "pdf" : "doc", FileName = textOutputPath.Text })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    brj.Text = dialog.FileName;
+                    textOutputPath.Text = dialog.FileName;
                 }
             }
         }
@@ -646,32 +646,32 @@ namespace Mailmerge4Act.Plugin
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    brr.Items.AddRange(dialog.FileNames);
+                    listAttachments.Items.AddRange(dialog.FileNames);
                 }
             }
         }
 
         private void bwi(object sender, EventArgs e)
         {
-            foreach (object file in brr.SelectedItems.Cast<object>().ToList())
+            foreach (object file in listAttachments.SelectedItems.Cast<object>().ToList())
             {
-                brr.Items.Remove(file);
+                listAttachments.Items.Remove(file);
             }
         }
 
         // Inserts merge fields into the subject.
         private void bwm(object sender, EventArgs e)
         {
-            using (var subject = new RichEditDocumentServer { Text = bqg.Text })
+            using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
             using (var picker = new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = subject.Document })
             {
                 picker.ShowDialog(this);
-                bqg.Text = subject.Text;
+                textSubject.Text = subject.Text;
             }
         }
 
         // Inserts merge fields into the message at its caret.
-        private void bws(object sender, ItemClickEventArgs e) => new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = bsk.Document }.Show(this);
+        private void bws(object sender, ItemClickEventArgs e) => new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = richEditMessage.Document }.Show(this);
 
         // Takes the message from pasted HTML.
         private void bwt(object sender, ItemClickEventArgs e)
@@ -680,7 +680,7 @@ namespace Mailmerge4Act.Plugin
             {
                 if (input.ShowDialog(this) == DialogResult.OK)
                 {
-                    bsk.HtmlText = input.HtmlTextBox.Text;
+                    richEditMessage.HtmlText = input.HtmlTextBox.Text;
                 }
             }
         }
@@ -695,7 +695,7 @@ namespace Mailmerge4Act.Plugin
             }
             DataTable row = Rows(new[] { first });
             using (RichEditDocumentServer template = Template())
-            using (var subject = new RichEditDocumentServer { Text = bqg.Text })
+            using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
             {
                 MessageBox.Show(Merge(template, row).Text, IsEmail ? Merge(subject, row).Text : first.FullName);
             }
