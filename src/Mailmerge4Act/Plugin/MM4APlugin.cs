@@ -778,7 +778,7 @@ namespace Mailmerge4Act.Plugin
             loader.SaveCurrentItem();
             mergeForm.FromStationery = config.FromStationery;
             mergeForm.SendEmailBlast = true;
-            mergeForm.bvp(config);
+            mergeForm.LoadScheduleItem(config);
             mergeForm.Show();
         }
 

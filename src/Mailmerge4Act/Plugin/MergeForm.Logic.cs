@@ -37,7 +37,7 @@ using ScheduleData;
 
 namespace Mailmerge4Act.Plugin
 {
-    // The rest of MergeForm: its fields, the helpers its layout (bww) calls, and the wizard's work.
+    // The rest of MergeForm: its fields, the helpers its layout (InitializeComponent) calls, and the wizard's work.
     // Word and PDF merge every chosen contact into ONE document (each contact on its own page) at the
     // path in textOutputPath; Email sends one message per contact.
     public partial class MergeForm
@@ -141,7 +141,7 @@ namespace Mailmerge4Act.Plugin
             licenseManager = manager;
             mergeType = type;
             app = ActApplication.Instance;
-            bww();
+            InitializeComponent();
         }
 
         public string TemplateFile { get; set; }
@@ -165,10 +165,10 @@ namespace Mailmerge4Act.Plugin
             base.Dispose(disposing);
         }
 
-        internal static string bxq(int id) => string.Empty;
+        internal static string LookupString(int id) => string.Empty;
 
         // Loads every setting of a stored blast into the form.
-        internal void bvp(ScheduleConfigItem item)
+        internal void LoadScheduleItem(ScheduleConfigItem item)
         {
             TemplateFile = item.TemplatePath;
             FromStationery = item.FromStationery;
@@ -239,7 +239,7 @@ namespace Mailmerge4Act.Plugin
             StationeryMessageText = FromStationery ? richEditMessage.Text : null,
         };
 
-        private void bvr(object sender, EventArgs e)
+        private void MergeForm_Load(object sender, EventArgs e)
         {
             // Word and PDF have no subject, reply-to, attachments, message or schedule; they need an output place.
             pageSchedule.Visible = pageSubject.Visible = pageReplyToAndBatches.Visible = pageAttachments.Visible = IsEmail;
@@ -294,7 +294,7 @@ namespace Mailmerge4Act.Plugin
 
         private static T Chosen<T>(IEnumerable<T> owners, ComboBoxEdit combo) where T : ContactOwner => owners.FirstOrDefault(o => o.Name == Convert.ToString(combo.EditValue));
 
-        private void bvs(object sender, WizardPageChangingEventArgs e)
+        private void wizardControl_SelectedPageChanging(object sender, WizardPageChangingEventArgs e)
         {
             if (e.Direction != Direction.Forward || e.PrevPage != pageContacts)
             {
@@ -313,12 +313,12 @@ namespace Mailmerge4Act.Plugin
             }
             if (!IsEmail && textOutputPath.Text.Length == 0)
             {
-                bwg(buttonBrowse, EventArgs.Empty);
+                buttonBrowse_Click(buttonBrowse, EventArgs.Empty);
                 e.Cancel = textOutputPath.Text.Length == 0;
             }
         }
 
-        private void bvw(object sender, WizardPageChangedEventArgs e)
+        private void wizardControl_SelectedPageChanged(object sender, WizardPageChangedEventArgs e)
         {
             if (e.Page == pageProgress)
             {
@@ -610,26 +610,26 @@ namespace Mailmerge4Act.Plugin
             { string.Empty, Helper().CreateMergeTableNoData().Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList() },
         };
 
-        private void bwe(object sender, EventArgs e) => groupBatches.Enabled = checkSplitInBatches.Checked;
-        private void bwf(object sender, EventArgs e) => textReplyTo.Enabled = checkReplyTo.Checked;
-        private void bwn(object sender, EventArgs e) => comboCompany.Enabled = radioCompany.Checked;
-        private void bwo(object sender, EventArgs e) => comboOpportunity.Enabled = radioOpportunity.Checked;
-        private void bwp(object sender, EventArgs e) => comboGroup.Enabled = radioGroup.Checked;
-        private void bwq(object sender, EventArgs e) => panelSendLater.Enabled = checkSendLater.Checked;
-        private void bwj(object sender, EventArgs e) => panelHistoryDetails.Visible = HistoryKind == ScheduleHistoryType.SubjectAndDetails;
-        private void bwl(object sender, CancelEventArgs e) => stopping = true;
-        private void bwk(object sender, CancelEventArgs e) { }
-        private void bvq(object sender, EventArgs e) { }
-        private void bwr(object sender, EventArgs e) { }
+        private void checkSplitInBatches_CheckedChanged(object sender, EventArgs e) => groupBatches.Enabled = checkSplitInBatches.Checked;
+        private void checkReplyTo_CheckedChanged(object sender, EventArgs e) => textReplyTo.Enabled = checkReplyTo.Checked;
+        private void radioCompany_CheckedChanged(object sender, EventArgs e) => comboCompany.Enabled = radioCompany.Checked;
+        private void radioOpportunity_CheckedChanged(object sender, EventArgs e) => comboOpportunity.Enabled = radioOpportunity.Checked;
+        private void radioGroup_CheckedChanged(object sender, EventArgs e) => comboGroup.Enabled = radioGroup.Checked;
+        private void checkSendLater_CheckedChanged(object sender, EventArgs e) => panelSendLater.Enabled = checkSendLater.Checked;
+        private void comboHistoryType_SelectedIndexChanged(object sender, EventArgs e) => panelHistoryDetails.Visible = HistoryKind == ScheduleHistoryType.SubjectAndDetails;
+        private void wizardControl_CancelClick(object sender, CancelEventArgs e) => stopping = true;
+        private void wizardControl_FinishClick(object sender, CancelEventArgs e) { }
+        private void pageSubject_Click(object sender, EventArgs e) { }
+        private void wizardControl_Click(object sender, EventArgs e) { }
 
-        private void bwu(object sender, FormClosingEventArgs e)
+        private void MergeForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing while sending stops after the current message; the wizard then shows what was done.
             stopping = true;
             e.Cancel = running;
         }
 
-        private void bwg(object sender, EventArgs e)
+        private void buttonBrowse_Click(object sender, EventArgs e)
         {
             using (var dialog = new SaveFileDialog { DefaultExt = mergeType == MergeType.PDF ? "pdf" : "doc", FileName = textOutputPath.Text })
             {
@@ -640,7 +640,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void bwh(object sender, EventArgs e)
+        private void buttonAddAttachment_Click(object sender, EventArgs e)
         {
             using (var dialog = new OpenFileDialog { Multiselect = true })
             {
@@ -651,7 +651,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void bwi(object sender, EventArgs e)
+        private void buttonRemoveAttachment_Click(object sender, EventArgs e)
         {
             foreach (object file in listAttachments.SelectedItems.Cast<object>().ToList())
             {
@@ -660,7 +660,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Inserts merge fields into the subject.
-        private void bwm(object sender, EventArgs e)
+        private void buttonInsertSubjectField_Click(object sender, EventArgs e)
         {
             using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
             using (var picker = new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = subject.Document })
@@ -671,10 +671,10 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Inserts merge fields into the message at its caret.
-        private void bws(object sender, ItemClickEventArgs e) => new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = richEditMessage.Document }.Show(this);
+        private void insertFieldItem_ItemClick(object sender, ItemClickEventArgs e) => new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = richEditMessage.Document }.Show(this);
 
         // Takes the message from pasted HTML.
-        private void bwt(object sender, ItemClickEventArgs e)
+        private void importHtmlItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             using (var input = new HTMLInputForm())
             {
@@ -686,7 +686,7 @@ namespace Mailmerge4Act.Plugin
         }
 
         // Shows the first chosen contact's merged message.
-        private void bwv(object sender, EventArgs e)
+        private void buttonPreview_Click(object sender, EventArgs e)
         {
             Contact first = contacts.FirstOrDefault();
             if (first == null)
