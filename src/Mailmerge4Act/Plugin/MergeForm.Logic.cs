@@ -37,95 +37,95 @@ using ScheduleData;
 
 namespace Mailmerge4Act.Plugin
 {
-    // The rest of MergeForm: its fields, the helpers its layout (bww) calls, and the wizard's work.
+    // The rest of MergeForm: its fields, the helpers its layout (InitializeComponent) calls, and the wizard's work.
     // Word and PDF merge every chosen contact into ONE document (each contact on its own page) at the
-    // path in brj; Email sends one message per contact.
+    // path in textOutputPath; Email sends one message per contact.
     public partial class MergeForm
     {
-        private System.ComponentModel.IContainer bpu;
-        private DevExpress.XtraRichEdit.UI.StylesRibbonPageGroup buw;
-        private DevExpress.XtraRichEdit.UI.GalleryChangeStyleItem bup;
-        private DevExpress.XtraBars.FormAssistant bpv;
-        private DevExpress.XtraBars.Ribbon.RibbonPage bpw;
-        private DevExpress.XtraWizard.WizardControl bpx;
-        private DevExpress.XtraWizard.WelcomeWizardPage bpy;
-        private DevExpress.XtraWizard.WizardPage bpz, bqb, bqd, bqq, bqv, brl, brq, bry, bsj;
-        private DevExpress.XtraEditors.SimpleButton brx, bvg, bri, brs, brt;
-        private DevExpress.XtraEditors.GroupControl bqo, bra;
-        private DevExpress.XtraEditors.LabelControl bqm, bql, bqj, bqh, bvh, bqc, bsi, bqe, brk, bqu, bre, brb, bqx, brc, bqw, brw, bro, brp, bvi, bsg, bsb, bsl;
-        private DevExpress.XtraEditors.CheckEdit bqp, bqn, brg, bqz, brn, brz, bsa;
-        private DevExpress.XtraBars.Ribbon.RibbonControl bsm, bsn;
-        private DevExpress.XtraEditors.TextEdit bqi, bqk, bqg, brj, brf;
-        private DevExpress.XtraWizard.CompletionWizardPage bqa;
-        private DevExpress.XtraEditors.ProgressBarControl bqf;
-        private System.Windows.Forms.Label bvn;
-        private DevExpress.XtraEditors.ComboBoxEdit bvl, bvj, bsc, brm;
-        private System.Windows.Forms.RadioButton bvm, bvk, bsd, bqr, bqs, bqt;
-        private System.Windows.Forms.Panel brh, bru, bsh;
-        private DevExpress.XtraEditors.SpinEdit brd, bqy;
-        private DevExpress.XtraEditors.MemoEdit brv;
-        private DevExpress.XtraEditors.ListBoxControl brr;
-        private DevExpress.XtraEditors.TimeEdit bse;
-        private DevExpress.XtraEditors.DateEdit bsf;
-        private DevExpress.XtraRichEdit.UI.PasteItem bso;
-        private DevExpress.XtraRichEdit.UI.CutItem bsp;
-        private DevExpress.XtraRichEdit.UI.CopyItem bsq;
-        private DevExpress.XtraRichEdit.UI.PasteSpecialItem bsr;
-        private DevExpress.XtraBars.BarButtonGroup bss, bsz, bti, btr, btv, btz, bue;
-        private DevExpress.XtraRichEdit.UI.ChangeFontNameItem bst;
-        private DevExpress.XtraEditors.Repository.RepositoryItemFontEdit bsu;
-        private DevExpress.XtraRichEdit.UI.ChangeFontSizeItem bsv;
-        private DevExpress.XtraRichEdit.Design.RepositoryItemRichEditFontSizeEdit bsw;
-        private DevExpress.XtraRichEdit.RichEditControl bsk;
-        private DevExpress.XtraRichEdit.UI.FontSizeIncreaseItem bsx;
-        private DevExpress.XtraRichEdit.UI.FontSizeDecreaseItem bsy;
-        private DevExpress.XtraRichEdit.UI.ToggleFontBoldItem bta;
-        private DevExpress.XtraRichEdit.UI.ToggleFontItalicItem btb;
-        private DevExpress.XtraRichEdit.UI.ToggleFontUnderlineItem btc;
-        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleUnderlineItem btd;
-        private DevExpress.XtraRichEdit.UI.ToggleFontStrikeoutItem bte;
-        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleStrikeoutItem btf;
-        private DevExpress.XtraRichEdit.UI.ToggleFontSuperscriptItem btg;
-        private DevExpress.XtraRichEdit.UI.ToggleFontSubscriptItem bth;
-        private DevExpress.XtraRichEdit.UI.ChangeFontColorItem btj;
-        private DevExpress.XtraRichEdit.UI.ChangeFontHighlightColorItem btk;
-        private DevExpress.XtraRichEdit.UI.ChangeTextCaseItem btl;
-        private DevExpress.XtraRichEdit.UI.MakeTextUpperCaseItem btm;
-        private DevExpress.XtraRichEdit.UI.MakeTextLowerCaseItem btn;
-        private DevExpress.XtraRichEdit.UI.CapitalizeEachWordCaseItem bto;
-        private DevExpress.XtraRichEdit.UI.ToggleTextCaseItem btp;
-        private DevExpress.XtraRichEdit.UI.ClearFormattingItem btq;
-        private DevExpress.XtraRichEdit.UI.ToggleBulletedListItem bts;
-        private DevExpress.XtraRichEdit.UI.ToggleNumberingListItem btt;
-        private DevExpress.XtraRichEdit.UI.ToggleMultiLevelListItem btu;
-        private DevExpress.XtraRichEdit.UI.DecreaseIndentItem btw;
-        private DevExpress.XtraRichEdit.UI.IncreaseIndentItem btx;
-        private DevExpress.XtraRichEdit.UI.ToggleShowWhitespaceItem bty;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentLeftItem bua;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentCenterItem bub;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentRightItem buc;
-        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentJustifyItem bud;
-        private DevExpress.XtraRichEdit.UI.ChangeParagraphLineSpacingItem buf;
-        private DevExpress.XtraRichEdit.UI.SetSingleParagraphSpacingItem bug;
-        private DevExpress.XtraRichEdit.UI.SetSesquialteralParagraphSpacingItem buh;
-        private DevExpress.XtraRichEdit.UI.SetDoubleParagraphSpacingItem bui;
-        private DevExpress.XtraRichEdit.UI.ShowLineSpacingFormItem buj;
-        private DevExpress.XtraRichEdit.UI.AddSpacingBeforeParagraphItem buk;
-        private DevExpress.XtraRichEdit.UI.RemoveSpacingBeforeParagraphItem bul;
-        private DevExpress.XtraRichEdit.UI.AddSpacingAfterParagraphItem bum;
-        private DevExpress.XtraRichEdit.UI.RemoveSpacingAfterParagraphItem bun;
-        private DevExpress.XtraRichEdit.UI.ChangeParagraphBackColorItem buo;
-        private DevExpress.XtraRichEdit.UI.FindItem buq;
-        private DevExpress.XtraRichEdit.UI.ReplaceItem bur;
-        private DevExpress.XtraBars.BarButtonItem buz, bvb, bvd, bve;
-        private DevExpress.XtraBars.SkinDropDownButtonItem bvc;
-        private DevExpress.XtraRichEdit.UI.HomeRibbonPage bus;
-        private DevExpress.XtraRichEdit.UI.ClipboardRibbonPageGroup but;
-        private DevExpress.XtraRichEdit.UI.FontRibbonPageGroup buu;
-        private DevExpress.XtraRichEdit.UI.ParagraphRibbonPageGroup buv;
-        private DevExpress.XtraRichEdit.UI.EditingRibbonPageGroup bux;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup bva, bvf;
-        private DevExpress.XtraRichEdit.UI.RichEditBarController buy;
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraRichEdit.UI.StylesRibbonPageGroup stylesRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.GalleryChangeStyleItem galleryChangeStyleItem;
+        private DevExpress.XtraBars.FormAssistant formAssistant;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPage;
+        private DevExpress.XtraWizard.WizardControl wizardControl;
+        private DevExpress.XtraWizard.WelcomeWizardPage pageWelcome;
+        private DevExpress.XtraWizard.WizardPage pageSubject, pageReady, pageProgress, pageContacts, pageReplyToAndBatches, pageHistory, pageAttachments, pageSchedule, pageMessage;
+        private DevExpress.XtraEditors.SimpleButton buttonInsertSubjectField, buttonPreview, buttonBrowse, buttonRemoveAttachment, buttonAddAttachment;
+        private DevExpress.XtraEditors.GroupControl groupCopies, groupBatches;
+        private DevExpress.XtraEditors.LabelControl labelCopies, labelCc, labelBcc, labelSubject, labelPreview, labelReady, labelProgress, labelProgressTitle, labelOutputPath, labelContacts, labelBatchNote, labelBatchSize, labelBatchDelay, labelBatchSizeUnit, labelBatchDelayUnit, labelHistoryDetails, labelHistoryType, labelRecordHistory, labelSendLaterNote, labelStart, labelSchedule, labelMessage;
+        private DevExpress.XtraEditors.CheckEdit checkBccInitial, checkCcInitial, checkReplyTo, checkSplitInBatches, checkRecordHistory, checkSendLater, checkSendNow;
+        private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl, ribbonMessage;
+        private DevExpress.XtraEditors.TextEdit textBcc, textCc, textSubject, textOutputPath, textReplyTo;
+        private DevExpress.XtraWizard.CompletionWizardPage pageCompletion;
+        private DevExpress.XtraEditors.ProgressBarControl progressBar;
+        private System.Windows.Forms.Label labelContactsNote;
+        private DevExpress.XtraEditors.ComboBoxEdit comboOpportunity, comboCompany, comboGroup, comboHistoryType;
+        private System.Windows.Forms.RadioButton radioOpportunity, radioCompany, radioGroup, radioAllContacts, radioCurrentContact, radioCurrentLookup;
+        private System.Windows.Forms.Panel panelOutput, panelHistoryDetails, panelSendLater;
+        private DevExpress.XtraEditors.SpinEdit spinBatchSize, spinBatchDelay;
+        private DevExpress.XtraEditors.MemoEdit memoHistoryDetails;
+        private DevExpress.XtraEditors.ListBoxControl listAttachments;
+        private DevExpress.XtraEditors.TimeEdit timeStart;
+        private DevExpress.XtraEditors.DateEdit dateStart;
+        private DevExpress.XtraRichEdit.UI.PasteItem pasteItem;
+        private DevExpress.XtraRichEdit.UI.CutItem cutItem;
+        private DevExpress.XtraRichEdit.UI.CopyItem copyItem;
+        private DevExpress.XtraRichEdit.UI.PasteSpecialItem pasteSpecialItem;
+        private DevExpress.XtraBars.BarButtonGroup fontNameSizeButtonGroup, fontStyleButtonGroup, fontColorButtonGroup, listButtonGroup, indentButtonGroup, alignmentButtonGroup, spacingButtonGroup;
+        private DevExpress.XtraRichEdit.UI.ChangeFontNameItem changeFontNameItem;
+        private DevExpress.XtraEditors.Repository.RepositoryItemFontEdit repositoryItemFontEdit;
+        private DevExpress.XtraRichEdit.UI.ChangeFontSizeItem changeFontSizeItem;
+        private DevExpress.XtraRichEdit.Design.RepositoryItemRichEditFontSizeEdit repositoryItemRichEditFontSizeEdit;
+        private DevExpress.XtraRichEdit.RichEditControl richEditMessage;
+        private DevExpress.XtraRichEdit.UI.FontSizeIncreaseItem fontSizeIncreaseItem;
+        private DevExpress.XtraRichEdit.UI.FontSizeDecreaseItem fontSizeDecreaseItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontBoldItem toggleFontBoldItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontItalicItem toggleFontItalicItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontUnderlineItem toggleFontUnderlineItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleUnderlineItem toggleFontDoubleUnderlineItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontStrikeoutItem toggleFontStrikeoutItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontDoubleStrikeoutItem toggleFontDoubleStrikeoutItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontSuperscriptItem toggleFontSuperscriptItem;
+        private DevExpress.XtraRichEdit.UI.ToggleFontSubscriptItem toggleFontSubscriptItem;
+        private DevExpress.XtraRichEdit.UI.ChangeFontColorItem changeFontColorItem;
+        private DevExpress.XtraRichEdit.UI.ChangeFontHighlightColorItem changeFontHighlightColorItem;
+        private DevExpress.XtraRichEdit.UI.ChangeTextCaseItem changeTextCaseItem;
+        private DevExpress.XtraRichEdit.UI.MakeTextUpperCaseItem makeTextUpperCaseItem;
+        private DevExpress.XtraRichEdit.UI.MakeTextLowerCaseItem makeTextLowerCaseItem;
+        private DevExpress.XtraRichEdit.UI.CapitalizeEachWordCaseItem capitalizeEachWordCaseItem;
+        private DevExpress.XtraRichEdit.UI.ToggleTextCaseItem toggleTextCaseItem;
+        private DevExpress.XtraRichEdit.UI.ClearFormattingItem clearFormattingItem;
+        private DevExpress.XtraRichEdit.UI.ToggleBulletedListItem toggleBulletedListItem;
+        private DevExpress.XtraRichEdit.UI.ToggleNumberingListItem toggleNumberingListItem;
+        private DevExpress.XtraRichEdit.UI.ToggleMultiLevelListItem toggleMultiLevelListItem;
+        private DevExpress.XtraRichEdit.UI.DecreaseIndentItem decreaseIndentItem;
+        private DevExpress.XtraRichEdit.UI.IncreaseIndentItem increaseIndentItem;
+        private DevExpress.XtraRichEdit.UI.ToggleShowWhitespaceItem toggleShowWhitespaceItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentLeftItem toggleParagraphAlignmentLeftItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentCenterItem toggleParagraphAlignmentCenterItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentRightItem toggleParagraphAlignmentRightItem;
+        private DevExpress.XtraRichEdit.UI.ToggleParagraphAlignmentJustifyItem toggleParagraphAlignmentJustifyItem;
+        private DevExpress.XtraRichEdit.UI.ChangeParagraphLineSpacingItem changeParagraphLineSpacingItem;
+        private DevExpress.XtraRichEdit.UI.SetSingleParagraphSpacingItem setSingleParagraphSpacingItem;
+        private DevExpress.XtraRichEdit.UI.SetSesquialteralParagraphSpacingItem setSesquialteralParagraphSpacingItem;
+        private DevExpress.XtraRichEdit.UI.SetDoubleParagraphSpacingItem setDoubleParagraphSpacingItem;
+        private DevExpress.XtraRichEdit.UI.ShowLineSpacingFormItem showLineSpacingFormItem;
+        private DevExpress.XtraRichEdit.UI.AddSpacingBeforeParagraphItem addSpacingBeforeParagraphItem;
+        private DevExpress.XtraRichEdit.UI.RemoveSpacingBeforeParagraphItem removeSpacingBeforeParagraphItem;
+        private DevExpress.XtraRichEdit.UI.AddSpacingAfterParagraphItem addSpacingAfterParagraphItem;
+        private DevExpress.XtraRichEdit.UI.RemoveSpacingAfterParagraphItem removeSpacingAfterParagraphItem;
+        private DevExpress.XtraRichEdit.UI.ChangeParagraphBackColorItem changeParagraphBackColorItem;
+        private DevExpress.XtraRichEdit.UI.FindItem findItem;
+        private DevExpress.XtraRichEdit.UI.ReplaceItem replaceItem;
+        private DevExpress.XtraBars.BarButtonItem buz, bvb, insertFieldItem, importHtmlItem;
+        private DevExpress.XtraBars.SkinDropDownButtonItem skinDropDownButtonItem;
+        private DevExpress.XtraRichEdit.UI.HomeRibbonPage homeRibbonPage;
+        private DevExpress.XtraRichEdit.UI.ClipboardRibbonPageGroup clipboardRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.FontRibbonPageGroup fontRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.ParagraphRibbonPageGroup paragraphRibbonPageGroup;
+        private DevExpress.XtraRichEdit.UI.EditingRibbonPageGroup editingRibbonPageGroup;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup insertFieldGroup, importHtmlGroup;
+        private DevExpress.XtraRichEdit.UI.RichEditBarController richEditBarController;
 
         private readonly MLicenseManager licenseManager;
         private readonly MergeType mergeType;
@@ -141,7 +141,7 @@ namespace Mailmerge4Act.Plugin
             licenseManager = manager;
             mergeType = type;
             app = ActApplication.Instance;
-            bww();
+            InitializeComponent();
         }
 
         public string TemplateFile { get; set; }
@@ -160,97 +160,97 @@ namespace Mailmerge4Act.Plugin
         {
             if (disposing)
             {
-                bpu?.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }
 
-        internal static string bxq(int id) => string.Empty;
+        internal static string LookupString(int id) => string.Empty;
 
         // Loads every setting of a stored blast into the form.
-        internal void bvp(ScheduleConfigItem item)
+        internal void LoadScheduleItem(ScheduleConfigItem item)
         {
             TemplateFile = item.TemplatePath;
             FromStationery = item.FromStationery;
             GroupName = item.ContactsToInclude == ContactsToInclude.Group ? item.GroupName : GroupName;
             RadioFor(item.ContactsToInclude).Checked = true;
-            bqg.Text = item.Subject;
-            bqk.Text = item.CC;
-            bqn.Checked = item.CCInitial;
-            bqi.Text = item.BCC;
-            bqp.Checked = item.BCCInitial;
-            brg.Checked = item.ChangeReplyTo;
-            brf.Text = item.ReplyToAddress;
-            bqz.Checked = item.SplitInBatches;
-            brd.EditValue = item.BatchSize;
-            bqy.EditValue = item.BatchDelay;
-            brr.Items.Clear();
-            brr.Items.AddRange((item.Attachments ?? new List<string>()).ToArray());
-            brn.Checked = item.RecordHistory;
-            brv.Text = item.Details;
+            textSubject.Text = item.Subject;
+            textCc.Text = item.CC;
+            checkCcInitial.Checked = item.CCInitial;
+            textBcc.Text = item.BCC;
+            checkBccInitial.Checked = item.BCCInitial;
+            checkReplyTo.Checked = item.ChangeReplyTo;
+            textReplyTo.Text = item.ReplyToAddress;
+            checkSplitInBatches.Checked = item.SplitInBatches;
+            spinBatchSize.EditValue = item.BatchSize;
+            spinBatchDelay.EditValue = item.BatchDelay;
+            listAttachments.Items.Clear();
+            listAttachments.Items.AddRange((item.Attachments ?? new List<string>()).ToArray());
+            checkRecordHistory.Checked = item.RecordHistory;
+            memoHistoryDetails.Text = item.Details;
             if (item.ScheduleHistoryType != ScheduleHistoryType.None)
             {
-                brm.SelectedIndex = (int)item.ScheduleHistoryType - 1;
+                comboHistoryType.SelectedIndex = (int)item.ScheduleHistoryType - 1;
             }
-            bsk.Text = item.StationeryMessageText ?? string.Empty;
-            bsf.EditValue = item.StartTime.Date;
-            bse.EditValue = item.StartTime;
+            richEditMessage.Text = item.StationeryMessageText ?? string.Empty;
+            dateStart.EditValue = item.StartTime.Date;
+            timeStart.EditValue = item.StartTime;
         }
 
         private RadioButton RadioFor(ContactsToInclude include) => include switch
         {
-            ContactsToInclude.CurrentLookup => bqt,
-            ContactsToInclude.AllContacts => bqr,
-            ContactsToInclude.Group => bsd,
-            ContactsToInclude.Company => bvk,
-            ContactsToInclude.Opp => bvm,
-            _ => bqs,
+            ContactsToInclude.CurrentLookup => radioCurrentLookup,
+            ContactsToInclude.AllContacts => radioAllContacts,
+            ContactsToInclude.Group => radioGroup,
+            ContactsToInclude.Company => radioCompany,
+            ContactsToInclude.Opp => radioOpportunity,
+            _ => radioCurrentContact,
         };
 
         private ContactsToInclude Included() =>
-            bqs.Checked ? ContactsToInclude.CurrentContact : bqt.Checked ? ContactsToInclude.CurrentLookup : bqr.Checked ? ContactsToInclude.AllContacts
-            : bsd.Checked ? ContactsToInclude.Group : bvk.Checked ? ContactsToInclude.Company : bvm.Checked ? ContactsToInclude.Opp : ContactsToInclude.None;
+            radioCurrentContact.Checked ? ContactsToInclude.CurrentContact : radioCurrentLookup.Checked ? ContactsToInclude.CurrentLookup : radioAllContacts.Checked ? ContactsToInclude.AllContacts
+            : radioGroup.Checked ? ContactsToInclude.Group : radioCompany.Checked ? ContactsToInclude.Company : radioOpportunity.Checked ? ContactsToInclude.Opp : ContactsToInclude.None;
 
-        private ScheduleHistoryType HistoryKind => brn.Checked && brm.SelectedIndex >= 0 ? (ScheduleHistoryType)(brm.SelectedIndex + 1) : ScheduleHistoryType.None;
+        private ScheduleHistoryType HistoryKind => checkRecordHistory.Checked && comboHistoryType.SelectedIndex >= 0 ? (ScheduleHistoryType)(comboHistoryType.SelectedIndex + 1) : ScheduleHistoryType.None;
 
-        private List<string> Attachments() => brr.Items.Cast<object>().Select(Convert.ToString).ToList();
+        private List<string> Attachments() => listAttachments.Items.Cast<object>().Select(Convert.ToString).ToList();
 
         private ScheduleConfigItem ToConfigItem() => new ScheduleConfigItem
         {
             TemplatePath = TemplateFile,
             ContactsToInclude = Included(),
-            GroupName = bsd.Checked ? Convert.ToString(bsc.EditValue) : null,
-            StartTime = (bsf.EditValue == null ? DateTime.Today : bsf.DateTime.Date) + bse.Time.TimeOfDay,
-            Subject = bqg.Text,
-            CC = bqk.Text,
-            CCInitial = bqn.Checked,
-            BCC = bqi.Text,
-            BCCInitial = bqp.Checked,
-            ChangeReplyTo = brg.Checked,
-            ReplyToAddress = brf.Text,
-            SplitInBatches = bqz.Checked,
-            BatchSize = brd.Value,
-            BatchDelay = bqy.Value,
+            GroupName = radioGroup.Checked ? Convert.ToString(comboGroup.EditValue) : null,
+            StartTime = (dateStart.EditValue == null ? DateTime.Today : dateStart.DateTime.Date) + timeStart.Time.TimeOfDay,
+            Subject = textSubject.Text,
+            CC = textCc.Text,
+            CCInitial = checkCcInitial.Checked,
+            BCC = textBcc.Text,
+            BCCInitial = checkBccInitial.Checked,
+            ChangeReplyTo = checkReplyTo.Checked,
+            ReplyToAddress = textReplyTo.Text,
+            SplitInBatches = checkSplitInBatches.Checked,
+            BatchSize = spinBatchSize.Value,
+            BatchDelay = spinBatchDelay.Value,
             Attachments = Attachments(),
-            RecordHistory = brn.Checked,
-            Details = brv.Text,
+            RecordHistory = checkRecordHistory.Checked,
+            Details = memoHistoryDetails.Text,
             ScheduleHistoryType = HistoryKind,
             FromStationery = FromStationery,
-            StationeryMessageText = FromStationery ? bsk.Text : null,
+            StationeryMessageText = FromStationery ? richEditMessage.Text : null,
         };
 
-        private void bvr(object sender, EventArgs e)
+        private void MergeForm_Load(object sender, EventArgs e)
         {
             // Word and PDF have no subject, reply-to, attachments, message or schedule; they need an output place.
-            bry.Visible = bpz.Visible = bqv.Visible = brq.Visible = IsEmail;
-            bsj.Visible = IsEmail && FromStationery;
-            brh.Visible = !IsEmail;
-            Fill(bsc, Framework.Groups.GetGroups(null));
-            Fill(bvj, Framework.Companies.GetCompanies(null));
-            Fill(bvl, Framework.Opportunities.GetOpportunities(null));
-            Preselect(bsd, bsc, GroupName);
-            Preselect(bvk, bvj, Company_Name);
-            Preselect(bvm, bvl, OpportunityName);
+            pageSchedule.Visible = pageSubject.Visible = pageReplyToAndBatches.Visible = pageAttachments.Visible = IsEmail;
+            pageMessage.Visible = IsEmail && FromStationery;
+            panelOutput.Visible = !IsEmail;
+            Fill(comboGroup, Framework.Groups.GetGroups(null));
+            Fill(comboCompany, Framework.Companies.GetCompanies(null));
+            Fill(comboOpportunity, Framework.Opportunities.GetOpportunities(null));
+            Preselect(radioGroup, comboGroup, GroupName);
+            Preselect(radioCompany, comboCompany, Company_Name);
+            Preselect(radioOpportunity, comboOpportunity, OpportunityName);
             if (SendEmailBlast)
             {
                 BeginInvoke(new Action(SendBlast));
@@ -271,8 +271,8 @@ namespace Mailmerge4Act.Plugin
         // A scheduled blast: straight to the progress page, then closed.
         private void SendBlast()
         {
-            bsa.Checked = true;
-            bpx.SelectedPage = bqd;
+            checkSendNow.Checked = true;
+            wizardControl.SelectedPage = pageProgress;
             Close();
         }
 
@@ -281,12 +281,12 @@ namespace Mailmerge4Act.Plugin
             ApplicationState state = app.ApplicationState;
             IEnumerable<Contact> list =
                 ContactIdsForEmailBlast != null ? Framework.Contacts.GetContactsByID(null, ContactIdsForEmailBlast.ToArray())
-                : bqs.Checked ? Framework.Contacts.GetContactAsContactList(state.CurrentContact)
-                : bqt.Checked ? state.CurrentContactList
-                : bqr.Checked ? Framework.Contacts.GetContacts(null)
-                : bsd.Checked ? Members(Framework.Groups.GetGroups(null), bsc)
-                : bvk.Checked ? Members(Framework.Companies.GetCompanies(null), bvj)
-                : bvm.Checked ? Members(Framework.Opportunities.GetOpportunities(null), bvl) : null;
+                : radioCurrentContact.Checked ? Framework.Contacts.GetContactAsContactList(state.CurrentContact)
+                : radioCurrentLookup.Checked ? state.CurrentContactList
+                : radioAllContacts.Checked ? Framework.Contacts.GetContacts(null)
+                : radioGroup.Checked ? Members(Framework.Groups.GetGroups(null), comboGroup)
+                : radioCompany.Checked ? Members(Framework.Companies.GetCompanies(null), comboCompany)
+                : radioOpportunity.Checked ? Members(Framework.Opportunities.GetOpportunities(null), comboOpportunity) : null;
             return list?.ToList() ?? new List<Contact>();
         }
 
@@ -294,14 +294,14 @@ namespace Mailmerge4Act.Plugin
 
         private static T Chosen<T>(IEnumerable<T> owners, ComboBoxEdit combo) where T : ContactOwner => owners.FirstOrDefault(o => o.Name == Convert.ToString(combo.EditValue));
 
-        private void bvs(object sender, WizardPageChangingEventArgs e)
+        private void wizardControl_SelectedPageChanging(object sender, WizardPageChangingEventArgs e)
         {
-            if (e.Direction != Direction.Forward || e.PrevPage != bqq)
+            if (e.Direction != Direction.Forward || e.PrevPage != pageContacts)
             {
                 return;
             }
             contacts = SelectedContacts();
-            opportunity = bvm.Checked ? Chosen(Framework.Opportunities.GetOpportunities(null), bvl) : null;
+            opportunity = radioOpportunity.Checked ? Chosen(Framework.Opportunities.GetOpportunities(null), comboOpportunity) : null;
             if (contacts.Count == 0)
             {
                 if (!SendEmailBlast)
@@ -311,16 +311,16 @@ namespace Mailmerge4Act.Plugin
                 e.Cancel = true;
                 return;
             }
-            if (!IsEmail && brj.Text.Length == 0)
+            if (!IsEmail && textOutputPath.Text.Length == 0)
             {
-                bwg(bri, EventArgs.Empty);
-                e.Cancel = brj.Text.Length == 0;
+                buttonBrowse_Click(buttonBrowse, EventArgs.Empty);
+                e.Cancel = textOutputPath.Text.Length == 0;
             }
         }
 
-        private void bvw(object sender, WizardPageChangedEventArgs e)
+        private void wizardControl_SelectedPageChanged(object sender, WizardPageChangedEventArgs e)
         {
-            if (e.Page == bqd)
+            if (e.Page == pageProgress)
             {
                 Run();
             }
@@ -330,7 +330,7 @@ namespace Mailmerge4Act.Plugin
         {
             running = true;
             sent = skipped = failed = 0;
-            bqf.Properties.Maximum = contacts.Count;
+            progressBar.Properties.Maximum = contacts.Count;
             string done = null;
             try
             {
@@ -341,9 +341,9 @@ namespace Mailmerge4Act.Plugin
                 else if (!IsEmail)
                 {
                     MergeDocument();
-                    done = string.Format("{0} merged: {1}", sent, brj.Text);
+                    done = string.Format("{0} merged: {1}", sent, textOutputPath.Text);
                 }
-                else if (brz.Checked)
+                else if (checkSendLater.Checked)
                 {
                     done = string.Format("Scheduled for {0}", Schedule().StartTime);
                 }
@@ -362,14 +362,14 @@ namespace Mailmerge4Act.Plugin
                 }
             }
             running = false;
-            bqa.FinishText = done ?? string.Empty;
-            bpx.SelectedPage = bqa;
+            pageCompletion.FinishText = done ?? string.Empty;
+            wizardControl.SelectedPage = pageCompletion;
         }
 
         private void Progress(int done)
         {
-            bqf.Position = done;
-            bsi.Text = Strings.ProgressOperatorText + done + Strings.ProgressMiddleText + contacts.Count + Strings.ProgressCompleteText;
+            progressBar.Position = done;
+            labelProgress.Text = Strings.ProgressOperatorText + done + Strings.ProgressMiddleText + contacts.Count + Strings.ProgressCompleteText;
             Application.DoEvents();
         }
 
@@ -383,7 +383,7 @@ namespace Mailmerge4Act.Plugin
             var server = new RichEditDocumentServer();
             if (FromStationery)
             {
-                server.Text = bsk.Text;
+                server.Text = richEditMessage.Text;
             }
             else if (IsHTMLMerge)
             {
@@ -412,11 +412,11 @@ namespace Mailmerge4Act.Plugin
             {
                 if (mergeType == MergeType.PDF)
                 {
-                    merged.ExportToPdf(brj.Text);
+                    merged.ExportToPdf(textOutputPath.Text);
                 }
                 else
                 {
-                    merged.SaveDocument(brj.Text, DocumentFormat.Doc);
+                    merged.SaveDocument(textOutputPath.Text, DocumentFormat.Doc);
                 }
                 Framework.BatchMode = true;
                 try
@@ -469,7 +469,7 @@ namespace Mailmerge4Act.Plugin
             try
             {
                 using (RichEditDocumentServer template = Template())
-                using (var subject = new RichEditDocumentServer { Text = bqg.Text })
+                using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
                 {
                     foreach (Contact contact in contacts)
                     {
@@ -484,9 +484,9 @@ namespace Mailmerge4Act.Plugin
                             skipped++;
                             continue;
                         }
-                        if (bqz.Checked && inBatch >= brd.Value)
+                        if (checkSplitInBatches.Checked && inBatch >= spinBatchSize.Value)
                         {
-                            Wait(bqy.Value);
+                            Wait(spinBatchDelay.Value);
                             inBatch = 0;
                         }
                         inBatch++;
@@ -520,17 +520,17 @@ namespace Mailmerge4Act.Plugin
             email.SetHtmlBody(html);
             addresses.ForEach(a => email.AddTo(contact.FullName, a));
             // A checked CC or BCC box ("initial") copies only the first message sent.
-            if (!bqn.Checked || sent == 0)
+            if (!checkCcInitial.Checked || sent == 0)
             {
-                Split(bqk.Text).ForEach(a => email.AddCC(string.Empty, a));
+                Split(textCc.Text).ForEach(a => email.AddCC(string.Empty, a));
             }
-            if (!bqp.Checked || sent == 0)
+            if (!checkBccInitial.Checked || sent == 0)
             {
-                Split(bqi.Text).ForEach(a => email.AddBcc(string.Empty, a));
+                Split(textBcc.Text).ForEach(a => email.AddBcc(string.Empty, a));
             }
-            if (brg.Checked && brf.Text.Trim().Length > 0)
+            if (checkReplyTo.Checked && textReplyTo.Text.Trim().Length > 0)
             {
-                email.ReplyTo = brf.Text.Trim();
+                email.ReplyTo = textReplyTo.Text.Trim();
             }
             Attachments().ForEach(f => email.AddFileAttachment(f));
             return email;
@@ -597,7 +597,7 @@ namespace Mailmerge4Act.Plugin
             {
                 return;
             }
-            string details = kind == ScheduleHistoryType.SubjectAndDetails ? brv.Text : kind >= ScheduleHistoryType.SubjectAndBody ? body() : string.Empty;
+            string details = kind == ScheduleHistoryType.SubjectAndDetails ? memoHistoryDetails.Text : kind >= ScheduleHistoryType.SubjectAndBody ? body() : string.Empty;
             if (kind == ScheduleHistoryType.SubjectBodyAndAttachments)
             {
                 details = string.Join(Environment.NewLine, new[] { details }.Concat(Attachments().Select(Path.GetFileName)));
@@ -610,83 +610,83 @@ namespace Mailmerge4Act.Plugin
             { string.Empty, Helper().CreateMergeTableNoData().Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToList() },
         };
 
-        private void bwe(object sender, EventArgs e) => bra.Enabled = bqz.Checked;
-        private void bwf(object sender, EventArgs e) => brf.Enabled = brg.Checked;
-        private void bwn(object sender, EventArgs e) => bvj.Enabled = bvk.Checked;
-        private void bwo(object sender, EventArgs e) => bvl.Enabled = bvm.Checked;
-        private void bwp(object sender, EventArgs e) => bsc.Enabled = bsd.Checked;
-        private void bwq(object sender, EventArgs e) => bsh.Enabled = brz.Checked;
-        private void bwj(object sender, EventArgs e) => bru.Visible = HistoryKind == ScheduleHistoryType.SubjectAndDetails;
-        private void bwl(object sender, CancelEventArgs e) => stopping = true;
-        private void bwk(object sender, CancelEventArgs e) { }
-        private void bvq(object sender, EventArgs e) { }
-        private void bwr(object sender, EventArgs e) { }
+        private void checkSplitInBatches_CheckedChanged(object sender, EventArgs e) => groupBatches.Enabled = checkSplitInBatches.Checked;
+        private void checkReplyTo_CheckedChanged(object sender, EventArgs e) => textReplyTo.Enabled = checkReplyTo.Checked;
+        private void radioCompany_CheckedChanged(object sender, EventArgs e) => comboCompany.Enabled = radioCompany.Checked;
+        private void radioOpportunity_CheckedChanged(object sender, EventArgs e) => comboOpportunity.Enabled = radioOpportunity.Checked;
+        private void radioGroup_CheckedChanged(object sender, EventArgs e) => comboGroup.Enabled = radioGroup.Checked;
+        private void checkSendLater_CheckedChanged(object sender, EventArgs e) => panelSendLater.Enabled = checkSendLater.Checked;
+        private void comboHistoryType_SelectedIndexChanged(object sender, EventArgs e) => panelHistoryDetails.Visible = HistoryKind == ScheduleHistoryType.SubjectAndDetails;
+        private void wizardControl_CancelClick(object sender, CancelEventArgs e) => stopping = true;
+        private void wizardControl_FinishClick(object sender, CancelEventArgs e) { }
+        private void pageSubject_Click(object sender, EventArgs e) { }
+        private void wizardControl_Click(object sender, EventArgs e) { }
 
-        private void bwu(object sender, FormClosingEventArgs e)
+        private void MergeForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing while sending stops after the current message; the wizard then shows what was done.
             stopping = true;
             e.Cancel = running;
         }
 
-        private void bwg(object sender, EventArgs e)
+        private void buttonBrowse_Click(object sender, EventArgs e)
         {
-            using (var dialog = new SaveFileDialog { DefaultExt = mergeType == MergeType.PDF ? "pdf" : "doc", FileName = brj.Text })
+            using (var dialog = new SaveFileDialog { DefaultExt = mergeType == MergeType.PDF ? "pdf" : "doc", FileName = textOutputPath.Text })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    brj.Text = dialog.FileName;
+                    textOutputPath.Text = dialog.FileName;
                 }
             }
         }
 
-        private void bwh(object sender, EventArgs e)
+        private void buttonAddAttachment_Click(object sender, EventArgs e)
         {
             using (var dialog = new OpenFileDialog { Multiselect = true })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    brr.Items.AddRange(dialog.FileNames);
+                    listAttachments.Items.AddRange(dialog.FileNames);
                 }
             }
         }
 
-        private void bwi(object sender, EventArgs e)
+        private void buttonRemoveAttachment_Click(object sender, EventArgs e)
         {
-            foreach (object file in brr.SelectedItems.Cast<object>().ToList())
+            foreach (object file in listAttachments.SelectedItems.Cast<object>().ToList())
             {
-                brr.Items.Remove(file);
+                listAttachments.Items.Remove(file);
             }
         }
 
         // Inserts merge fields into the subject.
-        private void bwm(object sender, EventArgs e)
+        private void buttonInsertSubjectField_Click(object sender, EventArgs e)
         {
-            using (var subject = new RichEditDocumentServer { Text = bqg.Text })
+            using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
             using (var picker = new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = subject.Document })
             {
                 picker.ShowDialog(this);
-                bqg.Text = subject.Text;
+                textSubject.Text = subject.Text;
             }
         }
 
         // Inserts merge fields into the message at its caret.
-        private void bws(object sender, ItemClickEventArgs e) => new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = bsk.Document }.Show(this);
+        private void insertFieldItem_ItemClick(object sender, ItemClickEventArgs e) => new MergeFieldForm { TablesAndFields = TablesAndFields(), Document = richEditMessage.Document }.Show(this);
 
         // Takes the message from pasted HTML.
-        private void bwt(object sender, ItemClickEventArgs e)
+        private void importHtmlItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             using (var input = new HTMLInputForm())
             {
                 if (input.ShowDialog(this) == DialogResult.OK)
                 {
-                    bsk.HtmlText = input.HtmlTextBox.Text;
+                    richEditMessage.HtmlText = input.HtmlTextBox.Text;
                 }
             }
         }
 
         // Shows the first chosen contact's merged message.
-        private void bwv(object sender, EventArgs e)
+        private void buttonPreview_Click(object sender, EventArgs e)
         {
             Contact first = contacts.FirstOrDefault();
             if (first == null)
@@ -695,164 +695,164 @@ namespace Mailmerge4Act.Plugin
             }
             DataTable row = Rows(new[] { first });
             using (RichEditDocumentServer template = Template())
-            using (var subject = new RichEditDocumentServer { Text = bqg.Text })
+            using (var subject = new RichEditDocumentServer { Text = textSubject.Text })
             {
                 MessageBox.Show(Merge(template, row).Text, IsEmail ? Merge(subject, row).Text : first.FullName);
             }
         }
 
         // The layout's one-line helpers.
-        internal static void bxj(object c, bool f) => ((Control)c).Visible = f;
-        internal static void bxn(object c, bool f) => ((BaseWizardPage)c).Visible = f;
-        internal static object bxo(object c) => ((TextEdit)c).Properties;
-        internal static void bxr(object c, object f) => ((Control)c).Text = (string)f;
-        internal static void bxs(object c, bool f) => ((Control)c).Enabled = f;
-        internal static void byf(object c, bool f) => ((RadioButton)c).Checked = f;
-        internal static void cam(object c, object f) => c.GetType().GetProperty("EditValue").SetValue(c, f);
-        internal static object can(object c) => ((ProgressBarControl)c).Properties;
-        internal static object cej(object c) => ((WizardControl)c).Pages;
-        internal static object cic(object c) => ((ComboBoxEdit)c).Properties;
-        internal static object cid(object c) => ((RepositoryItemComboBox)c).Items;
-        internal static void cie(object c, object[] f) => ((ComboBoxItemCollection)c).AddRange(f);
-        internal static Type cii(RuntimeTypeHandle h) => Type.GetTypeFromHandle(h);
-        internal static void cij(object c) => ((ISupportInitialize)c).BeginInit();
-        internal static void cik(object c) => ((Control)c).SuspendLayout();
-        internal static object cil(object c) => ((CheckEdit)c).Properties;
-        internal static object cim(object c) => ((SpinEdit)c).Properties;
-        internal static object cin(object c) => ((MemoEdit)c).Properties;
-        internal static object cio(object c) => ((TimeEdit)c).Properties;
-        internal static object cip(object c) => ((DateEdit)c).Properties;
-        internal static object ciq(object c) => ((RepositoryItemDateEdit)c).CalendarTimeProperties;
-        internal static void cir(object c) => ((Control)c).SuspendLayout();
-        internal static void cis(object c, DefaultBoolean f) => ((RibbonPageGroup)c).CaptionButtonVisible = f;
-        internal static object cit(object c) => ((RibbonPageGroup)c).ImageOptions;
-        internal static object ciu(object c, object f) => ((ComponentResourceManager)c).GetObject((string)f);
-        internal static void civ(object c, object f) => ((ImageOptions)c).Image = (Image)f;
-        internal static object ciw(object c) => ((RibbonPageGroup)c).ItemLinks;
-        internal static void cix(object c, object f) => ((BarItemLinkCollection)c).Add((BarItem)f);
-        internal static void ciy(object c, object f) => ((RibbonPageGroup)c).Name = (string)f;
-        internal static object ciz(object c) => ((RibbonGalleryBarItem)c).Gallery;
-        internal static void cja(object c, int f) => ((RibbonGallery)c).ColumnCount = f;
-        internal static object cjb(object c) => ((RibbonGallery)c).Groups;
-        internal static void cjc(object c, GalleryItemGroup[] f) => ((GalleryItemGroupCollection)c).AddRange(f);
-        internal static void cjd(object c, Size f) => ((RibbonGallery)c).ImageSize = f;
-        internal static void cje(object c, int f) => ((BarItem)c).Id = f;
-        internal static void cjf(object c, object f) => ((BarItem)c).Name = (string)f;
-        internal static void cjg(object c, object f) => ((RibbonPage)c).Name = (string)f;
-        internal static void cjh(object c, object f) => ((RibbonPage)c).Text = (string)f;
-        internal static object cji(object c) => ((Control)c).Controls;
-        internal static void cjj(object c, object f) => ((Control.ControlCollection)c).Add((Control)f);
-        internal static void cjk(object c, DockStyle f) => ((Control)c).Dock = f;
-        internal static void cjl(object c, object f) => ((Control)c).Name = (string)f;
-        internal static void cjm(object c, BaseWizardPage[] f) => ((WizardPageCollection)c).AddRange(f);
-        internal static void cjn(object c, Size f) => ((Control)c).Size = f;
-        internal static void cjo(object c, object f) => ((WizardControl)c).SelectedPageChanged += (WizardPageChangedEventHandler)f;
-        internal static void cjp(object c, object f) => ((WizardControl)c).SelectedPageChanging += (WizardPageChangingEventHandler)f;
-        internal static void cjq(object c, object f) => ((WizardControl)c).CancelClick += (CancelEventHandler)f;
-        internal static void cjr(object c, object f) => ((WizardControl)c).FinishClick += (CancelEventHandler)f;
-        internal static void cjs(object c, object f) => ((Control)c).Click += (EventHandler)f;
-        internal static void cjt(object c, Size f) => ((Control)c).Size = f;
-        internal static void cju(object c, object f) => ((WizardPage)c).DescriptionText = (string)f;
-        internal static void cjv(object c, Point f) => ((Control)c).Location = f;
-        internal static void cjw(object c, int f) => ((Control)c).TabIndex = f;
-        internal static void cjx(object c, object f) => ((RepositoryItemCheckEdit)c).Caption = (string)f;
-        internal static void cjy(object c, object f) => c.GetType().GetProperty("MenuManager").SetValue(c, f);
-        internal static BarItem cjz(object c) => ((RibbonControl)c).ExpandCollapseItem;
-        internal static object cka(object c) => ((RibbonControl)c).Items;
-        internal static BarItem ckb(object c) => ((RibbonControl)c).SearchEditItem;
-        internal static void ckc(object c, BarItem[] f) => ((BarItems)c).AddRange(f);
-        internal static void ckd(object c, int f) => ((RibbonControl)c).MaxItemId = f;
-        internal static object cke(object c) => ((RibbonControl)c).OptionsPageCategories;
-        internal static void ckf(object c, bool f) => ((RibbonPageCategoryOptions)c).ShowCaptions = f;
-        internal static void ckg(object c, RibbonControlStyle f) => ((RibbonControl)c).RibbonStyle = f;
-        internal static void ckh(object c, DefaultBoolean f) => ((RibbonControl)c).ShowApplicationButton = f;
-        internal static void cki(object c, DefaultBoolean f) => ((RibbonControl)c).ShowDisplayOptionsMenuButton = f;
-        internal static void ckj(object c, DefaultBoolean f) => ((RibbonControl)c).ShowExpandCollapseButton = f;
-        internal static void ckk(object c, ShowPageHeadersMode f) => ((RibbonControl)c).ShowPageHeadersMode = f;
-        internal static void ckl(object c, bool f) => ((RibbonControl)c).ShowQatLocationSelector = f;
-        internal static void ckm(object c, bool f) => ((RibbonControl)c).ShowToolbarCustomizeItem = f;
-        internal static object ckn(object c) => ((RibbonControl)c).Toolbar;
-        internal static void cko(object c, bool f) => ((RibbonQuickAccessToolbar)c).ShowCustomizeItem = f;
-        internal static void ckp(object c, bool f) => ((BaseWizardPage)c).AllowBack = f;
-        internal static void ckq(object c, object f) => ((CompletionWizardPage)c).FinishText = (string)f;
-        internal static void ckr(object c, object f) => ((CompletionWizardPage)c).ProceedText = (string)f;
-        internal static void cks(object c, bool f) => ((BaseWizardPage)c).AllowCancel = f;
-        internal static void ckt(object c, bool f) => ((BaseWizardPage)c).AllowFinish = f;
-        internal static void cku(object c, bool f) => ((BaseWizardPage)c).AllowNext = f;
-        internal static void ckv(object c, AnchorStyles f) => ((Control)c).Anchor = f;
-        internal static void ckw(object c, bool f) => ((Control)c).AutoSize = f;
-        internal static void ckx(object c, Font f) => ((Control)c).Font = f;
-        internal static object cky(object c) => ((RepositoryItemButtonEdit)c).Buttons;
-        internal static void ckz(object c, EditorButton[] f) => ((EditorButtonCollection)c).AddRange(f);
-        internal static void cla(object c, bool f) => ((RepositoryItemComboBox)c).ImmediatePopup = f;
-        internal static void clb(object c, TextEditStyles f) => ((RepositoryItemButtonEdit)c).TextEditStyle = f;
-        internal static void clc(object c, bool f) => ((ButtonBase)c).UseVisualStyleBackColor = f;
-        internal static void cld(object c, object f) => ((RadioButton)c).CheckedChanged += (EventHandler)f;
-        internal static void cle(object c, bool f) => ((Control)c).TabStop = f;
-        internal static void clf(object c, object f) => ((CheckEdit)c).CheckedChanged += (EventHandler)f;
-        internal static object clg(object c) => ((LabelControl)c).Appearance;
-        internal static void clh(object c, Font f) => ((AppearanceObject)c).Font = f;
-        internal static object cli(object c) => ((AppearanceObject)c).Options;
-        internal static void clj(object c, bool f) => ((AppearanceOptions)c).UseFont = f;
-        internal static void clk(object c, decimal f) => ((RepositoryItemSpinEdit)c).MaxValue = f;
-        internal static void cll(object c, decimal f) => ((RepositoryItemSpinEdit)c).MinValue = f;
-        internal static void clm(object c, object f) => ((ComboBox)c).SelectedIndexChanged += (EventHandler)f;
-        internal static void cln(object c, bool f) => ((LabelControl)c).AutoSize = f;
-        internal static object clo(object c) => ((RepositoryItemTextEdit)c).Mask;
-        internal static void clp(object c, object f) => ((DevExpress.XtraEditors.Mask.MaskProperties)c).EditMask = (string)f;
-        internal static void clq(object c, CheckStyles f) => ((RepositoryItemCheckEdit)c).CheckStyle = f;
-        internal static void clr(object c, int f) => ((RepositoryItemCheckEdit)c).RadioGroupIndex = f;
-        internal static void cls(object c, bool f) => ((Control)c).TabStop = f;
-        internal static void clt(object c, bool f) => ((RibbonControl)c).AllowMinimizeRibbon = f;
-        internal static object clu(object c) => ((RibbonControl)c).Pages;
-        internal static void clv(object c, RibbonPage[] f) => ((RibbonPageCollection)c).AddRange(f);
-        internal static object clw(object c) => ((RibbonControl)c).RepositoryItems;
-        internal static void clx(object c, RepositoryItem[] f) => ((List<RepositoryItem>)c).AddRange(f);
-        internal static void cly(object c, RibbonQuickAccessToolbarLocation f) => ((RibbonControl)c).ToolbarLocation = f;
-        internal static object clz(object c) => ((BarLinkContainerItem)c).ItemLinks;
-        internal static void cma(object c, object f, object k) => ((BarItemLinkCollection)c).Add((BarItem)f, (string)k);
-        internal static void cmb(object c, object f) => ((BarItem)c).Tag = f;
-        internal static void cmc(object c, object f) => ((BarEditItem)c).Edit = (RepositoryItem)f;
-        internal static void cmd(object c, bool f) => ((RepositoryItem)c).AutoHeight = f;
-        internal static void cme(object c, object f) => ((RepositoryItem)c).Name = (string)f;
-        internal static void cmf(object c, object f) => ((DevExpress.XtraRichEdit.Design.RepositoryItemRichEditFontSizeEdit)c).Control = (RichEditControl)f;
-        internal static void cmg(object c, object f) => ((RichEditControl)c).MenuManager = (DevExpress.Utils.Menu.IDXMenuManager)f;
-        internal static object cmh(object c) => ((RichEditControl)c).Options;
-        internal static object cmi(object c) => ((RichEditControlOptions)c).HorizontalRuler;
-        internal static void cmj(object c, RichEditRulerVisibility f) => ((RulerOptions)c).Visibility = f;
-        internal static object cmk(object c) => ((RichEditControlOptions)c).VerticalRuler;
-        internal static object cml(object c) => ((BarLinkContainerItem)c).LinksPersistInfo;
-        internal static void cmm(object c, LinkPersistInfo[] f) => ((LinksInfo)c).AddRange(f);
-        internal static void cmn(object c, object f) => ((BarItem)c).Caption = (string)f;
-        internal static object cmo(object c) => ((BarItem)c).ImageOptions;
-        internal static void cmp(object c, object f) => ((ImageOptions)c).LargeImage = (Image)f;
-        internal static void cmq(object c, RibbonItemStyles f) => ((BarItem)c).RibbonStyle = f;
-        internal static void cmr(object c, object f) => ((BarItem)c).ItemClick += (ItemClickEventHandler)f;
-        internal static object cms(object c) => ((RibbonPage)c).Groups;
-        internal static void cmt(object c, RibbonPageGroup[] f) => ((RibbonPageGroupCollection)c).AddRange(f);
-        internal static void cmu(object c, ReduceOperationBehavior f) => ((ReduceOperation)c).Behavior = f;
-        internal static void cmv(object c, object f) => ((ReduceOperation)c).GroupName = (string)f;
-        internal static void cmw(object c, int f) => ((ReduceOperation)c).ItemLinkIndex = f;
-        internal static void cmx(object c, int f) => ((ReduceOperation)c).ItemLinksCount = f;
-        internal static void cmy(object c, ReduceOperationType f) => ((ReduceOperation)c).Operation = f;
-        internal static object cmz(object c) => ((RibbonPage)c).ReduceOperations;
-        internal static void cna(object c, object f) => ((List<ReduceOperation>)c).Add((ReduceOperation)f);
-        internal static void cnb(object c, object f) => ((RibbonPageGroup)c).Text = (string)f;
-        internal static void cnc(object c, SizeF f) => ((ContainerControl)c).AutoScaleDimensions = f;
-        internal static void cnd(object c, AutoScaleMode f) => ((ContainerControl)c).AutoScaleMode = f;
-        internal static void cne(object c, Size f) => ((Form)c).ClientSize = f;
-        internal static object cnf(object c) => ((Control)c).Controls;
-        internal static object cng(object c) => ((XtraForm)c).IconOptions;
-        internal static void cnh(object c, object f) => ((FormIconOptions)c).Icon = (Icon)f;
-        internal static void cni(object c, object f) => ((Control)c).Name = (string)f;
-        internal static void cnj(object c, object f) => ((RibbonForm)c).Ribbon = (RibbonControl)f;
-        internal static void cnk(object c, FormStartPosition f) => ((Form)c).StartPosition = f;
-        internal static void cnl(object c, object f) => ((Form)c).FormClosing += (FormClosingEventHandler)f;
-        internal static void cnm(object c, object f) => ((Form)c).Load += (EventHandler)f;
-        internal static void cnn(object c) => ((ISupportInitialize)c).EndInit();
-        internal static void cno(object c, bool f) => ((Control)c).ResumeLayout(f);
-        internal static void cnp(object c) => ((Control)c).PerformLayout();
-        internal static void cnq(object c, bool f) => ((Control)c).ResumeLayout(f);
-        internal static void cnr(object c) => ((Control)c).PerformLayout();
+        internal static void SetVisible(object c, bool f) => ((Control)c).Visible = f;
+        internal static void SetPageVisible(object c, bool f) => ((BaseWizardPage)c).Visible = f;
+        internal static object GetTextEditProperties(object c) => ((TextEdit)c).Properties;
+        internal static void SetControlText(object c, object f) => ((Control)c).Text = (string)f;
+        internal static void SetEnabled(object c, bool f) => ((Control)c).Enabled = f;
+        internal static void SetChecked(object c, bool f) => ((RadioButton)c).Checked = f;
+        internal static void SetEditValue(object c, object f) => c.GetType().GetProperty("EditValue").SetValue(c, f);
+        internal static object GetProgressBarProperties(object c) => ((ProgressBarControl)c).Properties;
+        internal static object GetWizardPages(object c) => ((WizardControl)c).Pages;
+        internal static object GetComboBoxProperties(object c) => ((ComboBoxEdit)c).Properties;
+        internal static object GetComboBoxItems(object c) => ((RepositoryItemComboBox)c).Items;
+        internal static void AddComboBoxItems(object c, object[] f) => ((ComboBoxItemCollection)c).AddRange(f);
+        internal static Type GetTypeFromHandle(RuntimeTypeHandle h) => Type.GetTypeFromHandle(h);
+        internal static void BeginInitialization(object c) => ((ISupportInitialize)c).BeginInit();
+        internal static void SuspendControlLayout(object c) => ((Control)c).SuspendLayout();
+        internal static object GetCheckEditProperties(object c) => ((CheckEdit)c).Properties;
+        internal static object GetSpinEditProperties(object c) => ((SpinEdit)c).Properties;
+        internal static object GetMemoEditProperties(object c) => ((MemoEdit)c).Properties;
+        internal static object GetTimeEditProperties(object c) => ((TimeEdit)c).Properties;
+        internal static object GetDateEditProperties(object c) => ((DateEdit)c).Properties;
+        internal static object GetCalendarTimeProperties(object c) => ((RepositoryItemDateEdit)c).CalendarTimeProperties;
+        internal static void SuspendFormLayout(object c) => ((Control)c).SuspendLayout();
+        internal static void SetCaptionButtonVisible(object c, DefaultBoolean f) => ((RibbonPageGroup)c).CaptionButtonVisible = f;
+        internal static object GetGroupImageOptions(object c) => ((RibbonPageGroup)c).ImageOptions;
+        internal static object GetResourceObject(object c, object f) => ((ComponentResourceManager)c).GetObject((string)f);
+        internal static void SetImage(object c, object f) => ((ImageOptions)c).Image = (Image)f;
+        internal static object GetGroupItemLinks(object c) => ((RibbonPageGroup)c).ItemLinks;
+        internal static void AddItemLink(object c, object f) => ((BarItemLinkCollection)c).Add((BarItem)f);
+        internal static void SetGroupName(object c, object f) => ((RibbonPageGroup)c).Name = (string)f;
+        internal static object GetGallery(object c) => ((RibbonGalleryBarItem)c).Gallery;
+        internal static void SetGalleryColumnCount(object c, int f) => ((RibbonGallery)c).ColumnCount = f;
+        internal static object GetGalleryGroups(object c) => ((RibbonGallery)c).Groups;
+        internal static void AddGalleryGroups(object c, GalleryItemGroup[] f) => ((GalleryItemGroupCollection)c).AddRange(f);
+        internal static void SetGalleryImageSize(object c, Size f) => ((RibbonGallery)c).ImageSize = f;
+        internal static void SetItemId(object c, int f) => ((BarItem)c).Id = f;
+        internal static void SetItemName(object c, object f) => ((BarItem)c).Name = (string)f;
+        internal static void SetPageName(object c, object f) => ((RibbonPage)c).Name = (string)f;
+        internal static void SetPageText(object c, object f) => ((RibbonPage)c).Text = (string)f;
+        internal static object GetControlCollection(object c) => ((Control)c).Controls;
+        internal static void AddControl(object c, object f) => ((Control.ControlCollection)c).Add((Control)f);
+        internal static void SetDock(object c, DockStyle f) => ((Control)c).Dock = f;
+        internal static void SetControlName(object c, object f) => ((Control)c).Name = (string)f;
+        internal static void AddWizardPages(object c, BaseWizardPage[] f) => ((WizardPageCollection)c).AddRange(f);
+        internal static void SetWizardSize(object c, Size f) => ((Control)c).Size = f;
+        internal static void AttachSelectedPageChanged(object c, object f) => ((WizardControl)c).SelectedPageChanged += (WizardPageChangedEventHandler)f;
+        internal static void AttachSelectedPageChanging(object c, object f) => ((WizardControl)c).SelectedPageChanging += (WizardPageChangingEventHandler)f;
+        internal static void AttachCancelClick(object c, object f) => ((WizardControl)c).CancelClick += (CancelEventHandler)f;
+        internal static void AttachFinishClick(object c, object f) => ((WizardControl)c).FinishClick += (CancelEventHandler)f;
+        internal static void AttachClick(object c, object f) => ((Control)c).Click += (EventHandler)f;
+        internal static void SetSize(object c, Size f) => ((Control)c).Size = f;
+        internal static void SetDescriptionText(object c, object f) => ((WizardPage)c).DescriptionText = (string)f;
+        internal static void SetLocation(object c, Point f) => ((Control)c).Location = f;
+        internal static void SetTabIndex(object c, int f) => ((Control)c).TabIndex = f;
+        internal static void SetCheckCaption(object c, object f) => ((RepositoryItemCheckEdit)c).Caption = (string)f;
+        internal static void SetMenuManager(object c, object f) => c.GetType().GetProperty("MenuManager").SetValue(c, f);
+        internal static BarItem GetExpandCollapseItem(object c) => ((RibbonControl)c).ExpandCollapseItem;
+        internal static object GetRibbonItems(object c) => ((RibbonControl)c).Items;
+        internal static BarItem GetSearchEditItem(object c) => ((RibbonControl)c).SearchEditItem;
+        internal static void AddRibbonItems(object c, BarItem[] f) => ((BarItems)c).AddRange(f);
+        internal static void SetMaxItemId(object c, int f) => ((RibbonControl)c).MaxItemId = f;
+        internal static object GetPageCategoryOptions(object c) => ((RibbonControl)c).OptionsPageCategories;
+        internal static void SetShowCategoryCaptions(object c, bool f) => ((RibbonPageCategoryOptions)c).ShowCaptions = f;
+        internal static void SetRibbonStyle(object c, RibbonControlStyle f) => ((RibbonControl)c).RibbonStyle = f;
+        internal static void SetShowApplicationButton(object c, DefaultBoolean f) => ((RibbonControl)c).ShowApplicationButton = f;
+        internal static void SetShowDisplayOptionsMenuButton(object c, DefaultBoolean f) => ((RibbonControl)c).ShowDisplayOptionsMenuButton = f;
+        internal static void SetShowExpandCollapseButton(object c, DefaultBoolean f) => ((RibbonControl)c).ShowExpandCollapseButton = f;
+        internal static void SetShowPageHeadersMode(object c, ShowPageHeadersMode f) => ((RibbonControl)c).ShowPageHeadersMode = f;
+        internal static void SetShowQatLocationSelector(object c, bool f) => ((RibbonControl)c).ShowQatLocationSelector = f;
+        internal static void SetShowToolbarCustomizeItem(object c, bool f) => ((RibbonControl)c).ShowToolbarCustomizeItem = f;
+        internal static object GetToolbar(object c) => ((RibbonControl)c).Toolbar;
+        internal static void SetShowCustomizeItem(object c, bool f) => ((RibbonQuickAccessToolbar)c).ShowCustomizeItem = f;
+        internal static void SetAllowBack(object c, bool f) => ((BaseWizardPage)c).AllowBack = f;
+        internal static void SetFinishText(object c, object f) => ((CompletionWizardPage)c).FinishText = (string)f;
+        internal static void SetProceedText(object c, object f) => ((CompletionWizardPage)c).ProceedText = (string)f;
+        internal static void SetAllowCancel(object c, bool f) => ((BaseWizardPage)c).AllowCancel = f;
+        internal static void SetAllowFinish(object c, bool f) => ((BaseWizardPage)c).AllowFinish = f;
+        internal static void SetAllowNext(object c, bool f) => ((BaseWizardPage)c).AllowNext = f;
+        internal static void SetAnchor(object c, AnchorStyles f) => ((Control)c).Anchor = f;
+        internal static void SetAutoSize(object c, bool f) => ((Control)c).AutoSize = f;
+        internal static void SetFont(object c, Font f) => ((Control)c).Font = f;
+        internal static object GetButtons(object c) => ((RepositoryItemButtonEdit)c).Buttons;
+        internal static void AddButtons(object c, EditorButton[] f) => ((EditorButtonCollection)c).AddRange(f);
+        internal static void SetImmediatePopup(object c, bool f) => ((RepositoryItemComboBox)c).ImmediatePopup = f;
+        internal static void SetTextEditStyle(object c, TextEditStyles f) => ((RepositoryItemButtonEdit)c).TextEditStyle = f;
+        internal static void SetUseVisualStyleBackColor(object c, bool f) => ((ButtonBase)c).UseVisualStyleBackColor = f;
+        internal static void AttachRadioCheckedChanged(object c, object f) => ((RadioButton)c).CheckedChanged += (EventHandler)f;
+        internal static void SetRadioTabStop(object c, bool f) => ((Control)c).TabStop = f;
+        internal static void AttachCheckEditCheckedChanged(object c, object f) => ((CheckEdit)c).CheckedChanged += (EventHandler)f;
+        internal static object GetLabelAppearance(object c) => ((LabelControl)c).Appearance;
+        internal static void SetAppearanceFont(object c, Font f) => ((AppearanceObject)c).Font = f;
+        internal static object GetAppearanceOptions(object c) => ((AppearanceObject)c).Options;
+        internal static void SetUseFont(object c, bool f) => ((AppearanceOptions)c).UseFont = f;
+        internal static void SetMaxValue(object c, decimal f) => ((RepositoryItemSpinEdit)c).MaxValue = f;
+        internal static void SetMinValue(object c, decimal f) => ((RepositoryItemSpinEdit)c).MinValue = f;
+        internal static void AttachSelectedIndexChanged(object c, object f) => ((ComboBox)c).SelectedIndexChanged += (EventHandler)f;
+        internal static void SetLabelAutoSize(object c, bool f) => ((LabelControl)c).AutoSize = f;
+        internal static object GetMask(object c) => ((RepositoryItemTextEdit)c).Mask;
+        internal static void SetEditMask(object c, object f) => ((DevExpress.XtraEditors.Mask.MaskProperties)c).EditMask = (string)f;
+        internal static void SetCheckStyle(object c, CheckStyles f) => ((RepositoryItemCheckEdit)c).CheckStyle = f;
+        internal static void SetRadioGroupIndex(object c, int f) => ((RepositoryItemCheckEdit)c).RadioGroupIndex = f;
+        internal static void SetCheckEditTabStop(object c, bool f) => ((Control)c).TabStop = f;
+        internal static void SetAllowMinimizeRibbon(object c, bool f) => ((RibbonControl)c).AllowMinimizeRibbon = f;
+        internal static object GetRibbonPages(object c) => ((RibbonControl)c).Pages;
+        internal static void AddRibbonPages(object c, RibbonPage[] f) => ((RibbonPageCollection)c).AddRange(f);
+        internal static object GetRepositoryItems(object c) => ((RibbonControl)c).RepositoryItems;
+        internal static void AddRepositoryItems(object c, RepositoryItem[] f) => ((List<RepositoryItem>)c).AddRange(f);
+        internal static void SetToolbarLocation(object c, RibbonQuickAccessToolbarLocation f) => ((RibbonControl)c).ToolbarLocation = f;
+        internal static object GetContainerItemLinks(object c) => ((BarLinkContainerItem)c).ItemLinks;
+        internal static void AddItemLinkWithKeyTip(object c, object f, object k) => ((BarItemLinkCollection)c).Add((BarItem)f, (string)k);
+        internal static void SetTag(object c, object f) => ((BarItem)c).Tag = f;
+        internal static void SetEdit(object c, object f) => ((BarEditItem)c).Edit = (RepositoryItem)f;
+        internal static void SetAutoHeight(object c, bool f) => ((RepositoryItem)c).AutoHeight = f;
+        internal static void SetRepositoryItemName(object c, object f) => ((RepositoryItem)c).Name = (string)f;
+        internal static void SetFontSizeEditControl(object c, object f) => ((DevExpress.XtraRichEdit.Design.RepositoryItemRichEditFontSizeEdit)c).Control = (RichEditControl)f;
+        internal static void SetRichEditMenuManager(object c, object f) => ((RichEditControl)c).MenuManager = (DevExpress.Utils.Menu.IDXMenuManager)f;
+        internal static object GetRichEditOptions(object c) => ((RichEditControl)c).Options;
+        internal static object GetHorizontalRuler(object c) => ((RichEditControlOptions)c).HorizontalRuler;
+        internal static void SetRulerVisibility(object c, RichEditRulerVisibility f) => ((RulerOptions)c).Visibility = f;
+        internal static object GetVerticalRuler(object c) => ((RichEditControlOptions)c).VerticalRuler;
+        internal static object GetLinksPersistInfo(object c) => ((BarLinkContainerItem)c).LinksPersistInfo;
+        internal static void AddLinksPersistInfo(object c, LinkPersistInfo[] f) => ((LinksInfo)c).AddRange(f);
+        internal static void SetCaption(object c, object f) => ((BarItem)c).Caption = (string)f;
+        internal static object GetItemImageOptions(object c) => ((BarItem)c).ImageOptions;
+        internal static void SetLargeImage(object c, object f) => ((ImageOptions)c).LargeImage = (Image)f;
+        internal static void SetItemRibbonStyle(object c, RibbonItemStyles f) => ((BarItem)c).RibbonStyle = f;
+        internal static void AttachItemClick(object c, object f) => ((BarItem)c).ItemClick += (ItemClickEventHandler)f;
+        internal static object GetPageGroups(object c) => ((RibbonPage)c).Groups;
+        internal static void AddPageGroups(object c, RibbonPageGroup[] f) => ((RibbonPageGroupCollection)c).AddRange(f);
+        internal static void SetReduceBehavior(object c, ReduceOperationBehavior f) => ((ReduceOperation)c).Behavior = f;
+        internal static void SetReduceGroupName(object c, object f) => ((ReduceOperation)c).GroupName = (string)f;
+        internal static void SetReduceItemLinkIndex(object c, int f) => ((ReduceOperation)c).ItemLinkIndex = f;
+        internal static void SetReduceItemLinksCount(object c, int f) => ((ReduceOperation)c).ItemLinksCount = f;
+        internal static void SetReduceOperationType(object c, ReduceOperationType f) => ((ReduceOperation)c).Operation = f;
+        internal static object GetReduceOperations(object c) => ((RibbonPage)c).ReduceOperations;
+        internal static void AddReduceOperation(object c, object f) => ((List<ReduceOperation>)c).Add((ReduceOperation)f);
+        internal static void SetGroupText(object c, object f) => ((RibbonPageGroup)c).Text = (string)f;
+        internal static void SetAutoScaleDimensions(object c, SizeF f) => ((ContainerControl)c).AutoScaleDimensions = f;
+        internal static void SetAutoScaleMode(object c, AutoScaleMode f) => ((ContainerControl)c).AutoScaleMode = f;
+        internal static void SetClientSize(object c, Size f) => ((Form)c).ClientSize = f;
+        internal static object GetFormControlCollection(object c) => ((Control)c).Controls;
+        internal static object GetIconOptions(object c) => ((XtraForm)c).IconOptions;
+        internal static void SetIcon(object c, object f) => ((FormIconOptions)c).Icon = (Icon)f;
+        internal static void SetFormName(object c, object f) => ((Control)c).Name = (string)f;
+        internal static void SetRibbonControl(object c, object f) => ((RibbonForm)c).Ribbon = (RibbonControl)f;
+        internal static void SetStartPosition(object c, FormStartPosition f) => ((Form)c).StartPosition = f;
+        internal static void AttachFormClosing(object c, object f) => ((Form)c).FormClosing += (FormClosingEventHandler)f;
+        internal static void AttachLoad(object c, object f) => ((Form)c).Load += (EventHandler)f;
+        internal static void EndInitialization(object c) => ((ISupportInitialize)c).EndInit();
+        internal static void ResumeControlLayout(object c, bool f) => ((Control)c).ResumeLayout(f);
+        internal static void PerformControlLayout(object c) => ((Control)c).PerformLayout();
+        internal static void ResumeFormLayout(object c, bool f) => ((Control)c).ResumeLayout(f);
+        internal static void PerformFormLayout(object c) => ((Control)c).PerformLayout();
     }
 }
