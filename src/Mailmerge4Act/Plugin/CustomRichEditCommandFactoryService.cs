@@ -10,7 +10,7 @@ namespace Mailmerge4Act.Plugin
     {
         private readonly IRichEditCommandFactoryService _previousService;
         private readonly RichEditControl _control;
-        private readonly string _evaluationMessage;
+        private readonly string _initialFolder;
 
         /// <summary>
         /// Only three command ids are replaced; every other id goes to the previously registered
@@ -18,31 +18,31 @@ namespace Mailmerge4Act.Plugin
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public CustomRichEditCommandFactoryService(RichEditControl control, IRichEditCommandFactoryService previousService,
-            string evaluationMessage)
+            string initialFolder)
         {
             Initialize();
             ehj(this);
             // Both arguments are checked before any field is set, so a null control or previous
-            // service fails construction. The evaluation message is not checked and may be null.
+            // service fails construction. The initial folder is not checked and may be null.
             ValidateNotNull(control, GetResourceText(55924));
             ValidateNotNull(previousService, GetResourceText(55942));
             _control = control;
             _previousService = previousService;
-            _evaluationMessage = evaluationMessage;
+            _initialFolder = initialFolder;
         }
             
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RichEditCommand CreateCommand(RichEditCommandId id)
         {
-            // Each request builds a new command object bound to the same control and message.
+            // Each request builds a new command object bound to the same control and folder.
             if (IsSameCommand(id, RichEditCommandId.FileSaveAs))
-                return new CustomSaveAsDocumentAsCommand(_control, _evaluationMessage);
+                return new CustomSaveAsDocumentAsCommand(_control, _initialFolder);
 
             if (IsSameCommand(id, RichEditCommandId.FileOpen))
-                return new CustomOpenDocumentCommand(_control, _evaluationMessage);
+                return new CustomOpenDocumentCommand(_control, _initialFolder);
 
             if (IsSameCommand(id, RichEditCommandId.FileSave))
-                return new CustomSaveDocumentCommand(_control, _evaluationMessage);
+                return new CustomSaveDocumentCommand(_control, _initialFolder);
 
             // Whatever the wrapped factory returns is cast to RichEditCommand, including a null
             // result.
@@ -59,10 +59,10 @@ namespace Mailmerge4Act.Plugin
             return ResourceLoader.StringResources.fmr(resourceId);
         }
 
-        internal static void ValidateNotNull(object c, object f) => Guard.ArgumentNotNull(c, (string) f);
+        internal static void ValidateNotNull(object value, object name) => Guard.ArgumentNotNull(value, (string) name);
 
-        internal static bool IsSameCommand(RichEditCommandId c, RichEditCommandId f) => c == f;
+        internal static bool IsSameCommand(RichEditCommandId id, RichEditCommandId other) => id == other;
 
-        internal static object CreateInnerCommand(object c, RichEditCommandId f) => ((IRichEditCommandFactoryService) c).CreateCommand(f);
+        internal static object CreateInnerCommand(object service, RichEditCommandId id) => ((IRichEditCommandFactoryService) service).CreateCommand(id);
     }
 }

@@ -37,7 +37,7 @@ namespace Mailmerge4Act.Plugin
 		private RichEditBarController richEditBarController;
 
 		/// <summary>The templates folder the open and save dialogs start in.</summary>
-		private string documentPath;
+		private string templatesFolder;
 
 		/// <summary>The merge-field picker shown beside the editor.</summary>
 		private MergeFieldForm mergeFieldForm;

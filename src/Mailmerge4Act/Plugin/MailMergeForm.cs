@@ -30,17 +30,17 @@ namespace Mailmerge4Act.Plugin
 		#region [ Class .cstor ]
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public MailMergeForm(string uri)
+		public MailMergeForm(string templatesFolder)
 		{
 			this.mergeFieldForm = new();
 
 			this.InitializeComponent();
 
-			this.documentPath = uri;
+			this.templatesFolder = templatesFolder;
 
 			// Wraps the control's existing command factory so the default commands stay available
 			// while the path is passed on to the custom commands.
-			CustomRichEditCommandFactoryService customCommandFactory = new(this.richEditControl, this.richEditControl.GetService<IRichEditCommandFactoryService>(), evaluationMessage: uri);
+			CustomRichEditCommandFactoryService customCommandFactory = new(this.richEditControl, this.richEditControl.GetService<IRichEditCommandFactoryService>(), initialFolder: templatesFolder);
 			this.richEditControl.ReplaceService<IRichEditCommandFactoryService>(customCommandFactory);
 		}
 
@@ -74,7 +74,7 @@ namespace Mailmerge4Act.Plugin
 				// without saving.
 				if(MessageBox.Show(text: Translations.English.xtraMessageBoxSaveTemplate, caption: Translations.English.MarkForm, buttons: MessageBoxButtons.YesNo, icon: MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					new CustomSaveDocumentCommand(this.richEditControl, this.documentPath).Execute();
+					new CustomSaveDocumentCommand(this.richEditControl, this.templatesFolder).Execute();
 					e.Cancel = this.richEditControl.Modified;
 				}
 			}
@@ -96,7 +96,7 @@ namespace Mailmerge4Act.Plugin
 
 			if(this.Open)
 			{
-				new CustomOpenDocumentCommand(this.richEditControl, this.documentPath).Execute();
+				new CustomOpenDocumentCommand(this.richEditControl, this.templatesFolder).Execute();
 			}
 
 			this.mergeFieldForm = new();
