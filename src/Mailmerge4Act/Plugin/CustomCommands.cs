@@ -44,8 +44,8 @@ namespace Mailmerge4Act.Plugin
         #region Save Document using RichEdit SaveFileDialog
         protected override void ExecuteCore()
         {
-            var ci = ((RichEditControl)Control);
-            string currentPath = ci.Options.DocumentSaveOptions.CurrentFileName;
+            var richEditor = ((RichEditControl)Control);
+            string currentPath = richEditor.Options.DocumentSaveOptions.CurrentFileName;
             // Only a path that still exists on disk is reused; a blank path or a deleted file
             // falls through to the dialog below.
             if (File.Exists(currentPath))
@@ -53,7 +53,7 @@ namespace Mailmerge4Act.Plugin
                 ((RichEditControl)Control).SaveDocument(currentPath, DocumentFormat.Undefined);
                 // Clearing Modified marks the document as saved so no unsaved-changes prompt
                 // follows.
-                ci.Modified = false;
+                richEditor.Modified = false;
                 return;
             }
 
@@ -75,7 +75,7 @@ namespace Mailmerge4Act.Plugin
                 ((RichEditControl)Control).SaveDocument(saveFile.FileName, DocumentFormat.Undefined);
                 // Modified is only cleared when the user confirms; cancelling leaves the document
                 // marked as changed.
-                ci.Modified = false;
+                richEditor.Modified = false;
             }                
         }
         #endregion
@@ -104,11 +104,11 @@ namespace Mailmerge4Act.Plugin
             {
                 ((RichEditControl)Control).LoadDocumentTemplate(openFile.FileName, DocumentFormat.Undefined);
                 {
-                    RichEditControl ci = ((RichEditControl)Control);
+                    RichEditControl richEditor = ((RichEditControl)Control);
                     // Loading as a template does not set the current file name, so the path is
                     // stored here to let Save overwrite this file later.
-                    ci.Options.DocumentSaveOptions.CurrentFileName = openFile.FileName;
-                    ci.Modified = false;
+                    richEditor.Options.DocumentSaveOptions.CurrentFileName = openFile.FileName;
+                    richEditor.Modified = false;
                     // Field codes are shown so the merge fields appear as codes rather than
                     // results after loading.
                     var showFieldCodesCommand= new ShowAllFieldCodesCommand(Control);

@@ -39,13 +39,13 @@ namespace Mailmerge4Act.Plugin
         {
             // Saves in place only when the stored file name exists on disk; otherwise it falls
             // back to the same dialog as save-as.
-            RichEditControl control3 = (RichEditControl)base.Control;
-            string currentFileName = control3.Options.DocumentSaveOptions.CurrentFileName;
+            RichEditControl richEditor = (RichEditControl)base.Control;
+            string currentFileName = richEditor.Options.DocumentSaveOptions.CurrentFileName;
             if (File.Exists(currentFileName))
             {
-                control3.SaveDocument(currentFileName, DocumentFormat.Doc);
+                richEditor.SaveDocument(currentFileName, DocumentFormat.Doc);
                 // Clearing Modified after a save stops the editor reporting unsaved changes.
-                control3.Modified = false;
+                richEditor.Modified = false;
                 return;
             }
             SaveFileDialog dialog = new SaveFileDialog();
@@ -65,7 +65,7 @@ namespace Mailmerge4Act.Plugin
             ((RichEditControl)base.Control).SaveDocument(dialog.FileName, DocumentFormat.Doc);
             // Reached only after the dialog returns OK, so a cancelled save leaves the document
             // marked modified.
-            control3.Modified = false;
+            richEditor.Modified = false;
         }
     }
 
