@@ -106,7 +106,7 @@ namespace Mailmerge4Act.Plugin
                     RevokeCommand(viewname);
                 }
 
-                CommandBarControl parentCmd = (CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)];
+                CommandBarControl parentCmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)];
                 CommandBarButton cmd = new CommandBarButton(cmdName, cmdName, null, viewname, null, null);
                 cmd.DisplayStyle = CommandBarControl.ItemDisplayStyle.ImageAndText;
                 if (icon != null)
@@ -138,8 +138,8 @@ namespace Mailmerge4Act.Plugin
         private void RevokeCommand(string viewname)
         {
             ActApp.RevokeCommand(viewname);
-            CommandBarControl cmd = (CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname];
-            ((CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)]).RemoveSubItem(cmd);
+            CommandBarControl cmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname];
+            ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)].RemoveSubItem(cmd);
         }
 
         public void OnUnLoad()
@@ -225,7 +225,7 @@ namespace Mailmerge4Act.Plugin
 
                 ScheduleConfigRegistry loader = ScheduleConfigRegistry.GetInstance();
                 loader.Initialize(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn);
-                ScheduleConfigItem config = (ScheduleConfigItem)loader.LoadCurrentItem();
+                ScheduleConfigItem config = loader.LoadCurrentItem();
 
                 // A scheduled blast whose start time has passed can be rescheduled to run now
                 if (config != null && config.StartTime < DateTime.Now)
@@ -312,7 +312,7 @@ namespace Mailmerge4Act.Plugin
             try
             {
                 ConfigurationManager manager = new ConfigurationManager(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn);
-                configItem = (ConfigurationItem)manager.LoadConfig();
+                configItem = manager.LoadConfig();
                 if (configItem == null)
                 {
                     configItem = new ConfigurationItem();
@@ -529,7 +529,7 @@ namespace Mailmerge4Act.Plugin
                     return;
                 }
 
-                ConfigurationItem config = (ConfigurationItem)configManager.LoadConfig();
+                ConfigurationItem config = configManager.LoadConfig();
                 using (WebClient client = new WebClient())
                 {
                     client.BaseAddress = Act4CASL.Shared.Config.WebServiceConstants.BaseURL;
@@ -546,14 +546,14 @@ namespace Mailmerge4Act.Plugin
 
             // The configuration is loaded again here, so the link uses the currently stored
             // Account ID.
-            accountId = ((ConfigurationItem)new ConfigurationManager(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn).LoadConfig()).AccountID;
+            accountId = new ConfigurationManager(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn).LoadConfig().AccountID;
             if (string.IsNullOrEmpty(accountId))
             {
                 MessageBox.Show(Strings.OptinManPlugin_GenerateLink_Your_account_ID_was_not_found__Please_enter_a_valid_account_ID_in_the_MailManager4Act_Settings_screen_, languageSelector.GetString(GetResourceString(1652)), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
-            Act.Framework.Contacts.Contact contact = (Act.Framework.Contacts.Contact)ActApp.ApplicationState.CurrentContact;
+            Act.Framework.Contacts.Contact contact = ActApp.ApplicationState.CurrentContact;
             if (contact == null)
             {
                 MessageBox.Show(Strings.OptinManPlugin_GenerateLink_Your_current_contact_was_not_found__Please_look_up_a_Contact_and_try_again_, languageSelector.GetString(GetResourceString(1652)), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -598,7 +598,7 @@ namespace Mailmerge4Act.Plugin
 
         private bool IsPermissionFieldValid()
         {
-            ConfigurationItem config = (ConfigurationItem)configManager.LoadConfig();
+            ConfigurationItem config = configManager.LoadConfig();
             if (actHelper.GetFD(config.FieldName, Act.Framework.RecordType.Contact) == null)
             {
                 MessageBox.Show(Strings.OptinManPlugin_IsFieldValid_A_valid_permission_field_does_not_appear_to_be_selected__Please_make_sure_a_valid_permission_field_is_selected_before_continuing_by_clicking_MailManager4Act_Settings, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -702,7 +702,7 @@ namespace Mailmerge4Act.Plugin
         {
             try
             {
-                CommandBarControl control = (CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Find(viewname);
+                CommandBarControl control = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Find(viewname);
                 ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Remove(control);
             }
             catch { }
@@ -710,7 +710,7 @@ namespace Mailmerge4Act.Plugin
 
         private void HookButton(string text, string toolTipText, string name, Image image, Image smallImage)
         {
-            CommandBarButton button = new CommandBarButton(text, toolTipText, (EventHandler)null, name, image, smallImage);
+            CommandBarButton button = new CommandBarButton(text, toolTipText, null, name, image, smallImage);
             button.Parent = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection;
             ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Add(button);
         }
@@ -739,7 +739,7 @@ namespace Mailmerge4Act.Plugin
             try
             {
                 ScheduleConfigRegistry loader = ScheduleConfigRegistry.GetInstance();
-                ScheduleConfigItem config = (ScheduleConfigItem)loader.GetCurrentItem();
+                ScheduleConfigItem config = loader.GetCurrentItem();
                 if (config == null)
                 {
                     return;
@@ -764,7 +764,7 @@ namespace Mailmerge4Act.Plugin
         {
             MergeForm mergeForm = new MergeForm(LicenseManager, MergeType.Email);
             ScheduleFileStore store = new ScheduleFileStore(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn);
-            ScheduleConfigItem config = (ScheduleConfigItem)store.LoadConfigItem();
+            ScheduleConfigItem config = store.LoadConfigItem();
 
             // Only explicit contact selections store an ID list; all-contacts and group blasts
             // resolve recipients elsewhere.
@@ -985,7 +985,7 @@ namespace Mailmerge4Act.Plugin
         {
             AlertInfo info = new AlertInfo(GetResourceString(15978), GetResourceString(16052));
             info.AutoCloseFormOnClick = true;
-            alertForm = new AlertForm(ActApp.Location, (IAlertControl)null, info);
+            alertForm = new AlertForm(ActApp.Location, null, info);
             // Places the alert in the bottom-right corner of the working area of the screen
             // holding the CRM window.
             Rectangle workingArea = Screen.GetWorkingArea(ActApp);
@@ -1000,7 +1000,7 @@ namespace Mailmerge4Act.Plugin
         {
             // Administrator status is passed so the licence check can treat administrators
             // differently.
-            bool isAdministrator = ActApp.ActFramework.CurrentUser.Role == ((Act.Framework.Roles.RoleManager)ActApp.ActFramework.Roles).Role_Administrator;
+            bool isAdministrator = ActApp.ActFramework.CurrentUser.Role == ActApp.ActFramework.Roles.Role_Administrator;
             return ConfigChecker.ProLicenseActivated(isAdministrator, LicenseManager);
         }
 
