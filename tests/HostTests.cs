@@ -41,7 +41,7 @@ namespace Mailmerge4Act.Tests
             Assert.Equal(1, commands.Count);
             // ShowCommand registers a handler wrapping the plug-in's own.
             var handler = (CommandHandler)((CommandHandler)commands.Values.Cast<object>().Single()).Target;
-            Assert.Equal("InternalEx_Handler", handler.Method.Name);
+            Assert.Equal("IgnoreCommand", handler.Method.Name);
 
             app.Logoff();
             Assert.Equal(0, commands.Count);

@@ -26,7 +26,7 @@ namespace Mailmerge4Act.Plugin
     {
         private System.Windows.Forms.Timer scheduleTimer;
         private MLicenseManager LicenseManager;
-        private ActApplication ActApp_;
+        private ActApplication actApp;
         private ConfigurationManager configManager;
         private frmUpdate updateForm;
         private frmDownloadWebformSubmits downloadWebformsForm;
@@ -47,11 +47,11 @@ namespace Mailmerge4Act.Plugin
         {
             get
             {
-                return ActApp_;
+                return actApp;
             }
             set
             {
-                ActApp_ = value;
+                actApp = value;
             }
         }
 
@@ -66,9 +66,9 @@ namespace Mailmerge4Act.Plugin
             languageSelector = LanguageSelector.GetInstance();
         }
 
-        public void OnLoad(Act.UI.ActApplication c)
+        public void OnLoad(Act.UI.ActApplication application)
         {
-            ActApp = c;
+            ActApp = application;
             ActApp.AfterLogon += new EventHandler(OnActLogon);
             ActApp.BeforeLogoff += new EventHandler(OnActLogoff);
             ActApp.ViewLoaded += new ViewEventHandler(OnActLoadForm);
@@ -90,7 +90,7 @@ namespace Mailmerge4Act.Plugin
             f.Dispose();
         }
 
-        private void InternalEx_Handler(string viewname)
+        private void IgnoreCommand(string viewname)
         {
         }
 
@@ -106,7 +106,7 @@ namespace Mailmerge4Act.Plugin
                     RevokeCommand(viewname);
                 }
 
-                CommandBarControl parentCmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)];
+                CommandBarControl parentCmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(viewname)];
                 CommandBarButton cmd = new CommandBarButton(cmdName, cmdName, null, viewname, null, null);
                 cmd.DisplayStyle = CommandBarControl.ItemDisplayStyle.ImageAndText;
                 if (icon != null)
@@ -127,7 +127,7 @@ namespace Mailmerge4Act.Plugin
             return ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname] != null;
         }
 
-        private string ParseButtonHooks(string viewname)
+        private string GetParentCommandName(string viewname)
         {
             // Derives the parent menu name by cutting the view name at the last separator; if the
             // separator is absent, LastIndexOf returns -1 and Substring throws, which the caller's
@@ -139,7 +139,7 @@ namespace Mailmerge4Act.Plugin
         {
             ActApp.RevokeCommand(viewname);
             CommandBarControl cmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname];
-            ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)].RemoveSubItem(cmd);
+            ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(viewname)].RemoveSubItem(cmd);
         }
 
         public void OnUnLoad()
@@ -189,7 +189,7 @@ namespace Mailmerge4Act.Plugin
                 licenseTimer.Tick += new EventHandler(LicenseTimer_Tick);
                 licenseTimer.Start();
 
-                this.ShowCommand(GetProductName(), GetProductSubtitle(), GetProductIcon(), false, new CommandHandler(InternalEx_Handler));
+                this.ShowCommand(GetProductName(), GetProductSubtitle(), GetProductIcon(), false, new CommandHandler(IgnoreCommand));
 
                 // Without an activated licence only the product root item is added; every merge
                 // command below it is skipped.
@@ -218,7 +218,7 @@ namespace Mailmerge4Act.Plugin
 
                 if (LicenseManager.LicenseTier >= LicTier.Professional)
                 {
-                    ShowCommand(GetResourceString(12106), Strings.MM4APlugin_OnActLogon_Manage_Bounced_Emails, null, false, new CommandHandler(InternalEx_Handler));
+                    ShowCommand(GetResourceString(12106), Strings.MM4APlugin_OnActLogon_Manage_Bounced_Emails, null, false, new CommandHandler(IgnoreCommand));
                     ShowCommand(GetResourceString(12286), Strings.MM4APlugin_OnActLogon_Monitor_IMAP_folder, null, false, new CommandHandler(OnMonitorIMAPfolder));
                     ShowCommand(GetResourceString(12492), Strings.MM4APlugin_OnActLogon_Lookup_email_address_list, null, false, new CommandHandler(OnLookupEmailAddresses));
                 }
@@ -258,9 +258,9 @@ namespace Mailmerge4Act.Plugin
                 ActApp.CurrentViewLoaded -= new EventHandler(OnCurrentViewLoaded);
                 ActApp.CurrentViewLoaded += new EventHandler(OnCurrentViewLoaded);
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(f.Message, Strings.CAPTION_MailManager4Act);
+                System.Windows.Forms.MessageBox.Show(ex.Message, Strings.CAPTION_MailManager4Act);
             }
 
             try
@@ -285,7 +285,7 @@ namespace Mailmerge4Act.Plugin
 
                 if (LicenseManager.LicenseTier >= LicTier.Professional)
                 {
-                    ShowCommand(GetResourceString(12746), Strings.OptinManPlugin_OnActLogon_Optin_Management, null, false, new CommandHandler(InternalEx_Handler));
+                    ShowCommand(GetResourceString(12746), Strings.OptinManPlugin_OnActLogon_Optin_Management, null, false, new CommandHandler(IgnoreCommand));
                     ShowCommand(GetResourceString(12936), GetResourceString(13148), GetProductIconImage(), false, new CommandHandler(OnValidateClick));
                     ShowCommand(GetResourceString(13174), selector.GetString(GetResourceString(9982)), null, false, new CommandHandler(OMCommandGenLinkClick));
                     ShowCommand(GetResourceString(13392), Strings.OptinManPlugin_OnActLogon_Update_Contact_Permissions, null, false, new CommandHandler(OMPermissionUpdateClick));
@@ -344,7 +344,7 @@ namespace Mailmerge4Act.Plugin
                     return;
                 }
 
-                ShowCommand(string.Format(GetProductName() + GetResourceString(14124), new object[0]), GetResourceString(14136), null, true, new CommandHandler(InternalEx_Handler));
+                ShowCommand(string.Format(GetProductName() + GetResourceString(14124), new object[0]), GetResourceString(14136), null, true, new CommandHandler(IgnoreCommand));
                 foreach (Favourite favourite in configItem.Favourites)
                 {
                     ShowCommand(GetProductName() + GetResourceString(14192) + favourite.Name, favourite.Name, null, false, new CommandHandler(OnFavouriteClick));
@@ -881,9 +881,9 @@ namespace Mailmerge4Act.Plugin
                     }
                 }
             }
-            catch (System.Exception f)
+            catch (System.Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(f.Message, Strings.CAPTION_MailManager4Act, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(ex.Message, Strings.CAPTION_MailManager4Act, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
         }
 
