@@ -102,10 +102,10 @@ namespace OptinManager.ActPlugin
         #endregion //Properties
         public frmEmail(ConfigurationManager manager, MLicenseManager license)
         {
-            _app = (ActApplication)ActApplication.Instance;
-            _actFramework = ((ActApplication)ActApplication.Instance).ActFramework;
-            _logger = (Logger)Logger.GetInstance;
-            _languageSelector = (LanguageSelector)LanguageSelector.GetInstance();
+            _app = ActApplication.Instance;
+            _actFramework = ActApplication.Instance.ActFramework;
+            _logger = Logger.GetInstance;
+            _languageSelector = LanguageSelector.GetInstance();
             _sendQueue = new Queue<Guid>();
             _progressTimer = new System.Windows.Forms.Timer();
             _baseUrl = WebServiceConstants.BaseURL;
@@ -114,7 +114,7 @@ namespace OptinManager.ActPlugin
 
             _manager = manager;
 #pragma warning disable CS0618
-            _item = (MailManager4Act.Config.ConfigurationItem)_manager.LoadConfig();
+            _item = _manager.LoadConfig();
 #pragma warning restore CS0618
 
             this._lstFields = new HashSet<ContactFieldDescriptor>();
@@ -132,7 +132,7 @@ namespace OptinManager.ActPlugin
 
         internal static string GetResourceString(int id)
         {
-            return (string)StringResources.GetString(id);
+            return StringResources.GetString(id);
         }
 
         internal static void SetPrivateFieldValue(Type type, object instance, string fieldName, object value)
@@ -159,15 +159,15 @@ namespace OptinManager.ActPlugin
 
             if (listSelector.RadioThird.Checked)
             {
-                list = (ContactList)_app.ActFramework.Contacts.GetContactAsContactList((Contact)_app.ApplicationState.CurrentContact);
+                list = _app.ActFramework.Contacts.GetContactAsContactList(_app.ApplicationState.CurrentContact);
             }
             else if (listSelector.RadioSecond.Checked)
             {
-                list = (ContactList)_app.ApplicationState.CurrentContactList;
+                list = _app.ApplicationState.CurrentContactList;
             }
             else if (listSelector.RadioFirst.Checked)
             {
-                list = (ContactList)_app.ActFramework.Contacts.GetContacts(new SortCriteria[0]);
+                list = _app.ActFramework.Contacts.GetContacts(new SortCriteria[0]);
             }
 
             if (list == null || list.Count == 0)
@@ -180,7 +180,7 @@ namespace OptinManager.ActPlugin
                 return;
             }
 
-            MailManager4Act.Config.ConfigurationItem item = (MailManager4Act.Config.ConfigurationItem)_manager.LoadConfig();
+            MailManager4Act.Config.ConfigurationItem item = _manager.LoadConfig();
             // Sending needs a sender address, an SMTP server and a non-zero port; any of them
             // missing stops before any worker starts.
             if (String.IsNullOrEmpty(item.EmailSettings.EmailAddress) || String.IsNullOrEmpty(item.EmailSettings.SMTPSettings.ServerAddress) || item.EmailSettings.SMTPSettings.Port == 0)
@@ -243,7 +243,7 @@ namespace OptinManager.ActPlugin
             }
             catch (Exception ex)
             {
-                ((Logger)Logger.GetInstance).Log(GetResourceString(2136) + ex.Message, LogLevel.Error);
+                Logger.GetInstance.Log(GetResourceString(2136) + ex.Message, LogLevel.Error);
             }
 
             _totalSent = 0;
@@ -275,7 +275,7 @@ namespace OptinManager.ActPlugin
 
         private void CleanUpBackgroundWorker(object sender, RunWorkerCompletedEventArgs e)
         {
-            ((Logger)Logger.GetInstance).Log(GetResourceString(2192));
+            Logger.GetInstance.Log(GetResourceString(2192));
             // Once every worker has ended, also one that could not connect or was cancelled, the
             // run is over, so the progress timer ends it even with contacts left in the queue.
             if (_backgroundWorkerList.TrueForAll(w => !w.IsBusy))
@@ -339,7 +339,7 @@ namespace OptinManager.ActPlugin
                     }
                     catch (Exception ex)
                     {
-                        ((Logger)Logger.GetInstance).Log(GetResourceString(2478) + ex.Message, LogLevel.Error);
+                        Logger.GetInstance.Log(GetResourceString(2478) + ex.Message, LogLevel.Error);
                         smtp.CloseSmtpConnection();
                         break;
                     }
@@ -367,7 +367,7 @@ namespace OptinManager.ActPlugin
                     // the worker goes on with the next contact.
                     try
                     {
-                        Contact contact = (Contact)_actFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { contactGuid })[0];
+                        Contact contact = _actFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { contactGuid })[0];
                         SendEmail(contact, ref smtp, _item.EmailSettings.EmailAddress, _item);
                         contact.Dispose();
                     }
@@ -452,13 +452,13 @@ namespace OptinManager.ActPlugin
                 // A contact is skipped, with no mail and no history, whenever the field named in
                 // the configuration holds any text; only contacts with that field empty are
                 // mailed.
-                if (((string)_actHelper.GetFDValue(_companyFD, contact)).ToLower() != "")
+                if (_actHelper.GetFDValue(_companyFD, contact).ToLower() != "")
                 {
                     _logger.Log(GetResourceString(2670), LogLevel.Warning);
                     return;
                 }
 
-                string emailAddress = (string)_actHelper.GetFDValue(_emailFD, contact);
+                string emailAddress = _actHelper.GetFDValue(_emailFD, contact);
                 string body = this.SubstituteValues(contact, item.AccountID, item.HyperlinkText);
                 body = body + GetResourceString(2798) + item.ClosingText;
                 string subject = item.Subject;
@@ -557,10 +557,10 @@ namespace OptinManager.ActPlugin
                 }
                 string fieldName = html.Substring(start + 1, end - start - 1);
                 fieldDescriptors.AddFieldDescriptor(fieldName);
-                MutableEntityFieldDescriptor fieldDescriptor = (MutableEntityFieldDescriptor)fieldDescriptors.GetFieldDescriptor(fieldName);
+                MutableEntityFieldDescriptor fieldDescriptor = fieldDescriptors.GetFieldDescriptor(fieldName);
                 if (fieldDescriptor != null)
                 {
-                    string value = (string)_actHelper.GetFDValue(fieldDescriptor, contact);
+                    string value = _actHelper.GetFDValue(fieldDescriptor, contact);
                     // Replace swaps every occurrence of the tag at once, so a field used several
                     // times is looked up once per occurrence found by the scan but filled
                     // everywhere.
@@ -585,7 +585,7 @@ namespace OptinManager.ActPlugin
 
         private string GetTemplateFolder()
         {
-            string path = (string)_app.ActFramework.SupplementalFileManager.Workgroup.GetTypePath(SupplementalType.Templates, true);
+            string path = _app.ActFramework.SupplementalFileManager.Workgroup.GetTypePath(SupplementalType.Templates, true);
             // The template folder path is given a trailing separator so file names can be appended
             // directly.
             if (!path.Substring(path.Length - 1, 1).Equals(GetResourceString(3626)))
@@ -621,7 +621,7 @@ namespace OptinManager.ActPlugin
                     // A missing template is created with the localized default text, so the first
                     // preview shows something usable.
                     File.Create(path).Close();
-                    File.WriteAllText(path, ((LanguageSelector)LanguageSelector.GetInstance()).GetString(GetResourceString(3726)), Encoding.UTF8);
+                    File.WriteAllText(path, LanguageSelector.GetInstance().GetString(GetResourceString(3726)), Encoding.UTF8);
                 }
                 // Any read failure is logged and yields an empty template, which SubstituteValues
                 // treats as no body.
@@ -636,10 +636,10 @@ namespace OptinManager.ActPlugin
 
         private void frmEmail_Load(object sender, EventArgs e)
         {
-            LanguageSelector languageSelector = (LanguageSelector)LanguageSelector.GetInstance();
+            LanguageSelector languageSelector = LanguageSelector.GetInstance();
             // An empty lookup only warns here; the preview below then fails on index 0 and the
             // empty catch leaves the preview blank.
-            ContactList list = (ContactList)_app.ApplicationState.CurrentContactList;
+            ContactList list = _app.ApplicationState.CurrentContactList;
             if (list == null || list.Count == 0)
             {
                 MessageBox.Show(MailManager4Act.Lang.Strings.frmEmail_frmEmail_Load_Your_current_Contact_lookup_seems_to_be_empty__Please_do_a_new_lookup_of_Contacts_before_running_this_tool_, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -649,7 +649,7 @@ namespace OptinManager.ActPlugin
             {
                 textBoxSubject.Text = _item.Subject;
                 labelFromAddress.Text = _item.EmailSettings.EmailAddress;
-                Contact myRecord = (Contact)_app.ActFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { _app.ActFramework.CurrentUser.ID })[0];
+                Contact myRecord = _app.ActFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { _app.ActFramework.CurrentUser.ID })[0];
                 if (String.IsNullOrEmpty(_item.ClosingText))
                 {
                     // Without saved closing text, a default is built from a localized greeting and
@@ -670,8 +670,8 @@ namespace OptinManager.ActPlugin
                 textBoxHyperLinkText.Text = _item.HyperlinkText;
                 // The preview always uses the first contact of the current lookup, whatever scope
                 // Send later picks.
-                Contact selectedContact = (Contact)((ContactList)_app.ApplicationState.CurrentContactList)[0];
-                string preview = this.SubstituteValues(selectedContact, ((MailManager4Act.Config.ConfigurationItem)_manager.LoadConfig()).AccountID, textBoxHyperLinkText.Text) + GetResourceString(3852);
+                Contact selectedContact = _app.ApplicationState.CurrentContactList[0];
+                string preview = this.SubstituteValues(selectedContact, _manager.LoadConfig().AccountID, textBoxHyperLinkText.Text) + GetResourceString(3852);
                 preview = preview + textBoxClosing.Text;
                 webBrowser1.DocumentText = preview.Replace(Environment.NewLine, GetResourceString(2900));
             }
@@ -697,8 +697,8 @@ namespace OptinManager.ActPlugin
             try
             {
                 this._templateHTML = LoadTemplate();
-                Contact selectedContact = (Contact)((ContactList)_app.ApplicationState.CurrentContactList)[0];
-                string preview = this.SubstituteValues(selectedContact, ((MailManager4Act.Config.ConfigurationItem)_manager.LoadConfig()).AccountID, textBoxHyperLinkText.Text) + GetResourceString(3852);
+                Contact selectedContact = _app.ApplicationState.CurrentContactList[0];
+                string preview = this.SubstituteValues(selectedContact, _manager.LoadConfig().AccountID, textBoxHyperLinkText.Text) + GetResourceString(3852);
                 preview = preview + textBoxClosing.Text;
 
                 // The browser is pointed at a blank page and a new document opened so the preview
@@ -724,7 +724,7 @@ namespace OptinManager.ActPlugin
             }
             catch (Exception ex)
             {
-                ((Logger)Logger.GetInstance).Log(GetResourceString(2136) + ex.Message, LogLevel.Error);
+                Logger.GetInstance.Log(GetResourceString(2136) + ex.Message, LogLevel.Error);
 
             }
             //Save state of configuration specifically saving the subject, hyperlinktext, and closing text
@@ -732,7 +732,7 @@ namespace OptinManager.ActPlugin
             {
                 // Subject, link text and closing are saved on close so the next session starts
                 // from them.
-                MailManager4Act.Config.ConfigurationItem item = (MailManager4Act.Config.ConfigurationItem)_manager.LoadConfig();
+                MailManager4Act.Config.ConfigurationItem item = _manager.LoadConfig();
                 item.ClosingText = textBoxClosing.Text;
                 item.Subject = textBoxSubject.Text;
                 item.HyperlinkText = textBoxHyperLinkText.Text;
