@@ -9,9 +9,9 @@ namespace OptinManager.ActPlugin
     /// </summary>
     public class ListSelector : Form
     {
-        public RadioButton RadioFirst;
-        public RadioButton RadioSecond;
-        public RadioButton RadioThird;
+        public RadioButton RadioAllContacts;
+        public RadioButton RadioCurrentLookup;
+        public RadioButton RadioCurrentContact;
         private Button buttonOK;
         private Button buttonCancel;
 
@@ -22,15 +22,15 @@ namespace OptinManager.ActPlugin
 
         private void InitializeComponent()
         {
-            this.RadioFirst = new RadioButton { Text = "All contacts", Location = new Point(16, 16), AutoSize = true };
-            this.RadioSecond = new RadioButton { Text = "Current lookup", Location = new Point(16, 44), AutoSize = true, Checked = true };
-            this.RadioThird = new RadioButton { Text = "Current contact", Location = new Point(16, 72), AutoSize = true };
+            this.RadioAllContacts = new RadioButton { Text = "All contacts", Location = new Point(16, 16), AutoSize = true };
+            this.RadioCurrentLookup = new RadioButton { Text = "Current lookup", Location = new Point(16, 44), AutoSize = true, Checked = true };
+            this.RadioCurrentContact = new RadioButton { Text = "Current contact", Location = new Point(16, 72), AutoSize = true };
             this.buttonOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(56, 108) };
             this.buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(140, 108) };
             this.AcceptButton = this.buttonOK;
             this.CancelButton = this.buttonCancel;
             this.ClientSize = new Size(232, 146);
-            this.Controls.AddRange(new Control[] { this.RadioFirst, this.RadioSecond, this.RadioThird, this.buttonOK, this.buttonCancel });
+            this.Controls.AddRange(new Control[] { this.RadioAllContacts, this.RadioCurrentLookup, this.RadioCurrentContact, this.buttonOK, this.buttonCancel });
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

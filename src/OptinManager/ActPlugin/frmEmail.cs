@@ -39,7 +39,7 @@ namespace OptinManager.ActPlugin
         private ActHelper _actHelper;
         private HashSet<ContactFieldDescriptor> _lstFields;
         private ContactFieldDescriptor _emailFD;
-        private ContactFieldDescriptor _companyFD;
+        private ContactFieldDescriptor _permissionFD;
         private ConfigurationManager _manager;
         private MLicenseManager _licenseManager;
 
@@ -124,7 +124,7 @@ namespace OptinManager.ActPlugin
             // Both descriptors are resolved once here; the second comes from the field named in
             // the configuration and drives the skip rule in SendEmail.
             _emailFD = (ContactFieldDescriptor)_actHelper.GetFD(GetResourceString(1636), RecordType.Contact);
-            _companyFD = (ContactFieldDescriptor)_actHelper.GetFD(_item.FieldName, RecordType.Contact);
+            _permissionFD = (ContactFieldDescriptor)_actHelper.GetFD(_item.FieldName, RecordType.Contact);
 
             _backgroundWorkerList = new List<BackgroundWorker>();
             InitializeComponent();
@@ -157,15 +157,15 @@ namespace OptinManager.ActPlugin
                 return;
             }
 
-            if (listSelector.RadioThird.Checked)
+            if (listSelector.RadioCurrentContact.Checked)
             {
                 list = _app.ActFramework.Contacts.GetContactAsContactList(_app.ApplicationState.CurrentContact);
             }
-            else if (listSelector.RadioSecond.Checked)
+            else if (listSelector.RadioCurrentLookup.Checked)
             {
                 list = _app.ApplicationState.CurrentContactList;
             }
-            else if (listSelector.RadioFirst.Checked)
+            else if (listSelector.RadioAllContacts.Checked)
             {
                 list = _app.ActFramework.Contacts.GetContacts(new SortCriteria[0]);
             }
@@ -452,7 +452,7 @@ namespace OptinManager.ActPlugin
                 // A contact is skipped, with no mail and no history, whenever the field named in
                 // the configuration holds any text; only contacts with that field empty are
                 // mailed.
-                if (_actHelper.GetFDValue(_companyFD, contact).ToLower() != "")
+                if (_actHelper.GetFDValue(_permissionFD, contact).ToLower() != "")
                 {
                     _logger.Log(GetResourceString(2670), LogLevel.Warning);
                     return;
