@@ -103,7 +103,7 @@ namespace OptinManager.ActPlugin
         /// </summary>
         private static string GetStringById(int id)
         {
-            return (string)ResourceLoader.StringResources.GetString(id);
+            return ResourceLoader.StringResources.GetString(id);
         }
 
         private void InitializeComponent()

@@ -301,7 +301,7 @@ namespace OptinManager.ActPlugin
             }
             // Only the IDs of contacts created during this run are looked up to build the list
             // shown to the user.
-            contacts = (Act.Framework.Contacts.ContactList)_actApp.Contacts.GetContactsByID(new Act.Shared.Collections.SortCriteria[0], _webFormSubmissions.ToArray());
+            contacts = _actApp.Contacts.GetContactsByID(new Act.Shared.Collections.SortCriteria[0], _webFormSubmissions.ToArray());
 
             if (contacts != null)
             {

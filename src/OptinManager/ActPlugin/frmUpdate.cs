@@ -68,7 +68,7 @@ namespace OptinManager.ActPlugin
             // Every history entry this form creates uses the contact-validation system type.
             htyType = new HistoryType(SystemHistoryType.ContactValidation);
             _ActHelper = new ActHelper(AFW.ActFramework);
-            _config = (ConfigurationItem)cfgMan.LoadConfig();
+            _config = cfgMan.LoadConfig();
             pkFD = (ContactFieldDescriptor)_ActHelper.GetFD(_config.FieldName, RecordType.Person);
             pkAltFD = (ContactFieldDescriptor)_ActHelper.GetFD(WebServiceConstants.Field_EmailAddress, RecordType.Person);
             licMan = f;
@@ -190,7 +190,7 @@ namespace OptinManager.ActPlugin
                 Contact contact = contacts[0];
                 _ActHelper.GetFDValue(pkAltFD, contact);
                 string newValue = "";
-                string currentValue = (string)_ActHelper.GetFDValue(pkFD, contact);
+                string currentValue = _ActHelper.GetFDValue(pkFD, contact);
 
                 // The opted-in and opted-out tallies count every subscriber the service answered
                 // for, whether or not the field changed. So optedIn plus optedOut can be larger
@@ -357,7 +357,7 @@ namespace OptinManager.ActPlugin
             // The configuration is reloaded before LastImport is saved, so the save does not
             // overwrite other settings with the copy loaded in DoWork. LastImport is stored on
             // every completion, including cancelled, failed or empty runs.
-            config = (ConfigurationItem)cfgMan.LoadConfig();
+            config = cfgMan.LoadConfig();
             config.LastImport = DateTime.Now.Date;
             cfgMan.SaveConfig(config);
             this.Close();
@@ -368,7 +368,7 @@ namespace OptinManager.ActPlugin
         {
             BackgroundWorker worker = sender as BackgroundWorker;
             InProgress = true;
-            ConfigurationItem config = (ConfigurationItem)cfgMan.LoadConfig();
+            ConfigurationItem config = cfgMan.LoadConfig();
             string accountID = config.AccountID;
             int i = 0;
             int j = 0;

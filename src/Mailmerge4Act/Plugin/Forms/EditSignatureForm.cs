@@ -44,7 +44,7 @@ namespace Mailmerge4Act.Plugin.Forms
 
         private static string LookupText(int id)
         {
-            return (string)ResourceLoader.StringResources.fmr(id);
+            return ResourceLoader.StringResources.fmr(id);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Mailmerge4Act.Plugin.Forms
         public LookupEmailsListForm()
         {
             Bootstrap.Initializer.Preload();
-            this._actApplication = (Act.UI.ActApplication)Act.UI.ActApplication.Instance;
+            this._actApplication = Act.UI.ActApplication.Instance;
             PrepareForm(this);
             this.InitializeComponent();
         }
@@ -33,7 +33,7 @@ namespace Mailmerge4Act.Plugin.Forms
 
         private static string GetLocalizedString(int id)
         {
-            return (string)ResourceLoader.StringResources.fmr(id);
+            return ResourceLoader.StringResources.fmr(id);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace Mailmerge4Act.Plugin.Forms
                 {
                     continue;
                 }
-                this._testFields.Add((MutableEntityFieldDescriptor)descriptor);
+                this._testFields.Add(descriptor);
             }
             emailCount = allEmailSlist.Length;
             this.progress.EditValue = 0;
