@@ -38,7 +38,7 @@ namespace OptinManager.ActPlugin
         /// </summary>
         public frmDownloadWebformSubmits(MLicenseManager lic)
         {
-            _actApp = (ActApplication.Instance).ActFramework;
+            _actFramework = (ActApplication.Instance).ActFramework;
             _logger = Logger.GetInstance;
             InitializeComponent();
             _licManager = lic;
@@ -50,9 +50,9 @@ namespace OptinManager.ActPlugin
         private void StartDownload()
         {
             _submissionGuids = new List<Guid>();
-            _webFormSubmissions = new HashSet<Guid>();
+            _createdContactIds = new HashSet<Guid>();
 
-            _configManager = new ConfigurationManager(_actApp.CurrentDatabase, _actApp.CurrentUser.UserLogOn);
+            _configManager = new ConfigurationManager(_actFramework.CurrentDatabase, _actFramework.CurrentUser.UserLogOn);
 
             _configItem = _configManager.LoadConfig();
 
@@ -173,11 +173,11 @@ namespace OptinManager.ActPlugin
                             // The contact is saved once before fields are assigned so that it has
                             // an ID to record for the final list. A contact is recorded even if
                             // field assignment later fails.
-                            newContact = _actApp.Contacts.CreateContact();
+                            newContact = _actFramework.Contacts.CreateContact();
                             newContact.Update();
                             // Only newly created contacts are tracked here; updated existing
                             // contacts are not counted in the final prompt.
-                            _webFormSubmissions.Add(newContact.ID);
+                            _createdContactIds.Add(newContact.ID);
                             AssignFields(newContact, formConfig);
                             continue;
                         }
@@ -191,9 +191,9 @@ namespace OptinManager.ActPlugin
                         }
                     }
                 }
-                catch (Exception f)
+                catch (Exception ex)
                 {
-                    _logger.Log("Error Downloading Submission and Setting to Contact. Submission: " + submissionGuid.ToString() + "Reason: " + f.Message, LogLevel.DEBUG);
+                    _logger.Log("Error Downloading Submission and Setting to Contact. Submission: " + submissionGuid.ToString() + "Reason: " + ex.Message, LogLevel.DEBUG);
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace OptinManager.ActPlugin
                 // First throws if no contact field has this display name. The whole submission
                 // then fails and is logged by the caller's catch. The comparison ignores case.
                 var fieldDescriptor =
-                    _actApp.Contacts.GetContactFieldDescriptors()
+                    _actFramework.Contacts.GetContactFieldDescriptors()
                     .First(x => x.DisplayName.ToLower() == formField.ActFieldName.ToLower());
                 string currentFieldValue = StringVal(fieldDescriptor.GetValue(contact));
 
@@ -232,7 +232,7 @@ namespace OptinManager.ActPlugin
             contact.Update();
             _logger.Log("Contact Updated");
             type = new Act.Framework.Histories.HistoryType(Act.Framework.Histories.SystemHistoryType.WebForm);
-            _actApp.Histories.CreateHistory(contact, _actApp.CurrentUser.ID, type, false, DateTime.Now, DateTime.Now, "", webformHistorySummary).Update();
+            _actFramework.Histories.CreateHistory(contact, _actFramework.CurrentUser.ID, type, false, DateTime.Now, DateTime.Now, "", webformHistorySummary).Update();
         }
 
         private string StringVal(object input)
@@ -243,7 +243,7 @@ namespace OptinManager.ActPlugin
         private Act.Framework.Contacts.ContactFieldDescriptor FindFieldDesc(string name)
         {
             var fieldDescriptor =
-                _actApp.Contacts.GetContactFieldDescriptors()
+                _actFramework.Contacts.GetContactFieldDescriptors()
                     .FirstOrDefault(x => x.DisplayName.ToLower() == name.ToLower());
             return fieldDescriptor;
         }
@@ -263,7 +263,7 @@ namespace OptinManager.ActPlugin
                 Act.Framework.Lookups.CriteriaColumn col = null;
                 // FindFieldDesc returns null for an unknown display name. What the lookup does
                 // with that depends on the framework, and any exception ends this submission.
-                col = _actApp.Lookups.GetCriteriaColumn(FindFieldDesc(formField.ActFieldName));
+                col = _actFramework.Lookups.GetCriteriaColumn(FindFieldDesc(formField.ActFieldName));
 
                 //Add the criteria
                 criteria.Add(new Act.Framework.Lookups.Criteria
@@ -283,7 +283,7 @@ namespace OptinManager.ActPlugin
                 criteria[criteria.Count - 1].LogicalOperator = Act.Framework.Lookups.LogicalOperator.End;
             }
             //Get a collection of contacts 
-            if (criteria.Count > 0) { return _actApp.Lookups.LookupContactsReplace(criteria.ToArray(), true, true).GetContacts(new Act.Shared.Collections.SortCriteria[0]); }
+            if (criteria.Count > 0) { return _actFramework.Lookups.LookupContactsReplace(criteria.ToArray(), true, true).GetContacts(new Act.Shared.Collections.SortCriteria[0]); }
             // Null means no field was marked for duplicate checks, so the caller treats the
             // submission as having no match.
             return null;
@@ -294,14 +294,14 @@ namespace OptinManager.ActPlugin
             Act.Framework.Contacts.ContactList contacts = null;
             // When no contacts were created, the form closes without asking the user to view a
             // list.
-            if (_webFormSubmissions.Count <= 0)
+            if (_createdContactIds.Count <= 0)
             {
                 Close();
                 return;
             }
             // Only the IDs of contacts created during this run are looked up to build the list
             // shown to the user.
-            contacts = _actApp.Contacts.GetContactsByID(new Act.Shared.Collections.SortCriteria[0], _webFormSubmissions.ToArray());
+            contacts = _actFramework.Contacts.GetContactsByID(new Act.Shared.Collections.SortCriteria[0], _createdContactIds.ToArray());
 
             if (contacts != null)
             {
@@ -344,9 +344,9 @@ namespace OptinManager.ActPlugin
         }
 
         #region Private Fields
-        private readonly ActFramework _actApp;
+        private readonly ActFramework _actFramework;
         private IEnumerable<Guid> _submissionGuids;
-        private HashSet<Guid> _webFormSubmissions;
+        private HashSet<Guid> _createdContactIds;
         private int _contactsDownloadedCount;
         private bool _inProcess;
         private bool _isBackground;

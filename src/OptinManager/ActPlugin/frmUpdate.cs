@@ -25,7 +25,7 @@ namespace OptinManager.ActPlugin
 {
     public partial class frmUpdate : Form
     {
-        ActApplication AFW;
+        ActApplication actApp;
         ConfigurationManager cfgMan;
         HistoryType htyType;
         MLicenseManager licMan;
@@ -35,7 +35,7 @@ namespace OptinManager.ActPlugin
         ActHelper _ActHelper;
         ContactFieldDescriptor pkFD;
         ContactFieldDescriptor pkAltFD;
-        bool isDeleted = false;
+        bool skipSummary = false;
         DBFieldDescriptor hisActionFD;
         DBFieldDescriptor hisDateActionedFD;
 
@@ -61,17 +61,17 @@ namespace OptinManager.ActPlugin
             set { _background = value; }
         }
 
-        public frmUpdate(ref ConfigurationManager c, MLicenseManager f)
+        public frmUpdate(ref ConfigurationManager manager, MLicenseManager license)
         {
-            this.AFW = Act.UI.ActApplication.Instance;
-            cfgMan = c;
+            this.actApp = Act.UI.ActApplication.Instance;
+            cfgMan = manager;
             // Every history entry this form creates uses the contact-validation system type.
             htyType = new HistoryType(SystemHistoryType.ContactValidation);
-            _ActHelper = new ActHelper(AFW.ActFramework);
+            _ActHelper = new ActHelper(actApp.ActFramework);
             _config = cfgMan.LoadConfig();
             pkFD = (ContactFieldDescriptor)_ActHelper.GetFD(_config.FieldName, RecordType.Person);
             pkAltFD = (ContactFieldDescriptor)_ActHelper.GetFD(WebServiceConstants.Field_EmailAddress, RecordType.Person);
-            licMan = f;
+            licMan = license;
             gLogger = Logger.GetInstance;
             hisActionFD = GetFD(LocalizedString.Field_Action);
             hisDateActionedFD = GetFD(LocalizedString.Field_DateActioned);
@@ -92,7 +92,7 @@ namespace OptinManager.ActPlugin
         /// </summary>
         private DBFieldDescriptor GetFD(string n)
         {
-            foreach (DBFieldDescriptor fd in AFW.ActFramework.Histories.GetFieldDescriptors())
+            foreach (DBFieldDescriptor fd in actApp.ActFramework.Histories.GetFieldDescriptors())
             {
                 if (fd.DisplayName.ToLower() == n.ToLower())
                 {
@@ -103,7 +103,7 @@ namespace OptinManager.ActPlugin
             return null;
         }
 
-        private Guid[] Get_DNC_List(string URL)
+        private Guid[] Get_DNC_List(string accountId)
         {
             Guid[] lstResults = null;
 
@@ -120,7 +120,7 @@ namespace OptinManager.ActPlugin
                         objClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                         // Blocking on .Result is acceptable only because this runs on the
                         // BackgroundWorker thread, not on the UI thread.
-                        HttpResponseMessage Res = objClient.GetAsync(WebServiceConstants.URL_OptinCheck + URL).Result;
+                        HttpResponseMessage Res = objClient.GetAsync(WebServiceConstants.URL_OptinCheck + accountId).Result;
 
                         if (Res.IsSuccessStatusCode)
                         {
@@ -142,25 +142,25 @@ namespace OptinManager.ActPlugin
             catch (Exception ex)
             {
                 // In background mode no prompt is shown, so a failure here is silent apart from
-                // isDeleted.
+                // skipSummary.
                 if (!IsBackground)
                 {
                     gLogger.LogAndPromptError("This might be a firewall restriction issue. Details are  " + ex.ToString());
                 }
-                // isDeleted stops the completion summary from being shown. Every path that ends
+                // skipSummary stops the completion summary from being shown. Every path that ends
                 // without processing the list sets it: no list, no consent field, or a failure
                 // here.
-                isDeleted = true;
+                skipSummary = true;
             }
             return lstResults;
         }
 
-        private void Update_Subscriber(Guid URL_UID, string accountID)
+        private void Update_Subscriber(Guid subscriberId, string accountID)
         {
             HttpResponseMessage Res = null;
             try
             {
-                gLogger.Log("Deleting subscriber w/ UID: " + URL_UID.ToString());
+                gLogger.Log("Deleting subscriber w/ UID: " + subscriberId.ToString());
                 APIResponse jsonResult = new APIResponse();
 
                 using (HttpClient objClient = new HttpClient())
@@ -168,7 +168,7 @@ namespace OptinManager.ActPlugin
                     objClient.BaseAddress = new Uri(WebServiceConstants.BaseURL);
                     objClient.DefaultRequestHeaders.Accept.Clear();
                     objClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                    Res = objClient.GetAsync(WebServiceConstants.URL_OptinCheck + accountID + WebServiceConstants.Param_UID + URL_UID.ToString()).Result;
+                    Res = objClient.GetAsync(WebServiceConstants.URL_OptinCheck + accountID + WebServiceConstants.Param_UID + subscriberId.ToString()).Result;
 
                     // If the per-subscriber call fails, the method returns early, with no counter
                     // change and no history entry for that subscriber.
@@ -178,12 +178,12 @@ namespace OptinManager.ActPlugin
                     jsonResult = JsonConvert.DeserializeObject<APIResponse>(Res.Content.ReadAsStringAsync().Result);
                 }
 
-                ContactList contacts = AFW.ActFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { URL_UID });
+                ContactList contacts = actApp.ActFramework.Contacts.GetContactsByID(new SortCriteria[0], new Guid[] { subscriberId });
                 // The service may return IDs with no matching local contact. Those are logged as
                 // warnings and skipped without affecting any total.
                 if (contacts == null || contacts.Count == 0)
                 {
-                    gLogger.Log("Contact not found for UID: " + URL_UID.ToString(), LogLevel.Warning);
+                    gLogger.Log("Contact not found for UID: " + subscriberId.ToString(), LogLevel.Warning);
                     return;
                 }
 
@@ -246,7 +246,7 @@ namespace OptinManager.ActPlugin
                 details = details + "Email: " + contact.ValidEmailAddress + "\r\n";
                 details = details + "Value: " + value + "\r\n";
                 details = details + "Date submitted: " + response.DateSubmitted.ToString() + "\r\n";
-                AFW.ActFramework.Histories.CreateHistory(contact, Guid.Empty, htyType, false, DateTime.Now, DateTime.Now, "Opt-in Update", details);
+                actApp.ActFramework.Histories.CreateHistory(contact, Guid.Empty, htyType, false, DateTime.Now, DateTime.Now, "Opt-in Update", details);
                 contact.Update();
                 gLogger.Log("History record created");
             }
@@ -350,7 +350,7 @@ namespace OptinManager.ActPlugin
             ConfigurationItem config;
             InProgress = false;
 
-            if (!isDeleted)
+            if (!skipSummary)
             {
                 MessageBox.Show(string.Format("{0} subscribers updated. {1} subscribers Opted In. {2} subscribers Opted Out.", updated, optedIn, optedOut), "Update Complete!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -412,7 +412,7 @@ namespace OptinManager.ActPlugin
                 else
                 {
                     gLogger.LogAndPromptError(languageSelector.GetString(LocalizedString.Error_URL));
-                    isDeleted = true;
+                    skipSummary = true;
                 }
             }
             else
@@ -420,7 +420,7 @@ namespace OptinManager.ActPlugin
                 // This is shown from the worker thread even in background mode, unlike the error
                 // prompts in Get_DNC_List.
                 MessageBox.Show(languageSelector.GetString(LocalizedString.Info_NothingToSync), languageSelector.GetString(LocalizedString.Info_SyncNotNeeded), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                isDeleted = true;
+                skipSummary = true;
             }
         }
 

@@ -18,7 +18,7 @@ namespace Mailmerge4Act.Plugin.Forms
     public partial class LookupEmailsListForm : DevExpress.XtraBars.Ribbon.RibbonForm
     {
         private Act.UI.ActApplication _actApplication;
-        private List<Act.Framework.MutableEntities.MutableEntityFieldDescriptor> _testFields;
+        private List<Act.Framework.MutableEntities.MutableEntityFieldDescriptor> _emailFields;
         private List<string> _emailsList;
 
         public LookupEmailsListForm()
@@ -43,26 +43,26 @@ namespace Mailmerge4Act.Plugin.Forms
         private ContactList GetContact(string criteriaText)
         {
             List<Criteria> criteria;
-            Criteria[] testCriterias;
+            Criteria[] criteriaArray;
             if (string.IsNullOrEmpty(criteriaText))
             {
                 return null;
             }
             criteria = new List<Criteria>();
-            foreach (MutableEntityFieldDescriptor field in this._testFields)
+            foreach (MutableEntityFieldDescriptor field in this._emailFields)
             {
                 criteria.Add(new Criteria(LogicalOperator.OR, 0, 0, this._actApplication.ActFramework.Lookups.GetCriteriaColumn(field), OperatorEnum.Like, criteriaText));
             }
             // Each field criterion is OR-ed so an address matches in any email field. The last
             // criterion's operator is switched to AND to close the group.
             criteria[criteria.Count - 1].LogicalOperator = LogicalOperator.AND;
-            testCriterias = criteria.ToArray();
-            return this._actApplication.ActFramework.Lookups.LookupContactsReplace(testCriterias, true, true).GetContacts(null);
+            criteriaArray = criteria.ToArray();
+            return this._actApplication.ActFramework.Lookups.LookupContactsReplace(criteriaArray, true, true).GetContacts(null);
         }
 
         private void btnLookup_Click(object sender, EventArgs e)
         {
-            string[] allEmailSlist;
+            string[] emailLines;
             int currentEmailIndex;
             int emailCount;
             HashSet<Guid> contactsSearched;
@@ -75,10 +75,10 @@ namespace Mailmerge4Act.Plugin.Forms
             // Splitting with StringSplitOptions.None keeps empty lines. OnLoad ends the text with
             // a newline, so the last entry is always empty; GetContact returns null for it and it
             // is skipped.
-            allEmailSlist = new List<string>(this.txtEmails.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None)).ToArray();
+            emailLines = new List<string>(this.txtEmails.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.None)).ToArray();
             // The email fields are rebuilt on every click, so fields added to the database since
             // the last click are also searched.
-            this._testFields = new List<MutableEntityFieldDescriptor>();
+            this._emailFields = new List<MutableEntityFieldDescriptor>();
             descriptors = this._actApplication.ActFramework.Contacts.GetContactFieldDescriptors();
             foreach (Act.Framework.Contacts.ContactFieldDescriptor descriptor in descriptors)
             {
@@ -86,13 +86,13 @@ namespace Mailmerge4Act.Plugin.Forms
                 {
                     continue;
                 }
-                this._testFields.Add(descriptor);
+                this._emailFields.Add(descriptor);
             }
-            emailCount = allEmailSlist.Length;
+            emailCount = emailLines.Length;
             this.progress.EditValue = 0;
             // The maximum equals the line count, so after the last line the bar reads full, for
             // example 5 of 5.
-            this.progress.Properties.Maximum = allEmailSlist.Length;
+            this.progress.Properties.Maximum = emailLines.Length;
             // Contact IDs are gathered in a set, so a contact matched by several addresses, or by
             // the same address pasted twice, is listed only once.
             contactsSearched = new HashSet<Guid>();
@@ -110,7 +110,7 @@ namespace Mailmerge4Act.Plugin.Forms
                 {
                     return;
                 }
-                dataList = this.GetContact(allEmailSlist[currentEmailIndex]);
+                dataList = this.GetContact(emailLines[currentEmailIndex]);
                 if (dataList != null)
                 {
                     foreach (Act.Framework.Contacts.Contact contact in dataList)
