@@ -83,37 +83,37 @@ namespace Mailmerge4Act.Plugin
             ActApp.ViewLoaded -= new ViewEventHandler(OnActLoadForm);
         }
 
-        private void ConvertToMM4ANative(string viewname)
+        private void ConvertToMM4ANative(string commandName)
         {
             var f = new ConvertTemplateForm(LicenseManager);
             f.ShowDialog();
             f.Dispose();
         }
 
-        private void IgnoreCommand(string viewname)
+        private void IgnoreCommand(string commandName)
         {
         }
 
-        private void ShowCommand(string viewname, string cmdName, Icon icon, bool hasSep, CommandHandler cmdHandler)
+        private void ShowCommand(string commandName, string caption, Icon icon, bool hasSep, CommandHandler cmdHandler)
         {
             try
             {
-                // The command is revoked and re-added so that a second call with the same view
+                // The command is revoked and re-added so that a second call with the same command
                 // name, such as after a relogon or a repeated LoadFavourites, does not register
                 // the handler twice.
-                if (IsCommandDefined(viewname))
+                if (IsCommandDefined(commandName))
                 {
-                    RevokeCommand(viewname);
+                    RevokeCommand(commandName);
                 }
 
-                CommandBarControl parentCmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(viewname)];
-                CommandBarButton cmd = new CommandBarButton(cmdName, cmdName, null, viewname, null, null);
+                CommandBarControl parentCmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(commandName)];
+                CommandBarButton cmd = new CommandBarButton(caption, caption, null, commandName, null, null);
                 cmd.DisplayStyle = CommandBarControl.ItemDisplayStyle.ImageAndText;
                 if (icon != null)
                     cmd.Icon = icon;
                 cmd.HasSeparator = hasSep;
 
-                ActApp.RegisterCommand(viewname, new CommandHandler(cmdHandler), RegisterType.ApplicationCommand);
+                ActApp.RegisterCommand(commandName, new CommandHandler(cmdHandler), RegisterType.ApplicationCommand);
                 parentCmd.AddSubItem(cmd);
 
             }
@@ -122,31 +122,31 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private bool IsCommandDefined(string viewname)
+        private bool IsCommandDefined(string commandName)
         {
-            return ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname] != null;
+            return ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[commandName] != null;
         }
 
-        private string GetParentCommandName(string viewname)
+        private string GetParentCommandName(string commandName)
         {
-            // Derives the parent menu name by cutting the view name at the last separator; if the
+            // Derives the parent menu name by cutting the command name at the last separator; if the
             // separator is absent, LastIndexOf returns -1 and Substring throws, which the caller's
             // empty catch swallows.
-            return viewname.Substring(0, viewname.LastIndexOf(GetResourceString(600)));
+            return commandName.Substring(0, commandName.LastIndexOf(GetResourceString(600)));
         }
 
-        private void RevokeCommand(string viewname)
+        private void RevokeCommand(string commandName)
         {
-            ActApp.RevokeCommand(viewname);
-            CommandBarControl cmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname];
-            ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(viewname)].RemoveSubItem(cmd);
+            ActApp.RevokeCommand(commandName);
+            CommandBarControl cmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[commandName];
+            ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(commandName)].RemoveSubItem(cmd);
         }
 
         public void OnUnLoad()
         {
         }
 
-        private void OnValidateClick(string viewname)
+        private void OnValidateClick(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -356,12 +356,12 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnFavouriteClick(string viewname)
+        private void OnFavouriteClick(string commandName)
         {
             // Recovers the favourite name by stripping the product-name prefix that LoadFavourites
-            // put into the view name; if two favourites share a name, the first match wins, and if
+            // put into the command name; if two favourites share a name, the first match wins, and if
             // none matches, favourite is null and a file dialog is shown instead.
-            string favName = viewname.Replace(GetProductName() + GetResourceString(14192), "");
+            string favName = commandName.Replace(GetProductName() + GetResourceString(14192), "");
             Favourite favourite = configItem.Favourites.FirstOrDefault(x => x.Name == favName);
             OnMergeClick(MergeType.Email, favourite);
         }
@@ -453,12 +453,12 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OMCommandHelpClick(string viewname)
+        private void OMCommandHelpClick(string commandName)
         {
             System.Diagnostics.Process.Start(GetResourceString(14902));
         }
 
-        private void OMCommandAboutClick(string viewname)
+        private void OMCommandAboutClick(string commandName)
         {
             using (AboutForm aboutForm = new AboutForm(this.LicenseManager))
             {
@@ -466,7 +466,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnUnregisterLicenseClick(string viewname)
+        private void OnUnregisterLicenseClick(string commandName)
         {
             if (LicenseManager.IsTrial || !LicenseManager.IsLicenseActivated())
             {
@@ -480,7 +480,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnHtmlMergeClick(string viewname)
+        private void OnHtmlMergeClick(string commandName)
         {
             if (LicenseManager.LicenseTier < LicTier.Standard)
             {
@@ -519,7 +519,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OMCommandGenLinkClick(string viewname)
+        private void OMCommandGenLinkClick(string commandName)
         {
             string accountId;
             try
@@ -572,7 +572,7 @@ namespace Mailmerge4Act.Plugin
             MessageBox.Show(string.Format(LanguageSelector.GetInstance().GetString(GetResourceString(9998)), contact.ToString()), languageSelector.GetString(GetResourceString(1652)), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        private void OnDownloadWebformsClick(string viewname)
+        private void OnDownloadWebformsClick(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -619,7 +619,7 @@ namespace Mailmerge4Act.Plugin
             return path;
         }
 
-        private void OMPermissionUpdateClick(string viewname)
+        private void OMPermissionUpdateClick(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -642,7 +642,7 @@ namespace Mailmerge4Act.Plugin
             updateForm.Show();
         }
 
-        private void OnEmailFromStationeryClick(string viewname)
+        private void OnEmailFromStationeryClick(string commandName)
         {
             if (LicenseManager.LicenseTier < LicTier.Standard)
             {
@@ -665,7 +665,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnLookupEmailAddresses(string viewname)
+        private void OnLookupEmailAddresses(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -678,7 +678,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnMonitorIMAPfolder(string viewname)
+        private void OnMonitorIMAPfolder(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -698,11 +698,11 @@ namespace Mailmerge4Act.Plugin
             MessageBox.Show(GetResourceString(15430), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
-        private void RemoveToolbarControl(string viewname)
+        private void RemoveToolbarControl(string commandName)
         {
             try
             {
-                CommandBarControl control = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Find(viewname);
+                CommandBarControl control = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Find(commandName);
                 ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Remove(control);
             }
             catch { }
@@ -715,11 +715,11 @@ namespace Mailmerge4Act.Plugin
             ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Add(button);
         }
 
-        private bool IsContactToolbarDefined(string viewname)
+        private bool IsContactToolbarDefined(string commandName)
         {
             try
             {
-                if (ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname] != null)
+                if (ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[commandName] != null)
                 {
                     return true;
                 }
@@ -730,7 +730,7 @@ namespace Mailmerge4Act.Plugin
             return false;
         }
 
-        public void ReloadScheduledSendConfig(string viewname)
+        public void ReloadScheduledSendConfig(string commandName)
         {
         }
 
@@ -782,7 +782,7 @@ namespace Mailmerge4Act.Plugin
             mergeForm.Show();
         }
 
-        private void OnEditScheduledEmailBlast(string viewname)
+        private void OnEditScheduledEmailBlast(string commandName)
         {
             if (LicenseManager.LicenseTier < LicTier.Standard)
             {
@@ -800,7 +800,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnMergeToOutputEmailClick(string viewname)
+        private void OnMergeToOutputEmailClick(string commandName)
         {
             OnMergeClick(MergeType.Email, null);
         }
@@ -887,17 +887,17 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnCreatePDFClick(string viewname)
+        private void OnCreatePDFClick(string commandName)
         {
             OnMergeClick(MergeType.PDF, null);
         }
 
-        private void OnMergeToOutputWordClick(string viewname)
+        private void OnMergeToOutputWordClick(string commandName)
         {
             OnMergeClick(MergeType.Word, null);
         }
 
-        private void OnCreateEdit(string viewname)
+        private void OnCreateEdit(string commandName)
         {
             try
             {
@@ -950,7 +950,7 @@ namespace Mailmerge4Act.Plugin
             return tablesAndFields;
         }
 
-        private void OnOptinManSettingsClick(string viewname)
+        private void OnOptinManSettingsClick(string commandName)
         {
             var settingsForm = new SettingsForm(LicenseManager);
             settingsForm.ShowDialog();
