@@ -35,21 +35,21 @@ namespace Keystroke.Utilities
         /// Returns an empty string rather than null when the field has no value, so callers can
         /// always use the result as text.
         /// </summary>
-        public string GetFDValue(MutableEntityFieldDescriptor fd, Entity e)
+        public string GetFDValue(MutableEntityFieldDescriptor fd, Entity entity)
         {
-            object api_value = fd.GetValue(e);
+            object api_value = fd.GetValue(entity);
             if (api_value == null) return "";
             return api_value.ToString();
         }
 
-        public MutableEntityFieldDescriptor GetFD(string fd_name, RecordType t)
+        public MutableEntityFieldDescriptor GetFD(string fd_name, RecordType recordType)
         {
             // An empty or null name, or an unsupported record type, yields null instead of
             // throwing.
             if (string.IsNullOrEmpty(fd_name)) return null;
 
             MutableEntityFieldDescriptor[] mutableEntityFields = null;
-            switch (t)
+            switch (recordType)
             {
                 case RecordType.Person: mutableEntityFields = framework.Contacts.GetContactFieldDescriptors(); break;
                 case RecordType.Business: mutableEntityFields = framework.Companies.GetCompanyFieldDescriptors(); break;
