@@ -42,9 +42,7 @@ namespace OptinManager.ActPlugin
 			try
 			{
 				int val = GetKeyboardLayout(GetWindowThreadProcessId(GetForegroundWindow(), IntPtr.Zero)).ToInt32() & 0xffff;
-				CultureInfo culture = new CultureInfo(val);
-
-				return culture;
+				return new CultureInfo(val);
 			}
 			catch
 			{

@@ -259,14 +259,14 @@ namespace OptinManager.ActPlugin
             // pulls from the shared queue until it is empty.
             for (int i = 0; i < item.EmailSettings.SMTPSettings.NumberOfConnections; i++)
             {
-                BackgroundWorker _backgroundWorker = new BackgroundWorker();
-                _backgroundWorkerList.Add(_backgroundWorker);
+                BackgroundWorker backgroundWorker = new BackgroundWorker();
+                _backgroundWorkerList.Add(backgroundWorker);
 
-                _backgroundWorker.WorkerReportsProgress = true;
-                _backgroundWorker.RunWorkerCompleted += this.CleanUpBackgroundWorker;
-                _backgroundWorker.DoWork += this.SendMessage;
-                _backgroundWorker.ProgressChanged += this.IncrementProgress;
-                _backgroundWorker.RunWorkerAsync();
+                backgroundWorker.WorkerReportsProgress = true;
+                backgroundWorker.RunWorkerCompleted += this.CleanUpBackgroundWorker;
+                backgroundWorker.DoWork += this.SendMessage;
+                backgroundWorker.ProgressChanged += this.IncrementProgress;
+                backgroundWorker.RunWorkerAsync();
                 // Starts are spaced by a quarter second, so with four connections the button
                 // handler blocks the UI for about one second.
                 Thread.Sleep(250);
