@@ -90,11 +90,11 @@ namespace OptinManager.ActPlugin
         /// Matches history fields by display name ignoring case. It returns null and logs an error
         /// when none matches, so the fields set from it may be null.
         /// </summary>
-        private DBFieldDescriptor GetFD(string n)
+        private DBFieldDescriptor GetFD(string displayName)
         {
             foreach (DBFieldDescriptor fd in actApp.ActFramework.Histories.GetFieldDescriptors())
             {
-                if (fd.DisplayName.ToLower() == n.ToLower())
+                if (fd.DisplayName.ToLower() == displayName.ToLower())
                 {
                     return fd;
                 }
