@@ -39,10 +39,10 @@ namespace OptinManager.ActPlugin
 				FieldDescriptors.Add(fieldDescriptorName.ToLower(), fieldDescriptor);
 			}
 		}
-		public MutableEntityFieldDescriptor GetFieldDescriptor(string fieldDescriptor)
+		public MutableEntityFieldDescriptor GetFieldDescriptor(string fieldDescriptorName)
 		{
-			if (FieldDescriptors.ContainsKey(fieldDescriptor.ToLower()))
-				return FieldDescriptors[fieldDescriptor.ToLower()];
+			if (FieldDescriptors.ContainsKey(fieldDescriptorName.ToLower()))
+				return FieldDescriptors[fieldDescriptorName.ToLower()];
 			else
 				return null;
 		}
