@@ -26,7 +26,7 @@ namespace Mailmerge4Act.Plugin
     {
         private System.Windows.Forms.Timer scheduleTimer;
         private MLicenseManager LicenseManager;
-        private ActApplication ActApp_;
+        private ActApplication actApp;
         private ConfigurationManager configManager;
         private frmUpdate updateForm;
         private frmDownloadWebformSubmits downloadWebformsForm;
@@ -47,11 +47,11 @@ namespace Mailmerge4Act.Plugin
         {
             get
             {
-                return ActApp_;
+                return actApp;
             }
             set
             {
-                ActApp_ = value;
+                actApp = value;
             }
         }
 
@@ -66,9 +66,9 @@ namespace Mailmerge4Act.Plugin
             languageSelector = LanguageSelector.GetInstance();
         }
 
-        public void OnLoad(Act.UI.ActApplication c)
+        public void OnLoad(Act.UI.ActApplication application)
         {
-            ActApp = c;
+            ActApp = application;
             ActApp.AfterLogon += new EventHandler(OnActLogon);
             ActApp.BeforeLogoff += new EventHandler(OnActLogoff);
             ActApp.ViewLoaded += new ViewEventHandler(OnActLoadForm);
@@ -83,37 +83,37 @@ namespace Mailmerge4Act.Plugin
             ActApp.ViewLoaded -= new ViewEventHandler(OnActLoadForm);
         }
 
-        private void ConvertToMM4ANative(string viewname)
+        private void ConvertToMM4ANative(string commandName)
         {
             var f = new ConvertTemplateForm(LicenseManager);
             f.ShowDialog();
             f.Dispose();
         }
 
-        private void InternalEx_Handler(string viewname)
+        private void IgnoreCommand(string commandName)
         {
         }
 
-        private void ShowCommand(string viewname, string cmdName, Icon icon, bool hasSep, CommandHandler cmdHandler)
+        private void ShowCommand(string commandName, string caption, Icon icon, bool hasSep, CommandHandler cmdHandler)
         {
             try
             {
-                // The command is revoked and re-added so that a second call with the same view
+                // The command is revoked and re-added so that a second call with the same command
                 // name, such as after a relogon or a repeated LoadFavourites, does not register
                 // the handler twice.
-                if (IsCommandDefined(viewname))
+                if (IsCommandDefined(commandName))
                 {
-                    RevokeCommand(viewname);
+                    RevokeCommand(commandName);
                 }
 
-                CommandBarControl parentCmd = (CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)];
-                CommandBarButton cmd = new CommandBarButton(cmdName, cmdName, null, viewname, null, null);
+                CommandBarControl parentCmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(commandName)];
+                CommandBarButton cmd = new CommandBarButton(caption, caption, null, commandName, null, null);
                 cmd.DisplayStyle = CommandBarControl.ItemDisplayStyle.ImageAndText;
                 if (icon != null)
                     cmd.Icon = icon;
                 cmd.HasSeparator = hasSep;
 
-                ActApp.RegisterCommand(viewname, new CommandHandler(cmdHandler), RegisterType.ApplicationCommand);
+                ActApp.RegisterCommand(commandName, new CommandHandler(cmdHandler), RegisterType.ApplicationCommand);
                 parentCmd.AddSubItem(cmd);
 
             }
@@ -122,31 +122,31 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private bool IsCommandDefined(string viewname)
+        private bool IsCommandDefined(string commandName)
         {
-            return ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname] != null;
+            return ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[commandName] != null;
         }
 
-        private string ParseButtonHooks(string viewname)
+        private string GetParentCommandName(string commandName)
         {
-            // Derives the parent menu name by cutting the view name at the last separator; if the
+            // Derives the parent menu name by cutting the command name at the last separator; if the
             // separator is absent, LastIndexOf returns -1 and Substring throws, which the caller's
             // empty catch swallows.
-            return viewname.Substring(0, viewname.LastIndexOf(GetResourceString(600)));
+            return commandName.Substring(0, commandName.LastIndexOf(GetResourceString(600)));
         }
 
-        private void RevokeCommand(string viewname)
+        private void RevokeCommand(string commandName)
         {
-            ActApp.RevokeCommand(viewname);
-            CommandBarControl cmd = (CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname];
-            ((CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[ParseButtonHooks(viewname)]).RemoveSubItem(cmd);
+            ActApp.RevokeCommand(commandName);
+            CommandBarControl cmd = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[commandName];
+            ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[GetParentCommandName(commandName)].RemoveSubItem(cmd);
         }
 
         public void OnUnLoad()
         {
         }
 
-        private void OnValidateClick(string viewname)
+        private void OnValidateClick(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -189,7 +189,7 @@ namespace Mailmerge4Act.Plugin
                 licenseTimer.Tick += new EventHandler(LicenseTimer_Tick);
                 licenseTimer.Start();
 
-                this.ShowCommand(GetProductName(), GetProductSubtitle(), GetProductIcon(), false, new CommandHandler(InternalEx_Handler));
+                this.ShowCommand(GetProductName(), GetProductSubtitle(), GetProductIcon(), false, new CommandHandler(IgnoreCommand));
 
                 // Without an activated licence only the product root item is added; every merge
                 // command below it is skipped.
@@ -218,14 +218,14 @@ namespace Mailmerge4Act.Plugin
 
                 if (LicenseManager.LicenseTier >= LicTier.Professional)
                 {
-                    ShowCommand(GetResourceString(12106), Strings.MM4APlugin_OnActLogon_Manage_Bounced_Emails, null, false, new CommandHandler(InternalEx_Handler));
+                    ShowCommand(GetResourceString(12106), Strings.MM4APlugin_OnActLogon_Manage_Bounced_Emails, null, false, new CommandHandler(IgnoreCommand));
                     ShowCommand(GetResourceString(12286), Strings.MM4APlugin_OnActLogon_Monitor_IMAP_folder, null, false, new CommandHandler(OnMonitorIMAPfolder));
                     ShowCommand(GetResourceString(12492), Strings.MM4APlugin_OnActLogon_Lookup_email_address_list, null, false, new CommandHandler(OnLookupEmailAddresses));
                 }
 
                 ScheduleConfigRegistry loader = ScheduleConfigRegistry.GetInstance();
                 loader.Initialize(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn);
-                ScheduleConfigItem config = (ScheduleConfigItem)loader.LoadCurrentItem();
+                ScheduleConfigItem config = loader.LoadCurrentItem();
 
                 // A scheduled blast whose start time has passed can be rescheduled to run now
                 if (config != null && config.StartTime < DateTime.Now)
@@ -258,9 +258,9 @@ namespace Mailmerge4Act.Plugin
                 ActApp.CurrentViewLoaded -= new EventHandler(OnCurrentViewLoaded);
                 ActApp.CurrentViewLoaded += new EventHandler(OnCurrentViewLoaded);
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(f.Message, Strings.CAPTION_MailManager4Act);
+                System.Windows.Forms.MessageBox.Show(ex.Message, Strings.CAPTION_MailManager4Act);
             }
 
             try
@@ -285,7 +285,7 @@ namespace Mailmerge4Act.Plugin
 
                 if (LicenseManager.LicenseTier >= LicTier.Professional)
                 {
-                    ShowCommand(GetResourceString(12746), Strings.OptinManPlugin_OnActLogon_Optin_Management, null, false, new CommandHandler(InternalEx_Handler));
+                    ShowCommand(GetResourceString(12746), Strings.OptinManPlugin_OnActLogon_Optin_Management, null, false, new CommandHandler(IgnoreCommand));
                     ShowCommand(GetResourceString(12936), GetResourceString(13148), GetProductIconImage(), false, new CommandHandler(OnValidateClick));
                     ShowCommand(GetResourceString(13174), selector.GetString(GetResourceString(9982)), null, false, new CommandHandler(OMCommandGenLinkClick));
                     ShowCommand(GetResourceString(13392), Strings.OptinManPlugin_OnActLogon_Update_Contact_Permissions, null, false, new CommandHandler(OMPermissionUpdateClick));
@@ -312,7 +312,7 @@ namespace Mailmerge4Act.Plugin
             try
             {
                 ConfigurationManager manager = new ConfigurationManager(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn);
-                configItem = (ConfigurationItem)manager.LoadConfig();
+                configItem = manager.LoadConfig();
                 if (configItem == null)
                 {
                     configItem = new ConfigurationItem();
@@ -344,7 +344,7 @@ namespace Mailmerge4Act.Plugin
                     return;
                 }
 
-                ShowCommand(string.Format(GetProductName() + GetResourceString(14124), new object[0]), GetResourceString(14136), null, true, new CommandHandler(InternalEx_Handler));
+                ShowCommand(string.Format(GetProductName() + GetResourceString(14124), new object[0]), GetResourceString(14136), null, true, new CommandHandler(IgnoreCommand));
                 foreach (Favourite favourite in configItem.Favourites)
                 {
                     ShowCommand(GetProductName() + GetResourceString(14192) + favourite.Name, favourite.Name, null, false, new CommandHandler(OnFavouriteClick));
@@ -356,12 +356,12 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnFavouriteClick(string viewname)
+        private void OnFavouriteClick(string commandName)
         {
             // Recovers the favourite name by stripping the product-name prefix that LoadFavourites
-            // put into the view name; if two favourites share a name, the first match wins, and if
+            // put into the command name; if two favourites share a name, the first match wins, and if
             // none matches, favourite is null and a file dialog is shown instead.
-            string favName = viewname.Replace(GetProductName() + GetResourceString(14192), "");
+            string favName = commandName.Replace(GetProductName() + GetResourceString(14192), "");
             Favourite favourite = configItem.Favourites.FirstOrDefault(x => x.Name == favName);
             OnMergeClick(MergeType.Email, favourite);
         }
@@ -453,12 +453,12 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OMCommandHelpClick(string viewname)
+        private void OMCommandHelpClick(string commandName)
         {
             System.Diagnostics.Process.Start(GetResourceString(14902));
         }
 
-        private void OMCommandAboutClick(string viewname)
+        private void OMCommandAboutClick(string commandName)
         {
             using (AboutForm aboutForm = new AboutForm(this.LicenseManager))
             {
@@ -466,7 +466,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnUnregisterLicenseClick(string viewname)
+        private void OnUnregisterLicenseClick(string commandName)
         {
             if (LicenseManager.IsTrial || !LicenseManager.IsLicenseActivated())
             {
@@ -480,7 +480,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnHtmlMergeClick(string viewname)
+        private void OnHtmlMergeClick(string commandName)
         {
             if (LicenseManager.LicenseTier < LicTier.Standard)
             {
@@ -519,7 +519,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OMCommandGenLinkClick(string viewname)
+        private void OMCommandGenLinkClick(string commandName)
         {
             string accountId;
             try
@@ -529,7 +529,7 @@ namespace Mailmerge4Act.Plugin
                     return;
                 }
 
-                ConfigurationItem config = (ConfigurationItem)configManager.LoadConfig();
+                ConfigurationItem config = configManager.LoadConfig();
                 using (WebClient client = new WebClient())
                 {
                     client.BaseAddress = Act4CASL.Shared.Config.WebServiceConstants.BaseURL;
@@ -546,14 +546,14 @@ namespace Mailmerge4Act.Plugin
 
             // The configuration is loaded again here, so the link uses the currently stored
             // Account ID.
-            accountId = ((ConfigurationItem)new ConfigurationManager(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn).LoadConfig()).AccountID;
+            accountId = new ConfigurationManager(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn).LoadConfig().AccountID;
             if (string.IsNullOrEmpty(accountId))
             {
                 MessageBox.Show(Strings.OptinManPlugin_GenerateLink_Your_account_ID_was_not_found__Please_enter_a_valid_account_ID_in_the_MailManager4Act_Settings_screen_, languageSelector.GetString(GetResourceString(1652)), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
 
-            Act.Framework.Contacts.Contact contact = (Act.Framework.Contacts.Contact)ActApp.ApplicationState.CurrentContact;
+            Act.Framework.Contacts.Contact contact = ActApp.ApplicationState.CurrentContact;
             if (contact == null)
             {
                 MessageBox.Show(Strings.OptinManPlugin_GenerateLink_Your_current_contact_was_not_found__Please_look_up_a_Contact_and_try_again_, languageSelector.GetString(GetResourceString(1652)), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -572,7 +572,7 @@ namespace Mailmerge4Act.Plugin
             MessageBox.Show(string.Format(LanguageSelector.GetInstance().GetString(GetResourceString(9998)), contact.ToString()), languageSelector.GetString(GetResourceString(1652)), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        private void OnDownloadWebformsClick(string viewname)
+        private void OnDownloadWebformsClick(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -598,7 +598,7 @@ namespace Mailmerge4Act.Plugin
 
         private bool IsPermissionFieldValid()
         {
-            ConfigurationItem config = (ConfigurationItem)configManager.LoadConfig();
+            ConfigurationItem config = configManager.LoadConfig();
             if (actHelper.GetFD(config.FieldName, Act.Framework.RecordType.Contact) == null)
             {
                 MessageBox.Show(Strings.OptinManPlugin_IsFieldValid_A_valid_permission_field_does_not_appear_to_be_selected__Please_make_sure_a_valid_permission_field_is_selected_before_continuing_by_clicking_MailManager4Act_Settings, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -619,7 +619,7 @@ namespace Mailmerge4Act.Plugin
             return path;
         }
 
-        private void OMPermissionUpdateClick(string viewname)
+        private void OMPermissionUpdateClick(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -642,7 +642,7 @@ namespace Mailmerge4Act.Plugin
             updateForm.Show();
         }
 
-        private void OnEmailFromStationeryClick(string viewname)
+        private void OnEmailFromStationeryClick(string commandName)
         {
             if (LicenseManager.LicenseTier < LicTier.Standard)
             {
@@ -665,7 +665,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnLookupEmailAddresses(string viewname)
+        private void OnLookupEmailAddresses(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -678,7 +678,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnMonitorIMAPfolder(string viewname)
+        private void OnMonitorIMAPfolder(string commandName)
         {
             if (!IsProLicenseActivated())
             {
@@ -698,11 +698,11 @@ namespace Mailmerge4Act.Plugin
             MessageBox.Show(GetResourceString(15430), "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
-        private void RemoveToolbarControl(string viewname)
+        private void RemoveToolbarControl(string commandName)
         {
             try
             {
-                CommandBarControl control = (CommandBarControl)ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Find(viewname);
+                CommandBarControl control = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Find(commandName);
                 ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Remove(control);
             }
             catch { }
@@ -710,16 +710,16 @@ namespace Mailmerge4Act.Plugin
 
         private void HookButton(string text, string toolTipText, string name, Image image, Image smallImage)
         {
-            CommandBarButton button = new CommandBarButton(text, toolTipText, (EventHandler)null, name, image, smallImage);
+            CommandBarButton button = new CommandBarButton(text, toolTipText, null, name, image, smallImage);
             button.Parent = ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection;
             ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection.Add(button);
         }
 
-        private bool IsContactToolbarDefined(string viewname)
+        private bool IsContactToolbarDefined(string commandName)
         {
             try
             {
-                if (ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[viewname] != null)
+                if (ActApp.Explorer.CommandBarCollection[GetResourceString(10948)].ControlCollection[commandName] != null)
                 {
                     return true;
                 }
@@ -730,7 +730,7 @@ namespace Mailmerge4Act.Plugin
             return false;
         }
 
-        public void ReloadScheduledSendConfig(string viewname)
+        public void ReloadScheduledSendConfig(string commandName)
         {
         }
 
@@ -739,7 +739,7 @@ namespace Mailmerge4Act.Plugin
             try
             {
                 ScheduleConfigRegistry loader = ScheduleConfigRegistry.GetInstance();
-                ScheduleConfigItem config = (ScheduleConfigItem)loader.GetCurrentItem();
+                ScheduleConfigItem config = loader.GetCurrentItem();
                 if (config == null)
                 {
                     return;
@@ -764,7 +764,7 @@ namespace Mailmerge4Act.Plugin
         {
             MergeForm mergeForm = new MergeForm(LicenseManager, MergeType.Email);
             ScheduleFileStore store = new ScheduleFileStore(ActApp.ActFramework.CurrentDatabase, ActApp.ActFramework.CurrentUser.UserLogOn);
-            ScheduleConfigItem config = (ScheduleConfigItem)store.LoadConfigItem();
+            ScheduleConfigItem config = store.LoadConfigItem();
 
             // Only explicit contact selections store an ID list; all-contacts and group blasts
             // resolve recipients elsewhere.
@@ -782,7 +782,7 @@ namespace Mailmerge4Act.Plugin
             mergeForm.Show();
         }
 
-        private void OnEditScheduledEmailBlast(string viewname)
+        private void OnEditScheduledEmailBlast(string commandName)
         {
             if (LicenseManager.LicenseTier < LicTier.Standard)
             {
@@ -800,7 +800,7 @@ namespace Mailmerge4Act.Plugin
             }
         }
 
-        private void OnMergeToOutputEmailClick(string viewname)
+        private void OnMergeToOutputEmailClick(string commandName)
         {
             OnMergeClick(MergeType.Email, null);
         }
@@ -881,23 +881,23 @@ namespace Mailmerge4Act.Plugin
                     }
                 }
             }
-            catch (System.Exception f)
+            catch (System.Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(f.Message, Strings.CAPTION_MailManager4Act, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(ex.Message, Strings.CAPTION_MailManager4Act, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
         }
 
-        private void OnCreatePDFClick(string viewname)
+        private void OnCreatePDFClick(string commandName)
         {
             OnMergeClick(MergeType.PDF, null);
         }
 
-        private void OnMergeToOutputWordClick(string viewname)
+        private void OnMergeToOutputWordClick(string commandName)
         {
             OnMergeClick(MergeType.Word, null);
         }
 
-        private void OnCreateEdit(string viewname)
+        private void OnCreateEdit(string commandName)
         {
             try
             {
@@ -950,7 +950,7 @@ namespace Mailmerge4Act.Plugin
             return tablesAndFields;
         }
 
-        private void OnOptinManSettingsClick(string viewname)
+        private void OnOptinManSettingsClick(string commandName)
         {
             var settingsForm = new SettingsForm(LicenseManager);
             settingsForm.ShowDialog();
@@ -985,7 +985,7 @@ namespace Mailmerge4Act.Plugin
         {
             AlertInfo info = new AlertInfo(GetResourceString(15978), GetResourceString(16052));
             info.AutoCloseFormOnClick = true;
-            alertForm = new AlertForm(ActApp.Location, (IAlertControl)null, info);
+            alertForm = new AlertForm(ActApp.Location, null, info);
             // Places the alert in the bottom-right corner of the working area of the screen
             // holding the CRM window.
             Rectangle workingArea = Screen.GetWorkingArea(ActApp);
@@ -1000,7 +1000,7 @@ namespace Mailmerge4Act.Plugin
         {
             // Administrator status is passed so the licence check can treat administrators
             // differently.
-            bool isAdministrator = ActApp.ActFramework.CurrentUser.Role == ((Act.Framework.Roles.RoleManager)ActApp.ActFramework.Roles).Role_Administrator;
+            bool isAdministrator = ActApp.ActFramework.CurrentUser.Role == ActApp.ActFramework.Roles.Role_Administrator;
             return ConfigChecker.ProLicenseActivated(isAdministrator, LicenseManager);
         }
 
